@@ -1,0 +1,81 @@
+/*
+ * Starts a trip for an onboard device on a position-tracking server and gives the path used for
+ * position reports. Instances come only from the static factory, since the constructor is
+ * protected, which hands the server, key and device id to the base provider. StartTrip puts the
+ * trip, supplier, vehicle, platform and line values into a URI on the client's base address, posts
+ * it and turns the reply into a boolean.
+ */
+using System;
+using System.Threading.Tasks;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Web;
+
+namespace LANTATRA.DorveTec.Tracking
+{
+    /// <summary>
+    /// 行動電話端GPS控制程式介接追查程式介面類別
+    /// </summary>
+    public class TrackingProviderOBC : TrackingProvider
+    {
+        /// <summary>
+        /// 行動電話端GPS控制程式介接追查程式介面類別
+        /// </summary>
+        /// <param name="serverHost"></param>
+        /// <param name="apiKey"></param>
+        /// <param name="dvc_id"></param>
+        protected TrackingProviderOBC(String serverHost, String apiKey, int dvc_id) : base(serverHost, apiKey, dvc_id) { }
+        /// <summary>
+        /// 行動電話端GPS控制程式介接追查程式介面函式
+        /// </summary>
+        /// <param name="serverHost"></param>
+        /// <param name="apiKey"></param>
+        /// <param name="dvc_id"></param>
+        /// <returns></returns>
+        public static TrackingProviderOBC GetTrackingProvider(String serverHost, String apiKey, int dvc_id) { return new TrackingProviderOBC(serverHost, apiKey, dvc_id); }
+
+        /// <summary>
+        /// 回報位置的通訊協定
+        /// </summary>
+        public override String TrackingAddress { get { return "/V1/Position/TrackingOBC/"; } }
+
+        /// <summary>
+        /// 行動電話端GPS控制程式介接追查程式介面類別愈行事採方法
+        /// </summary>
+        /// <param name="tripFileNo"></param>
+        /// <param name="tripFileKey"></param>
+        /// <param name="supplierId"></param>
+        /// <param name="tripProgramId"></param>
+        /// <param name="plateNo"></param>
+        /// <param name="tripArrPlatformId"></param>
+        /// <param name="tripDepPlatformId"></param>
+        /// <param name="tripLineId"></param>
+        /// <returns></returns>
+        public async Task<bool> StartTrip(string tripFileNo, long tripFileKey, string supplierId, string tripProgramId, string plateNo, string tripArrPlatformId, string tripDepPlatformId, string tripLineId)
+        {
+            HttpResponseMessage response;
+            // Any failure while building or sending the request returns false instead of throwing
+            // to the caller.
+            try
+            {
+                // Encoding keeps a trip number such as "A/1" in one path segment ("A%2F1") instead
+                // of splitting the route.
+                String uri = String.Format("{0}/V1/Position/StartOBC/{1}", _client.BaseAddress, HttpUtility.UrlEncode(tripFileNo));
+                // Only the first parameter starts with "?"; each later one is added with "&" and
+                // URL-encoded, so values holding spaces or "&" cannot break the query.
+                uri += "?tripFileKey=" + WriteLong(tripFileKey);
+                uri += "&supplierId=" + HttpUtility.UrlEncode(supplierId);
+                uri += "&tripProgramId=" + HttpUtility.UrlEncode(tripProgramId);
+                uri += "&plateNo=" + HttpUtility.UrlEncode(plateNo);
+                uri += "&tripArrPlatformId=" + HttpUtility.UrlEncode(tripArrPlatformId);
+                uri += "&tripDepPlatformId=" + HttpUtility.UrlEncode(tripDepPlatformId);
+                uri += "&tripLineId=" + HttpUtility.UrlEncode(tripLineId);
+                // All trip data is in the URI, so no request body is sent.
+                response = await _client.PostAsync(uri, null);
+            }
+            catch (Exception) { return false; }
+            // Only 201 Created counts as accepted; 200 OK or any error status also gives false.
+            return response.StatusCode == System.Net.HttpStatusCode.Created;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LANTATRA.Mobile.Core.Interface
+{
+    public interface IBarcodeReader
+    {
+        void SoftTrigger();
+    }
+}

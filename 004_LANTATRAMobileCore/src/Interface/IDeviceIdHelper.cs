@@ -1,0 +1,9 @@
+namespace LANTATRA.Mobile.Core.Interface
+{
+    public interface IDeviceIdHelper
+    {
+        string DeviceIDStr { get; }
+
+        int DeviceID { get; }
+    }
+}

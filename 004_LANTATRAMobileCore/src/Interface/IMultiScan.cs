@@ -1,0 +1,9 @@
+namespace LANTATRA.Mobile.Core.Interface
+{
+    public interface IMultiScan
+    {
+        IMultiScanViewModel MultiScanVM { get; }
+       
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace LANTATRA.Mobile.Core.Interface
+{
+    public interface IScanDitListenerViewModel : IBarcodeReadListenerViewModel
+    {
+        bool CanUseScandit { get; }
+        bool IsScanditMode { get; }
+    }
+}

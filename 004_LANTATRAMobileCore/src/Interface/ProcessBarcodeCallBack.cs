@@ -1,0 +1,4 @@
+namespace LANTATRA.Mobile.Core.Interface
+{
+    public delegate void ProcessBarcodeCallBack(string data);
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace LANTATRA.Mobile.Core.ViewModels
+{
+    public interface IBackViewModel
+    {
+        Task<bool> OnBackAsync();
+    }
+}

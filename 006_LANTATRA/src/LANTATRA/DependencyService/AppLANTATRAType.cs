@@ -1,0 +1,9 @@
+using LANTATRA.Mobile.Core.Interface;
+
+namespace LANTATRA.DependencyService
+{
+    public class AppLANTATRAType : IAppLANTATRAType
+    {
+        CATappType IAppLANTATRAType.CATappType => CATappType.CATwork;
+    }
+}

@@ -1,0 +1,15 @@
+using Android.App;
+using LANTATRA.Droid.Barcode.Camera;
+using LANTATRA.Droid.Barcode.DataWedge;
+using LANTATRA.Logger;
+using LANTATRA.Mobile.Core.Barcode;
+using LANTATRA.Mobile.Core.Interface;
+using LANTATRA.Mobile.Core.ViewModels;
+
+namespace LANTATRA.Droid.Views
+{
+    [Activity(WindowSoftInputMode = Android.Views.SoftInput.StateAlwaysHidden, ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait) ]
+    public class GetTripLoadActivity : BaseGetTripActivity<GetTripLoadViewModel>
+    {
+    }
+}

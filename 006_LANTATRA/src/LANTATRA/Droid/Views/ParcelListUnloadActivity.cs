@@ -1,0 +1,40 @@
+using Android.App;
+using LANTATRA.Droid.Views.Adapter;
+using LANTATRA.Mobile.Core.Interface;
+using LANTATRA.Mobile.Core.ViewModels;
+using LANTATRA.Mobile.ViewModels;
+using LANTATRA.WSCalls.Common;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Droid.Support.V7.RecyclerView.ItemTemplates;
+using MvvmCross.Platforms.Android.Binding.Views;
+using LANTATRA.Droid.Content;
+using Android.Runtime;
+using LANTATRA.Droid.Barcode;
+using Android.Widget;
+using LANTATRA.Droid.Widget;
+using System.Interfaces.Mobile;
+using MvvmCross.Commands;
+using Android.OS;
+using Android.Content;
+using LANTATRA.Droid.Barcode.DataWedge;
+using LANTATRA.Mobile.Core;
+using LANTATRA.Mobile.Core.Barcode;
+using MvvmCross;
+using MvvmCross.Droid.Support.Fragment;
+using Library;
+using Symbol.XamarinEMDK;
+using Android.Views.InputMethods;
+using Android.Graphics;
+using LANTATRA.Droid.Helpers;
+using LANTATRA.Logger;
+using LANTATRA.Mobile.Droid.Views.Adapter;
+using AndroidX.RecyclerView.Widget;
+
+namespace LANTATRA.Droid.Views
+{
+    [Activity(WindowSoftInputMode = Android.Views.SoftInput.AdjustPan, ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+    public class ParcelListUnloadActivity : ParcelListOBCAbstractActivity<ParcelListUnloadViewModel>
+    {
+        protected override int LayoutResource => Resource.Layout.ParcelListViewOBC;
+    }
+}

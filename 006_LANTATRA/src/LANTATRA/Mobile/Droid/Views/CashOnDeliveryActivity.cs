@@ -1,0 +1,15 @@
+using Android.App;
+using LANTATRA.Droid.Views;
+using LANTATRA.Mobile.Core.ViewModels;
+using LANTATRA.Mobile.Droid.Ressources;
+
+namespace LANTATRA.Mobile.Droid.Views
+{
+    [Activity(
+        Theme = "@style/AppTheme",
+        ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+    public class CashOnDeliveryActivity : BaseActivity<CashOnDeliveryViewModel>
+    {
+        protected override int LayoutResource => Resource.Layout.activity_cash_on_delivery;
+    }
+}

@@ -1,0 +1,6 @@
+namespace LANTATRA.Repository.Assistants {
+	public abstract class BaseAssistant {
+		protected BaseAssistant(){}
+	}
+
+}

@@ -1,0 +1,51 @@
+#pragma warning disable 1591
+
+namespace LANTATRA.WSCalls.OBC.ralrovik {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSOBCTripEventResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSObcOperationEventResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSObcUpdateTpaGeoPointResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSObcParcelEventResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSObcMasterDataResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSSessionListResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSObcTripEmptyHuResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSOBCPointEventResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSEndObcTripResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSUserPerformersResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WsTmsWSGetOBCTripMissionsResponse))]
+    public partial class WsTmsWSResponse : WsWebServiceWorkletAbstractResponse {
+        
+        private WsReturnCode retCodeField;
+        
+        private string sessionIdField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=true)]
+        public WsReturnCode retCode {
+            get {
+                return this.retCodeField;
+            }
+            set {
+                this.retCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=true)]
+        public string sessionId {
+            get {
+                return this.sessionIdField;
+            }
+            set {
+                this.sessionIdField = value;
+            }
+        }
+    }
+}
+
+#pragma warning restore 1591
