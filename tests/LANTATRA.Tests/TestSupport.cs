@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using LANTATRA.Repository;
+using MvvmCross;
+using Xunit;
+
+// The app keeps its state in singletons: its tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LANTATRA.Tests
+{
+    static class TestSupport
+    {
+        public static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "lantatra-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+    }
+
+    /// <summary>Paths under one temporary folder, as the app's FileHelper lays them out.</summary>
+    class TempFileHelper : IFileHelper
+    {
+        public TempFileHelper(string root) { AppPath = root; }
+        public string SndPath => Path.Combine(AppPath, "snd");
+        public string AppPath { get; }
+        public string DbPath => Path.Combine(AppPath, "db");
+        public string DbFilePath => Path.Combine(DbPath, "LANTATRA.db");
+        public string LogPath => Path.Combine(AppPath, "log");
+        public string DocumentsPath => AppPath;
+        public string TmpPicturePath => Path.Combine(AppPath, "picture");
+        public bool CreateDirectory(string filename)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(filename));
+            return File.Exists(filename);
+        }
+        public string CreateDirectories(string root, string filename, params object[] subdir) => throw new NotSupportedException();
+        public bool IsEnum(Type type) => type.IsEnum;
+
+        public static TempFileHelper Register()
+        {
+            var helper = new TempFileHelper(TestSupport.NewDir());
+            Mvx.IoCProvider.RegisterSingleton<IFileHelper>(helper);
+            return helper;
+        }
+    }
+}
