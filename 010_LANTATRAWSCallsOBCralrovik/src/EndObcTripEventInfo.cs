@@ -4,6 +4,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
     {
         private int realizedKmField;
 
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int realizedKm
         {
             get

@@ -59,7 +59,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
 
         private bool tripProgramKeyFieldSpecified;
 
-        private LANTATRA.WSCalls.OBC.TripCompletion _tripCompletion;
+        private TripCompletion _tripCompletion;
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable = true)]
@@ -272,7 +272,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("TripCompletion", IsNullable = true)]
-        public LANTATRA.WSCalls.OBC.TripCompletion TripCompletion
+        public TripCompletion TripCompletion
         {
             get
             {
@@ -284,7 +284,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
             }
         }
 
-        public bool TripStart(int kmStart)
+        public bool TripStart(int kmStart = 0)
         {
             _tripCompletion.KmStart = kmStart;          
             WSContextOBC.Instance.CurrentMission.Serialize();

@@ -188,11 +188,11 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
 
                 if (Done)
                 {
-                    retour = DeliveryState.Done;
+                    retour = DeliveryState.Loaded;
                 }
                 if (HasAnomaly)
                 {
-                    retour = DeliveryState.Anomaly;
+                    retour = DeliveryState.LoadedWithAnomaly;
                 }
                 return retour;
             }
@@ -207,11 +207,11 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
 
                 if (Done)
                 {
-                    retour = DeliveryState.Done;
+                    retour = DeliveryState.Loaded;
                 }
                 if (HasAnomaly)
                 {
-                    retour = DeliveryState.Anomaly;
+                    retour = DeliveryState.LoadedWithAnomaly;
                 }
                 return retour;
             }

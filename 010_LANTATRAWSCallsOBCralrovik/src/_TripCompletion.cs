@@ -139,7 +139,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
                 var longitude = ti.geoCoord.coordX ?? 0.0;
                 InsertEvent((RegistrationType) t, tripKey!.Value
                     , envent, eventComment
-                    , null, barcode, parcelKey, damageKey, tpaKey, pointKey, operationKey
+                    , null, parcelKey, damageKey, tpaKey, pointKey, operationKey
                     , Amount_Freight, null, Amount_Goods, null
                     , eventDate, wsCalledDate
                     , longitude, latitude);
@@ -191,7 +191,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
                 var longitude = ti.geoCoord.coordX ?? 0.0;
                 InsertEvent((RegistrationType) t, tripKey!.Value
                     , envent, eventComment
-                    , null, barcode, parcelKey, damageKey, tpaKey, pointKey, operationKey
+                    , null, parcelKey, damageKey, tpaKey, pointKey, operationKey
                     , Amount_Freight, null, Amount_Goods, null
                     , eventDate, wsCalledDate
                     , longitude, latitude);
@@ -243,7 +243,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
                 var longitude = 0.0;
                 InsertEvent((RegistrationType) t, tripKey!.Value
                     , envent, eventComment
-                    , null, barcode, parcelKey, damageKey, tpaKey, pointKey, operationKey
+                    , null, parcelKey, damageKey, tpaKey, pointKey, operationKey
                     , Amount_Freight, Mode_Freight, Amount_Goods, Mode_Goods
                     , eventDate, wsCalledDate
                     , longitude, latitude);
@@ -350,7 +350,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
                 var longitude = pi.geoCoord.coordX ?? 0.0;
                 InsertEvent(t, tripKey!.Value
                     , envent, eventComment
-                    , null, barcode, parcelKey, damageKey, tpaKey, pointKey, operationKey
+                    , null, parcelKey, damageKey, tpaKey, pointKey, operationKey
                     , Amount_Freight, null, Amount_Goods, null
                     , eventDate, wsCalledDate
                     , longitude, latitude);
