@@ -1,5 +1,4 @@
 using LANTATRA.WSCalls.Common;
-using LANTATRA.WSCalls.Services;
 
 namespace LANTATRA.WSCalls.OBC.ralrovik
 {
