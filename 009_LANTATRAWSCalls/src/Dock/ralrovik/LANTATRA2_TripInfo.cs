@@ -5,9 +5,7 @@ using System.Xml.Serialization;
 namespace LANTATRA.WSCalls.Dock.ralrovik
 {
     using System;
-    using System.Web.Services;
     using System.Diagnostics;
-    using System.Web.Services.Protocols;
     using System.Xml.Serialization;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
@@ -1035,6 +1033,20 @@ namespace LANTATRA.WSCalls.Dock.ralrovik
             }
         }
         private bool nbParcelsLoadedFieldSpecified;
+        
+        [System.Xml.Serialization.XmlElementAttribute("parcels", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=true)]
+        public ParcelInfo[] parcels {
+            get { return this.parcelsField; }
+            set { this.parcelsField = value; }
+        }
+        private ParcelInfo[] parcelsField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("loadedParcels", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=true)]
+        public ParcelInfo[] loadedParcels {
+            get { return this.loadedParcelsField; }
+            set { this.loadedParcelsField = value; }
+        }
+        private ParcelInfo[] loadedParcelsField;
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]

@@ -30,7 +30,7 @@ namespace LANTATRA.WSCalls.Common
                 to.AddRange(from);
         }
 
-        public static string DateToWexLogString(DateTime datetime)
+        public static string DateToWexLogString(this DateTime datetime)
         {
             return string.Format(CastCulture, "{0:yyyy/MM/dd/HH:mm:ss}:GMT{0:zzz}", datetime);
         }
@@ -46,7 +46,7 @@ namespace LANTATRA.WSCalls.Common
         /// <remarks>
         /// format utilisé par les services WEXNTRUCK2.
         /// </remarks>
-        public static DateTime WexLogStringToDate(string datetime)
+        public static DateTime JalleraLogStringToDate(string datetime)
         {
             if (string.IsNullOrEmpty(datetime))
                 return DateTime.MinValue;
@@ -60,7 +60,7 @@ namespace LANTATRA.WSCalls.Common
         /// <remarks>
         /// format utilisé par les services WEXNTRUCK2.
         /// </remarks>
-        public static DateTime WexLogStringNTruckToDate(string datetime)
+        public static DateTime RalroVikStringNTruckToDate(this string datetime)
         {
             if (string.IsNullOrEmpty(datetime))
                 return DateTime.MinValue;
