@@ -243,6 +243,8 @@ namespace LANTATRA.Mobile.Droid
 				WSContextNTruck.Instance.HarmonieDeviceId = !string.IsNullOrEmpty(HrtProject.DeviceId) ? int.Parse(HrtProject.DeviceId) : -1;
 				WSContextNTruck.Instance.IhmInteract = new WSIhmInteract();
 			}
+			// The device-configuration (MDM) client is served by the same host as the others.
+			LANTATRA.WSCalls.GetBuConf.BUConfInstance.Instance.SetHarmonieBaseUrl(HarmonieUrl);
 		}
 
 		/// <summary>
