@@ -1,0 +1,84 @@
+// Stand-in for the remote services the app calls: the SOAP 1.1 part shared by every service. A service
+// registers its operations by the name of the body's first element; the request's arg0 is read and the
+// answer's return is written with XmlSerializer over the project's own contract classes.
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Xml;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+
+namespace Server
+{
+    public abstract class SoapService
+    {
+        const string SoapNs = "http://schemas.xmlsoap.org/soap/envelope/";
+        static readonly ConcurrentDictionary<(Type, string), XmlSerializer> Serializers = new ConcurrentDictionary<(Type, string), XmlSerializer>();
+
+        readonly Dictionary<string, Delegate> _operations = new Dictionary<string, Delegate>();
+
+        protected SoapService(ServerState state) { State = state; }
+
+        protected ServerState State { get; }
+
+        /// <summary>An operation: its handler takes the arg0 type and returns the return type</summary>
+        protected void On(string operation, Delegate handler) => _operations[operation] = handler;
+
+        /// <summary>Answers one SOAP request; null when the operation is unknown</summary>
+        public string Handle(string body)
+        {
+            var op = XDocument.Parse(body).Descendants(XName.Get("Body", SoapNs)).Elements().First();
+            if (!_operations.TryGetValue(op.Name.LocalName, out var handler))
+                return null;
+            var method = handler.Method;
+            var arg0 = op.Elements().FirstOrDefault(e => e.Name.LocalName == "arg0");
+            object request = arg0 == null ? null : Serializer(method.GetParameters()[0].ParameterType, "arg0").Deserialize(arg0.CreateReader());
+            object response;
+            lock (State)
+                response = Specify(handler.DynamicInvoke(request));
+
+            var text = new StringBuilder();
+            using (var w = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
+            {
+                w.WriteStartElement("s", "Envelope", SoapNs);
+                w.WriteStartElement("s", "Body", SoapNs);
+                // la réponse reprend l'espace de noms de la demande
+                w.WriteStartElement(op.Name.LocalName + "Response", op.Name.NamespaceName);
+                if (response != null)
+                    Serializer(method.ReturnType, "return").Serialize(w, response);
+                w.WriteEndDocument();
+            }
+            return text.ToString();
+        }
+
+        static XmlSerializer Serializer(Type type, string root) =>
+            Serializers.GetOrAdd((type, root), k => new XmlSerializer(k.Item1, new XmlRootAttribute(k.Item2) { Namespace = "" }));
+
+        /// <summary>Sets xxxSpecified on every value that is there, through the whole answer</summary>
+        static object Specify(object o)
+        {
+            if (o is IEnumerable list && o is not string)
+            {
+                foreach (var item in list) Specify(item);
+                return o;
+            }
+            if (o == null || o.GetType().IsValueType || o is string)
+                return o;
+            foreach (var p in o.GetType().GetProperties())
+            {
+                if (p.GetCustomAttribute<XmlElementAttribute>() == null && p.GetCustomAttribute<XmlArrayAttribute>() == null)
+                    continue;
+                var value = p.GetValue(o);
+                var specified = o.GetType().GetProperty(p.Name + "Specified");
+                if (specified != null && specified.CanWrite)
+                    specified.SetValue(o, value != null && !value.Equals(p.PropertyType.IsValueType ? Activator.CreateInstance(p.PropertyType) : null));
+                Specify(value);
+            }
+            return o;
+        }
+    }
+}
