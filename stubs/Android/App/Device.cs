@@ -59,6 +59,9 @@ namespace Android.App
 
         public static string WifiSsid { get; set; } = "\"StandIn\"";
 
+        // The picture the camera takes when the app asks for one (JPEG bytes), given by the host; null: none is taken.
+        public static byte[] CameraPicture { get; set; }
+
         public static bool InBackground { get; private set; }
 
         public static int ProcessKills { get; private set; }
