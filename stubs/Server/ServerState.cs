@@ -7,7 +7,9 @@ using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using LANTATRA.WSCalls.GetBuConf.Wrapping;
 using Dock = LANTATRA.WSCalls.Dock.ralrovik;
+using DorveTec = LANTATRA.WSCalls.DorveTec.ralrovik;
 using Obc = LANTATRA.WSCalls.OBC.ralrovik;
 
 namespace Server
@@ -91,10 +93,17 @@ namespace Server
         public Dock.ObjectRefNamed[] damageCodes { get; set; }
         public DockData dock { get; set; }
         public ObcData obc { get; set; }
+        /// <summary>Event reasons of the NTruck service</summary>
+        public DorveTec.ReasonInfo[] ntruckReasons { get; set; }
+        /// <summary>Device configurations by BU of the MDM service</summary>
+        public ArrayOfBuConfig buConfigs { get; set; }
 
         // ce que les requêtes ont apporté
         [JsonIgnore] public List<Obc.TripEventInfo> ObcEvents { get; } = new List<Obc.TripEventInfo>();
         [JsonIgnore] public List<Tracked> Tracking { get; } = new List<Tracked>();
+        /// <summary>NTruck events by trip number</summary>
+        [JsonIgnore] public Dictionary<string, List<DorveTec.wsDorveTecRegisterEventRequest>> NTruckEvents { get; } =
+            new Dictionary<string, List<DorveTec.wsDorveTecRegisterEventRequest>>();
 
         readonly Dictionary<string, (string user, DateTime until)> _sessions = new Dictionary<string, (string, DateTime)>();
 

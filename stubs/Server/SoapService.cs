@@ -1,6 +1,7 @@
 // Stand-in for the remote services the app calls: the SOAP 1.1 part shared by every service. A service
 // registers its operations by the name of the body's first element; the request's arg0 is read and the
-// answer's return is written with XmlSerializer over the project's own contract classes.
+// answer's return is written with XmlSerializer over the project's own contract classes (a service may
+// write its answer in another style).
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -25,7 +26,7 @@ namespace Server
 
         protected ServerState State { get; }
 
-        /// <summary>An operation: its handler takes the arg0 type and returns the return type</summary>
+        /// <summary>An operation: its handler takes the arg0 type (or nothing) and returns the return type</summary>
         protected void On(string operation, Delegate handler) => _operations[operation] = handler;
 
         /// <summary>Answers one SOAP request; null when the operation is unknown</summary>
@@ -39,7 +40,7 @@ namespace Server
             object request = arg0 == null ? null : Serializer(method.GetParameters()[0].ParameterType, "arg0").Deserialize(arg0.CreateReader());
             object response;
             lock (State)
-                response = Specify(handler.DynamicInvoke(request));
+                response = Specify(handler.DynamicInvoke(method.GetParameters().Length == 0 ? null : new[] { request }));
 
             var text = new StringBuilder();
             using (var w = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
@@ -49,11 +50,15 @@ namespace Server
                 // la réponse reprend l'espace de noms de la demande
                 w.WriteStartElement(op.Name.LocalName + "Response", op.Name.NamespaceName);
                 if (response != null)
-                    Serializer(method.ReturnType, "return").Serialize(w, response);
+                    WriteResult(w, op.Name, method.ReturnType, response);
                 w.WriteEndDocument();
             }
             return text.ToString();
         }
+
+        /// <summary>Writes the answer inside opResponse: an unqualified "return" by XmlSerializer</summary>
+        protected virtual void WriteResult(XmlWriter w, XName op, Type type, object response) =>
+            Serializer(type, "return").Serialize(w, response);
 
         static XmlSerializer Serializer(Type type, string root) =>
             Serializers.GetOrAdd((type, root), k => new XmlSerializer(k.Item1, new XmlRootAttribute(k.Item2) { Namespace = "" }));

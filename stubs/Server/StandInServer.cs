@@ -1,6 +1,7 @@
 // Stand-in for the remote services the app calls: one server on loopback for the SOAP services at the
-// paths WebServicesMapper builds (/PDAWBS/WSProxy dock, /PDAWBS/WSProxyOBC, ...) and the tracking REST
-// API (/V1/Position/...). Tests start it in-process on a free port; Program runs it from the command line.
+// paths WebServicesMapper builds (/PDAWBS/WSProxy dock, /PDAWBS/WSProxyOBC, ...), the MDM configuration
+// service (/PDAWBS/GetBUConfig) and the tracking REST API (/V1/Position/...). Tests start it in-process on
+// a free port; Program runs it from the command line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -8,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Web;
+using LANTATRA.WSCalls.GetBuConf;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
@@ -35,6 +37,8 @@ namespace Server
             {
                 ["/PDAWBS/WSProxy"] = new DockService(State),
                 ["/PDAWBS/WSProxyOBC"] = new ObcService(State),
+                ["/PDAWBS/WSProxyDorveTec"] = new NTruckService(State),
+                ["/" + BUConfInstance.ServicePath] = new MdmService(State),
             };
             var builder = WebApplication.CreateBuilder(args);
             builder.Logging.SetMinimumLevel(LogLevel.Warning);

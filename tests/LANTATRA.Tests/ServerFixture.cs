@@ -1,5 +1,7 @@
 using System;
 using LANTATRA.WSCalls.Dock;
+using LANTATRA.WSCalls.DorveTec;
+using LANTATRA.WSCalls.GetBuConf;
 using LANTATRA.WSCalls.OBC;
 using Server;
 using Xunit;
@@ -17,6 +19,9 @@ namespace LANTATRA.Tests
             WSContextDock.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
             WSContextOBC.CreateInstance();
             WSContextOBC.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
+            WSContextNTruck.CreateInstance();
+            WSContextNTruck.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
+            BUConfInstance.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
         }
 
         public void Dispose() => Server.Dispose();
