@@ -501,7 +501,7 @@ namespace Milerix.Harmonie
 					if (string.IsNullOrEmpty(inp))
 						return null;
 
-					if (inp.Contains(@"\\"))
+					if (inp.Contains(@"\"))
 						return Extension.UnProtect(inp);
 
 					return inp;
@@ -509,7 +509,7 @@ namespace Milerix.Harmonie
 
 				private static object TranformString(string inp)
 				{
-					if (inp.Contains(@"\\"))
+					if (inp.Contains(@"\"))
 						return Extension.UnProtect(inp);
 
 					return inp;

@@ -209,7 +209,7 @@ namespace Milerix.Harmonie
             foreach (var file in files)
             {
                 var filePath = Path.Combine(SyncHelper.Instance.Project.GpsFilesPath, file);
-                if (ErrorCodes.OK == currentErrorCode)
+                if (ErrorCodes.SendReceiveOk == currentErrorCode)
                 {
                     await SyncHelper.Instance.FileStream.DeleteFileAsync(filePath);
                 }

@@ -33,3 +33,8 @@ namespace Java.Util.Zip
 {
     public interface IChecksum { }
 }
+
+namespace Org.Json
+{
+    public class JSONObject { }
+}

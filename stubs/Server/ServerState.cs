@@ -91,6 +91,7 @@ namespace Server
         public Dock.ObjectRefNamed[] damageCodes { get; set; }
         public DockData dock { get; set; }
         public ObcData obc { get; set; }
+        public SyncData sync { get; set; }
 
         // ce que les requêtes ont apporté
         [JsonIgnore] public List<Obc.TripEventInfo> ObcEvents { get; } = new List<Obc.TripEventInfo>();

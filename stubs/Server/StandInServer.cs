@@ -1,6 +1,7 @@
 // Stand-in for the remote services the app calls: one server on loopback for the SOAP services at the
-// paths WebServicesMapper builds (/PDAWBS/WSProxy dock, /PDAWBS/WSProxyOBC, ...) and the tracking REST
-// API (/V1/Position/...). Tests start it in-process on a free port; Program runs it from the command line.
+// paths WebServicesMapper builds (/PDAWBS/WSProxy dock, /PDAWBS/WSProxyOBC, ...), the tracking REST
+// API (/V1/Position/...) and the Harmonie sync server at "/" (SyncService).
+// Tests start it in-process on a free port; Program runs it from the command line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +26,8 @@ namespace Server
         /// <summary>SOAP services by path; a new service is one more entry</summary>
         readonly Dictionary<string, SoapService> _services;
 
+        readonly SyncService _sync;
+
         /// <summary>Address the server listens on, ending with "/"</summary>
         public string BaseUrl { get; private set; }
 
@@ -36,6 +39,7 @@ namespace Server
                 ["/PDAWBS/WSProxy"] = new DockService(State),
                 ["/PDAWBS/WSProxyOBC"] = new ObcService(State),
             };
+            _sync = new SyncService(State);
             var builder = WebApplication.CreateBuilder(args);
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             _app = builder.Build();
@@ -86,7 +90,8 @@ namespace Server
             else if (ctx.Request.Method == "POST" && segments.Length == 4 && segments[0] == "V1" && segments[1] == "Position"
                      && new[] { "StartOBC", "TrackingOBC", "EventTracking" }.Contains(segments[2]))
                 ctx.Response.StatusCode = Track(ctx.Request, segments[2], HttpUtility.UrlDecode(segments[3]));
-            // (la synchronisation, "/" et "?queryServerState=1", viendra ici)
+            else if (path == "/")
+                await _sync.Answer(ctx);
             else
                 ctx.Response.StatusCode = 404;
         }

@@ -68,11 +68,11 @@ namespace Milerix.Harmonie.FromJava
             return lines;
         }
 
-        protected int getValue(String line, Regex extractor, int defaultVal)
+        protected long getValue(String line, Regex extractor, long defaultVal)
         {
             String value = getValue(line, extractor, null);
             if (value != null)
-                return Int32.Parse(value);
+                return Int64.Parse(value);
             return defaultVal;
         }
 

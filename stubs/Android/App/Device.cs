@@ -327,6 +327,7 @@ namespace Android.App
                 case Context.PowerService: return new PowerManager();
                 case Context.NotificationService: return _notifications;
                 case Context.LocationService: return _location;
+                case Context.BatteryService: return new BatteryManager();
                 default: return null;
             }
         }

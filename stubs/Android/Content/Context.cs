@@ -15,6 +15,7 @@ namespace Android.Content
         public const string PowerService = "power";
         public const string NotificationService = "notification";
         public const string LocationService = "location";
+        public const string BatteryService = "batterymanager";
 
         public Java.IO.File FilesDir => new Java.IO.File(Device.FilesDir);
 
@@ -25,6 +26,8 @@ namespace Android.Content
         public PackageManager PackageManager => Device.Packages;
 
         public AssetManager Assets { get; } = new AssetManager();
+
+        public ContentResolver ContentResolver { get; } = new ContentResolver();
 
         public Resources Resources { get; } = new Resources();
 

@@ -148,7 +148,7 @@ namespace LANTATRA.Droid.Views
 
 				Repository.Assistants.AssistantParcelConfig.ResetCabConfigs();
 
-				ViewModel.SyncFinished(Milerix.Harmonie.SyncHelper.Instance.LastErrorCode == Milerix.Harmonie.ErrorCodes.NO_ERROR, arg.Code.ToString(), arg.Message);
+				ViewModel.SyncFinished(Milerix.Harmonie.SyncHelper.Instance.LastErrorCode == Milerix.Harmonie.ErrorCodes.SendReceiveOk, arg.Code.ToString(), arg.Message);
 
 			}
 			else
