@@ -97,6 +97,7 @@ namespace Server
         public DorveTec.ReasonInfo[] ntruckReasons { get; set; }
         /// <summary>Device configurations by BU of the MDM service</summary>
         public ArrayOfBuConfig buConfigs { get; set; }
+        public SyncData sync { get; set; }
 
         // ce que les requêtes ont apporté
         [JsonIgnore] public List<Obc.TripEventInfo> ObcEvents { get; } = new List<Obc.TripEventInfo>();
