@@ -71,6 +71,14 @@ namespace LANTATRA
             public const int slovakiaflag = 0x7F070037;
             public const int spainflag = 0x7F070038;
             public const int ukflag = 0x7F070039;
+            public const int linearassoc_actif = 0x7F07003A;
+            public const int linearassoc_inactif = 0x7F07003B;
+            public const int linearevent_actif = 0x7F07003C;
+            public const int linearevent_inactif = 0x7F07003D;
+            public const int switchassoc_actif = 0x7F07003E;
+            public const int switchassoc_inactif = 0x7F07003F;
+            public const int switchevent_actif = 0x7F070040;
+            public const int switchevent_inactif = 0x7F070041;
             // Resource file names cannot differ only in case: Message and message are the one file message.xml.
             public const int Message = message;
         }

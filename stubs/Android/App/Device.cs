@@ -1,5 +1,5 @@
 // Stands in for the Android device itself (a plain device, nothing drawn): what the host and the tests use to install and start the app,
-// drive it (back key, broadcasts, GPS fixes, dialog answers, swipes) and read what it shows (activities, dialogs, toasts, notifications).
+// drive it (back key, broadcasts, GPS fixes, dialog answers, swipes) and read what it shows (activities, dialogs, toasts, notifications, sounds).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,6 +24,7 @@ namespace Android.App
         private static readonly List<Activity> Stack = new List<Activity>();
         private static readonly List<Dialog> ShownDialogs = new List<Dialog>();
         private static readonly List<string> ShownToasts = new List<string>();
+        private static readonly List<string> PlayedSounds = new List<string>();
         private static readonly List<Intent> OtherAppIntents = new List<Intent>();
         private static readonly List<Intent> SentBroadcasts = new List<Intent>();
         private static readonly List<string> InstalledFiles = new List<string>();
@@ -78,6 +79,9 @@ namespace Android.App
 
         public static IReadOnlyList<string> Toasts => Read(() => ShownToasts.ToArray());
 
+        // The sounds the app played (their file names), in order.
+        public static IReadOnlyList<string> Sounds => Read(() => PlayedSounds.ToArray());
+
         public static IReadOnlyList<Notification> Notifications => _notifications.GetActiveNotifications().Select(n => n.Notification).ToArray();
 
         // Intents for other apps (maps, dialer, home screen): recorded, and the app goes to the background.
@@ -111,6 +115,7 @@ namespace Android.App
                 Stack.Clear();
                 ShownDialogs.Clear();
                 ShownToasts.Clear();
+                PlayedSounds.Clear();
                 OtherAppIntents.Clear();
                 SentBroadcasts.Clear();
                 InstalledFiles.Clear();
@@ -351,6 +356,8 @@ namespace Android.App
         }
 
         internal static void Toast(string text) => Keep(ShownToasts, text);
+
+        internal static void Played(string sound) => Keep(PlayedSounds, sound);
 
         internal static void RecordInstall(string file) => Keep(InstalledFiles, file);
 

@@ -1,7 +1,7 @@
 // Stand-in for MvvmCross's AppCompat presenter (not served here). The view of a view model is the activity or dialog
 // fragment of the view assemblies whose view-model type is the view model's own, else a base of it. An activity is
-// started with the view model handed over ("NavigationCommand"="ClearStack" in the presentation values clears the
-// activity stack); a [MvxDialogFragmentPresentation] dialog fragment is shown over the top activity. Close finishes
+// started with the view model handed over, by the intent CreateIntentForRequest makes (an app's presenter may add
+// flags to it); a [MvxDialogFragmentPresentation] dialog fragment is shown over the top activity. Close finishes
 // that activity or dismisses that dialog. Both run on the UI thread.
 using System;
 using System.Collections.Generic;
@@ -42,12 +42,13 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
                     ((MvxDialogFragment)Activator.CreateInstance(view)).Show(Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity, viewModel);
                     return true;
                 });
-            Intent intent = new Intent(Application.Context, view).PutExtra(MvxFragmentActivity.ViewModelExtra, MvxFragmentActivity.HandOver(viewModel));
-            if (request.PresentationValues != null && request.PresentationValues.TryGetValue("NavigationCommand", out string command) && command == "ClearStack")
-                intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
-            Application.Context.StartActivity(intent);
+            Application.Context.StartActivity(CreateIntentForRequest(request));
             return Task.FromResult(true);
         }
+
+        protected virtual Intent CreateIntentForRequest(MvxViewModelRequest request) =>
+            new Intent(Application.Context, ViewOf(request.ViewModelType))
+                .PutExtra(MvxFragmentActivity.ViewModelExtra, MvxFragmentActivity.HandOver(((MvxViewModelInstanceRequest)request).ViewModelInstance));
 
         public virtual Task<bool> Close(IMvxViewModel viewModel) => OnUiThread(() =>
         {

@@ -10,7 +10,6 @@ using Android.Widget;
 using AndroidX.Core.App;
 using LANTATRA.Droid.Views;
 using LANTATRA.Mobile.Core.ViewModels;
-using LANTATRA.Mobile.Droid.Ressources;
 
 namespace LANTATRA.Views
 {

@@ -1,4 +1,4 @@
-// Stands in for the Android SDK's Android.Content.Res Resources, AssetManager and ColorStateList (a plain device): resources and assets are read from the app's Resources and Assets folders.
+// Stands in for the Android SDK's Android.Content.Res Resources, AssetManager, AssetFileDescriptor and ColorStateList (a plain device): resources and assets are read from the app's Resources and Assets folders.
 using System;
 using System.IO;
 using Android.App;
@@ -21,6 +21,32 @@ namespace Android.Content.Res
     public class AssetManager : Java.Lang.Object
     {
         public Stream Open(string fileName) => File.OpenRead(Path.Combine(Device.AppDir, "Assets", fileName));
+
+        public AssetFileDescriptor OpenFd(string fileName)
+        {
+            var file = new FileInfo(Path.Combine(Device.AppDir, "Assets", fileName));
+            return new AssetFileDescriptor(new Java.IO.FileDescriptor(file.FullName), file.Length);
+        }
+    }
+
+    // The whole asset file, from offset 0.
+    public class AssetFileDescriptor : Java.Lang.Object
+    {
+        internal AssetFileDescriptor(Java.IO.FileDescriptor fileDescriptor, long length)
+        {
+            FileDescriptor = fileDescriptor;
+            Length = length;
+        }
+
+        public Java.IO.FileDescriptor FileDescriptor { get; }
+
+        public long StartOffset => 0;
+
+        public long Length { get; }
+
+        public void Close()
+        {
+        }
     }
 
     public class ColorStateList : Java.Lang.Object

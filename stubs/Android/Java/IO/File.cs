@@ -1,4 +1,4 @@
-// Stands in for the Android SDK's Java.IO.File (a plain device): a path on the host's disk.
+// Stands in for the Android SDK's Java.IO.File and FileDescriptor (a plain device): a path on the host's disk.
 using System;
 using System.IO;
 
@@ -39,5 +39,16 @@ namespace Java.IO
         }
 
         public override string ToString() => _path;
+    }
+
+    // An open file: here, its path.
+    public sealed class FileDescriptor : Java.Lang.Object
+    {
+        internal FileDescriptor(string path)
+        {
+            Path = path;
+        }
+
+        internal string Path { get; }
     }
 }

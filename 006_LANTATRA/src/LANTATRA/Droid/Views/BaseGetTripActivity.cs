@@ -4,12 +4,8 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using LANTATRA.Droid.Barcode;
-using LANTATRA.Droid.Barcode.Bluebird;
 using LANTATRA.Droid.Barcode.DataWedge;
-using LANTATRA.Droid.Helpers;
-using LANTATRA.Droid.Widget;
 using LANTATRA.Logger;
-using LANTATRA.Mobile.Core.Barcode;
 using LANTATRA.Mobile.Core.Interface;
 using LANTATRA.Mobile.Core.ViewModels;
 using LANTATRA.WSCalls;
@@ -21,7 +17,7 @@ using static LANTATRA.Mobile.Core.ViewModels.BaseParcelListViewModel;
 namespace LANTATRA.Droid.Views
 {
     public abstract class BaseGetTripActivity<TViewModel> : BaseScanSwitchableActivity<TViewModel>
-        where TViewModel : class, IBaseGetTripViewModel
+        where TViewModel : class, IBaseGetTripViewModel, MvvmCross.ViewModels.IMvxNotifyPropertyChanged
     {
         protected override int LayoutResource => Resource.Layout.GetTripScanView;
 

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using LANTATRA.Droid.UI;
 using LANTATRA.Mobile.Core.Interface;
 
 namespace LANTATRA.Droid.Views

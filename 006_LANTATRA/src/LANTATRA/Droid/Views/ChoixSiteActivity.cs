@@ -3,7 +3,6 @@ using LANTATRA.Droid.Barcode.DataWedge;
 using LANTATRA.Mobile.Core.Interface;
 using LANTATRA.Mobile.Core.ViewModels;
 using LANTATRA.Mobile.Droid.Views;
-using LANTATRA.WSCommon;
 
 namespace LANTATRA.Droid.Views
 {

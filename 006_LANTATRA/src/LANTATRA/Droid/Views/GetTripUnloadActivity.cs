@@ -1,8 +1,6 @@
 using Android.App;
-using LANTATRA.Droid.Barcode.Camera;
 using LANTATRA.Droid.Barcode.DataWedge;
 using LANTATRA.Logger;
-using LANTATRA.Mobile.Core.Barcode;
 using LANTATRA.Mobile.Core.Interface;
 using LANTATRA.Mobile.Core.ViewModels;
 

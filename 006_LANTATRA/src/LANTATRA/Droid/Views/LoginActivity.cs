@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using LANTATRA.Droid.Barcode.Scandit;
-using LANTATRA.Droid.Code;
 using LANTATRA.Logger;
 using LANTATRA.Mobile.Core.ViewModels;
 using LANTATRA.Mobile.Droid.Views;

@@ -1,7 +1,6 @@
 using Android.App;
 using LANTATRA.Logger;
 using LANTATRA.Mobile.Core.ViewModels;
-using LANTATRA.Mobile.Droid.Widget;
 using MvvmCross;
 using Milerix.Interface;
 

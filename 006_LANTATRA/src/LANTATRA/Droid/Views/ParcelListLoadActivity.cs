@@ -1,8 +1,6 @@
 using Android.App;
-using LANTATRA.Droid.Views.Adapter;
 using LANTATRA.Mobile.Core.Interface;
 using LANTATRA.Mobile.Core.ViewModels;
-using LANTATRA.Mobile.ViewModels;
 using LANTATRA.WSCalls.Common;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Droid.Support.V7.RecyclerView.ItemTemplates;

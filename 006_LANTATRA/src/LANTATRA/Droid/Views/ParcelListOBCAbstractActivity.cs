@@ -1,8 +1,6 @@
 using Android.App;
-using LANTATRA.Droid.Views.Adapter;
 using LANTATRA.Mobile.Core.Interface;
 using LANTATRA.Mobile.Core.ViewModels;
-using LANTATRA.Mobile.ViewModels;
 using LANTATRA.WSCalls.Common;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Droid.Support.V7.RecyclerView.ItemTemplates;
@@ -17,7 +15,7 @@ using AndroidX.RecyclerView.Widget;
 namespace LANTATRA.Droid.Views
 {
     public abstract class ParcelListOBCAbstractActivity<TViewModel> : BaseScanSwipeActivity<TViewModel, IGenericParcel>
-        where TViewModel : class, IBaseParcelListViewModel
+        where TViewModel : class, IBaseParcelListViewModel, MvvmCross.ViewModels.IMvxNotifyPropertyChanged
     {
         protected override int LayoutResource => Resource.Layout.ParcelListViewOBC;
         static ParcelListAdapter adapter;
@@ -27,7 +25,7 @@ namespace LANTATRA.Droid.Views
             base.OnCreate(bundle);
             ViewModel.ScanModeVM.PropertyChanged += ((s, args) =>
                                                      {
-                                                         if(args.PropertyName == nameof(ViewModel.ListeClients))
+                                                         if(args.PropertyName == nameof(ViewModel.ScanModeVM.ListeClients))
                                                          {
                                                             adapter.resetData(ViewModel.ScanModeVM.GetData);
                                                          }

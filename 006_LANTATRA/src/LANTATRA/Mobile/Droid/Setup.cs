@@ -47,7 +47,6 @@ namespace LANTATRA.Mobile.Droid
             Mvx.IoCProvider.RegisterSingleton<IAppLANTATRAType>(new AppLANTATRAType());
 
             Mvx.IoCProvider.RegisterSingleton<ILocationService>(new LocationServiceOBC());
-            Mvx.IoCProvider.RegisterSingleton<ILocationService>(new LocationServiceOBC());
 
             AppCenter.Start("APPCENTER_APP_SECRET", typeof(Analytics), typeof(Crashes));
             Mvx.IoCProvider.RegisterType<IMvxHarmonieTask, MvxHarmonieTask>();

@@ -9,7 +9,6 @@ using Android.App;
 using Milerix.Interface;
 using MvvmCross.Platforms.Android;
 using Android.Net;
-using LANTATRA.Mobile.Core.ViewModels.Base;
 using MvvmCross;
 
 namespace Milerix.Droid.DependencyService

@@ -2,7 +2,6 @@ using LANTATRA.Mobile.Droid;
 using LANTATRA.Repository;
 using Milerix.Harmonie;
 using Milerix.Interface;
-using Milerix.Logger;
 using System;
 using System.IO;
 using System.Linq;

@@ -3,7 +3,6 @@ namespace Milerix.Droid.DependencyService
     using LANTATRA.Repository;
 
     using Android.Content;
-    using Xamarin.Essentials;
     using System.Diagnostics;
     using MvvmCross;
     using LANTATRA.Mobile.Droid;

@@ -9,7 +9,6 @@ using Android.Widget;
 using Java.Lang;
 using Java.Util.Zip;
 using Java.IO;
-using Milerix.Logger;
 using Android.Graphics;
 
 namespace Milerix.Droid.Helper

@@ -1,7 +1,6 @@
 using LANTATRA.Mobile.Core.Common;
 using LANTATRA.Mobile.Core.Enums;
 using LANTATRA.Mobile.Core.Interface;
-using LANTATRA.Mobile.Droid.Ressources;
 using System;
 
 namespace LANTATRA.Mobile.Droid.DependencyService

@@ -108,7 +108,7 @@ namespace LANTATRA.Mobile.Droid.DependencyService
         {
             get
             {
-                return $"{global::Milerix.Harmonie.HarmonieVersion.Version.ToString(2)}";
+                return $"{(global::Milerix.Harmonie.HarmonieVersion.Version.ToString(2))}";
             }
         }
 

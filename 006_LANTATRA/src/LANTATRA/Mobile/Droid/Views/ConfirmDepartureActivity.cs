@@ -3,7 +3,6 @@ using Android.OS;
 using Android.Views;
 using LANTATRA.Droid.Views;
 using LANTATRA.Mobile.Core.ViewModels;
-using LANTATRA.Mobile.Droid.Ressources;
 using MvvmCross;
 using MvvmCross.Droid.Support.V7.RecyclerView;
 using Milerix.Interface;

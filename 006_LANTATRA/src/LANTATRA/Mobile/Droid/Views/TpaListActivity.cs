@@ -1,7 +1,6 @@
 using Android.App;
 using LANTATRA.Droid.Views;
 using LANTATRA.Mobile.Core.ViewModels;
-using LANTATRA.Mobile.Droid.Ressources;
 
 namespace LANTATRA.Mobile.Droid.Views
 {

@@ -240,11 +240,11 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
             IGenericParcel parcel = _items[position] as IGenericParcel;
             if (parcel is Parcel)
             {
-                await ((ISwipenDetailParcel)ViewModel).HandleParcel(parcelMark.barcode,null, parcelMark, isMark: true);
+                await ((ISwipenDetailParcel)ViewModel).HandleParcel(parcelMark.barcode,null, parcelMark, force: true);
             }
             else
             {
-                await ((ISwipenDetailParcel)ViewModel).HandleOperation(parcelMark, isMark: true);
+                await ((ISwipenDetailParcel)ViewModel).HandleOperation(parcelMark, force: true);
             }
         }
 

@@ -5,13 +5,9 @@ using Android.Views;
 
 using AndroidX.AppCompat.App;
 
-using LANTATRA.Droid.Common;
 using LANTATRA.Droid.Views;
 using LANTATRA.Logger;
 using LANTATRA.Mobile.Core.Common;
-using LANTATRA.Mobile.Core.Common.Enumerations;
-using LANTATRA.Mobile.Core.Common.Extension;
-using LANTATRA.Mobile.Core.Common.Scans;
 using LANTATRA.Mobile.Core.Interface;
 using LANTATRA.Mobile.Core.ViewModels;
 using LANTATRA.Mobile.Droid.Common;
