@@ -5,25 +5,21 @@ using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using LANTATRA.Entity;
-using LANTATRA.Entity.EntityCABConfiguration;
+using static LANTATRA.Entity.EntityCABConfiguration;
 using LANTATRA.Legacy;
 using LANTATRA.Logger;
 using LANTATRA.Mobile.Core.Common;
-using LANTATRA.Mobile.Core.DataModel;
 using LANTATRA.Mobile.Core.Interface;
 using LANTATRA.Mobile.Core.Model;
-using LANTATRA.Mobile.Core.Services;
 using LANTATRA.Mobile.Core.ViewModels.Common;
 using LANTATRA.Repository.Assistants;
 using LANTATRA.WSCalls.Common;
 using LANTATRA.WSCalls.OBC;
-using LANTATRA.WSCalls.OBC.dorvetec;
 using LANTATRA.WSCalls.OBC.ralrovik;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.UI;
-using PictureAdd = LANTATRA.Mobile.Core.DataModel.PictureAdd;
 
 namespace LANTATRA.Mobile.Core.ViewModels
 {

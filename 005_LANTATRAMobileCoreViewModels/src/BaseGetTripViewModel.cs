@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using LANTATRA.Entity;
 using LANTATRA.Logger;
 using LANTATRA.Mobile.Core.Common;
 using LANTATRA.Mobile.Core.Interface;

@@ -1,18 +1,16 @@
 using Acr.UserDialogs;
-using LANTATRA.DorveTec.Shared.Component;
 using LANTATRA.Mobile.Core.Common;
-using LANTATRA.Mobile.Core.Data.Service;
 using LANTATRA.Mobile.Core.Enums;
 using LANTATRA.Mobile.Core.Interface;
 using LANTATRA.Mobile.Core.Model;
 using LANTATRA.Mobile.Core.Resources.values;
-using LANTATRA.Mobile.Core.Service;
 using LANTATRA.Mobile.Core.ViewModelParameters;
 using LANTATRA.Mobile.Core.ViewModels.Common;
 using LANTATRA.Mobile.Core.ViewModels.OperationbyQtt;
 using LANTATRA.WSCalls.Common;
 using LANTATRA.WSCalls.OBC;
 using LANTATRA.WSCalls.OBC.ralrovik;
+using MvvmCross;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Milerix;
@@ -124,7 +122,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 			}
 			RaisePropertyChanged(nameof(Compteur));
 			RaisePropertyChanged(nameof(Todo));
-			ScanModeVM.RaisePropertyChanged(nameof(ListeClients));
+			ScanModeVM.RaisePropertyChanged(nameof(ScanModeVM.ListeClients));
 			return true;
 		}
 
@@ -213,7 +211,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 								Item = item
 							});
 				RaisePropertyChanged(nameof(LastScannedParcel));
-				ScanModeVM.RaisePropertyChanged(nameof(ListeClients));
+				ScanModeVM.RaisePropertyChanged(nameof(ScanModeVM.ListeClients));
 			}
 		}
 	}

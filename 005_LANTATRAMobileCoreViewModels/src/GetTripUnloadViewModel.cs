@@ -1,4 +1,3 @@
-using LANTATRA.Entity.Interface;
 using LANTATRA.Mobile.Core.Common;
 using LANTATRA.Mobile.Core.Interface;
 using LANTATRA.Mobile.Core.Model;

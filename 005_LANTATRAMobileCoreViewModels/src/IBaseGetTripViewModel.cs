@@ -1,12 +1,15 @@
 using System.Threading.Tasks;
 using LANTATRA.Mobile.Core.Interface;
-using LANTATRA.WSCommon;
 using MvvmCross.ViewModels;
 
 namespace LANTATRA.Mobile.Core.ViewModels
 {
-    public interface IBaseGetTripViewModel : IMvxViewModel, IScanModeSwitchable, IScanDitListenerViewModel, IBarcodeReadListenerViewModel
+    public interface IBaseGetTripViewModel : IMvxViewModel, IMvxNotifyPropertyChanged, IScanModeSwitchable, IScanDitListenerViewModel, IBarcodeReadListenerViewModel
     {
         Task<bool> Validate();
+    }
+
+    public interface IBaseGetTripViewModel<TParam, GenericTrip> : IBaseGetTripViewModel
+    {
     }
 }

@@ -5,7 +5,7 @@ using MvvmCross.ViewModels;
 
 namespace LANTATRA.Mobile.Core.ViewModels
 {
-    public interface IBaseParcelListViewModel :  IMvxViewModel,
+    public interface IBaseParcelListViewModel :  IMvxViewModel, IMvxNotifyPropertyChanged,
         IScanModeSwitchable<BaseParcelListViewModel.ScanModeViewModel, BaseParcelListViewModel.CameraModeViewModel, BaseParcelListViewModel>, IScanModeSwitchable,
         IScanDitListenerViewModel, IBarcodeReadListenerViewModel, ISwipeableItem<IGenericParcel>, ISwipenDetailParcel
     {

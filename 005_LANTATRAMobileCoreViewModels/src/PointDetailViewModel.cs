@@ -103,7 +103,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             double latitude = 0, longitude = 0;
             DateTime dateTimeGps = default(DateTime);
 
-            Mvx.IoCProvider.Resolve<ILocationService>().GetCurrentLocation(ref latitude, ref longitude, ref dateTimeGps);
+            Mvx.IoCProvider.Resolve<ILocationService>().GetCurrentLocation(out latitude, out longitude, out dateTimeGps);
 
             if (latitude != 0 && longitude != 0 && GPSUsage.CanUseGPS(dateTimeGps)
                 && WSContextOBC.Instance.CurrentTripPoint.pointCoordX != null
@@ -143,7 +143,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             double latitude = 0, longitude = 0;
             DateTime dateTimeGps = default(DateTime);
 
-            Mvx.IoCProvider.Resolve<ILocationService>().GetCurrentLocation(ref latitude, ref longitude, ref dateTimeGps);
+            Mvx.IoCProvider.Resolve<ILocationService>().GetCurrentLocation(out latitude, out longitude, out dateTimeGps);
 
             if (GPSUsage.CanUseGPS(dateTimeGps))
             {

@@ -14,7 +14,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
   using System.Collections.Generic;
   using Interface;
   using WSCalls.OBC;
-  using WSCalls.OBC.wexlog;
+  using WSCalls.OBC.ralrovik;
 
   public class PointListViewModel : ToolbaredScaneableViewModel<PointListViewModel.ScanModeViewModel, PointListViewModel.CameraModeViewModel, PointListViewModel>
   {
@@ -86,7 +86,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
           // CodeBarre Depot
           else if (string.Compare(operation.depotCode, barcode) == 0)
           {
-            await selectSite(pt, TYPE_IDENTIFICATION_SITE.TRIPPOINT);
+            await selectSite(pt, TYPE_IDENTIFICATION_SITE.DEPOT);
             trouve = true;
             break;
           }
@@ -94,7 +94,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
           // CodeBarre TPA
           else if (string.Compare(operation.tpaId, barcode) == 0)
           {
-            await selectSite(pt, TYPE_IDENTIFICATION_SITE.DEPOT);
+            await selectSite(pt, TYPE_IDENTIFICATION_SITE.TRIPPOINT);
             trouve = true;
             break;
           }

@@ -196,7 +196,9 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
         public enum serialType
         {
             Trip,
-            MasterData
+            MasterData,
+            TripMission = Trip,
+            DataHoraire = MasterData
         }
         public static string SerializePath(serialType type, string Add = "")
         {

@@ -11,7 +11,7 @@ namespace Acr.UserDialogs
 
     public class AlertConfig : IStandardDialogConfig
     {
-        public const string DefaultOkText = "Ok";
+        public static string DefaultOkText = "Ok";
 
         public string Title { get; set; }
         public string Message { get; set; }
@@ -23,10 +23,10 @@ namespace Acr.UserDialogs
 
     public class ConfirmConfig : IStandardDialogConfig
     {
-        public const string DefaultOkText = "Ok";
-        public const string DefaultCancelText = "Cancel";
-        public const string DefaultYes = "Yes";
-        public const string DefaultNo = "No";
+        public static string DefaultOkText = "Ok";
+        public static string DefaultCancelText = "Cancel";
+        public static string DefaultYes = "Yes";
+        public static string DefaultNo = "No";
 
         public string Title { get; set; }
         public string Message { get; set; }

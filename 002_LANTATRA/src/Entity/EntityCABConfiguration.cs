@@ -28,7 +28,11 @@ namespace LANTATRA.Entity
             OTHER = 4,
             NEED_MORE = 5,
             NOT_FOUND = 6,
-            NEED_MORE_ERROR = 7
+            NEED_MORE_ERROR = 7,
+            LPGV = 8,
+            PURCHASE_ORDER = 9,
+            // Mêmes types sous les noms de l'écran de scan
+            LICENSE_PLATE = COLIS, HU = CONTAINER, DELIVERY = VOYAGE, PART_OF_A_COLLECTION = NEED_MORE, INVALID = NEED_MORE_ERROR
         };
 
         [Column("CCO_NB_BARCODES")]

@@ -14,5 +14,10 @@ namespace LANTATRA.Mobile.Core.Common
         PT, //Portugais PTG   // LANTATRA-697
         NL, //Neerlandais NDL  // Descriptifs pour #961
         RO, //Roumain RMN      // Descriptifs pour #961
+        Czech,
+        Slovak,
+        Arabic,
+        Greek,
+        Italian,
     }
 }

@@ -27,7 +27,7 @@ namespace LANTATRA.Mobile.Core.Common
             return _assistantTraduction.HasLanguage($"{langage.ToString()}");
         }
 
-        public static string TranslateOrDefault(string codeTrad, string defaultIfNotFound = null, LangageType? langage = null)
+        public static string TranslateOrDefault(this string codeTrad, string defaultIfNotFound = null, LangageType? langage = null)
         {
             string app = "ViaAndroid";
             if (Mvx.IoCProvider.Resolve<Mobile.Core.Interface.IAppLANTATRAType>().CATappType == CATappType.NTRUCK)

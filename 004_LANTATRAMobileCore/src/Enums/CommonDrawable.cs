@@ -14,5 +14,8 @@ namespace LANTATRA.Mobile.Core.Enums
         CAB,
         List,
         Help,
+        Site,
+        Client,
+        Contact,
     }
 }

@@ -19,6 +19,10 @@ namespace LANTATRA.Mobile.Core.Enums
         Thu = 14,
         Thu2 = 15,
         ChkAtEnd = 16,
-        Editable = 17
+        Editable = 17,
+        // Mêmes catégories sous les noms des appelants
+        SwitchbackgroundA = SwitchAssocBackgroud, LinearA = LinearAssoc, SwitchbackgroundE = SwitchEventBackgroud, LinearE = LinearEvent,
+        Company = HeaderLogo, Logo = HeaderLogo, Logos = HeaderLogo, HEADER = HeaderLogo, TruckLogo = HeaderLogo, OBC = HeaderLogo, Bitmap = HeaderLogo,
+        SYNTHESECOLIS = SyntheseColis, SynthseColisItem = SyntheseColis, Color = CashOnDelivery, ButtonLauncher = PointMenu
     }
 }

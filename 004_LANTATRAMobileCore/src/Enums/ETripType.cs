@@ -10,6 +10,7 @@ namespace LANTATRA.Mobile.Core.Enums
         /// <summary>
         /// Par défaut
         /// </summary>
-        None
+        None,
+        Trip = Journey
     }
 }

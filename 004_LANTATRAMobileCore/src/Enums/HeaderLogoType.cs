@@ -23,5 +23,16 @@ namespace LANTATRA.Mobile.Core.Enums
         InfoColis,
         Putaway,
         Metrage, // LANTATRA_909
+        Retarde,
+        Authentification,
+        Intervenant,
+        SyntheseColis_Correspondance,
+        Message,
+        TPA,
+        Messagerie,
+        // Mêmes logos sous les noms des appelants
+        None = Default, OBC = Default, TruckAndContainer = Journey, Tournee = Journey, TruckAndPackage = Load, OUTBOUND = Load,
+        PackageAndTruck = Unload, INBOUND = Unload, MilkRunCustomer = Delivery, MilkRunShipper = Pickup,
+        ETARD = Cash, CoDModPay = Cash, Destination = Point, Depot = Point, ClientSite = Point,
     }
 }

@@ -5,5 +5,8 @@ namespace LANTATRA.Mobile.Core.Enums
         Warning,
         Error,
         Question,
+        Read,
+        UnRead,
+        Urgent,
     }
 }

@@ -4,6 +4,7 @@ namespace LANTATRA.Mobile.Core.Enums
     {
         NotSet,
         Scan,
-        Camera
+        Camera,
+        Default = NotSet
     }
 }

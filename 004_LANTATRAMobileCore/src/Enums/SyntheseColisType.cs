@@ -5,5 +5,9 @@ namespace LANTATRA.Mobile.Core.Enums
         ToDeliver,
         ToRetrieve,
         Cost,
+        Tournee,
+        AffretementRealise,
+        Manifest,
+        ToGetCash = Cost, IND = ToDeliver, INP = ToRetrieve,
     }
 }

@@ -5,7 +5,9 @@ namespace LANTATRA.Mobile.Core.Interface
         DOCK,
         OBC,
         NTRUCK,
-        NDEL
+        NDEL,
+        DispatchPlus = DOCK,
+        CATwork = OBC
     }
     public interface IAppLANTATRAType
     {

@@ -45,6 +45,7 @@ namespace LANTATRA.Mobile.Core.Interface
     {
         Silent,
         OK,
-        KO
+        KO,
+        NONE = Silent, Handled = Silent, BARCODE_APPROVED = OK, BARCODE_DECLINED = KO
     }
 }

@@ -7,6 +7,8 @@ namespace LANTATRA.Mobile.Core.Interface
         Scandit,
         ZebraEMDK,
         ZebraDataWedge,
-        Maintenance
+        Maintenance,
+        Scan = ZebraDataWedge,
+        Camera = Scandit
     }
 }

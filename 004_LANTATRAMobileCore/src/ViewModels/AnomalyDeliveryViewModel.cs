@@ -25,7 +25,6 @@ using LANTATRA.Mobile.Core.ViewModelParameters;
 using Res = LANTATRA.Mobile.Core.GestureCommands.Resources.DeliveryResources;
 using ResCommons = LANTATRA.Mobile.Core.GestureCommands.Resources.CommonsResources;
 using ResAnomaly = LANTATRA.Mobile.Core.GestureCommands.Resources.AnomalyResources;
-using Milerix.Services;
 using LANTATRA.Repository;
 using LANTATRA.Mobile.Core.Enums;
 using LANTATRA.WSCalls.OBC;

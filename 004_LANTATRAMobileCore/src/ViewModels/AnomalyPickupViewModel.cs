@@ -31,7 +31,6 @@ namespace LANTATRA.Mobile.Core.ViewModels
     using System.Linq;
     using System.Collections.Generic;
     using LANTATRA.Repository;
-    using Milerix.Services;
 
     public class AnomalyPickupViewModel : BaseAnomalyViewModel
     {

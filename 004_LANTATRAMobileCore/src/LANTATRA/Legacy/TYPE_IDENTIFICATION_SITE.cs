@@ -8,6 +8,12 @@ namespace LANTATRA.Legacy
         DCW = 1, // Directory Code WISE
         DCD = 2, // Directory Code DATALOGISTIC
         DCM = 3, // Directory Code MAGASIN
-        DCP = 4 // Directory Code POINT DE LIVRAISON DATALOGISTIC
+        DCP = 4, // Directory Code POINT DE LIVRAISON DATALOGISTIC
+        // Manière dont le site a été identifié à l'arrivée (envoyé en texte avec le constat)
+        MANUAL = 5,
+        TRIPPOINT = 6,
+        PARCEL = 7,
+        OPERATION = 8,
+        DEPOT = 9
     }
 }

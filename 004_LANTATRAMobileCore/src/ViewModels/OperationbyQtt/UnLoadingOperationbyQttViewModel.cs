@@ -35,8 +35,8 @@ namespace LANTATRA.Mobile.Core.ViewModels.OperationbyQtt
                 // only after the base class nulls _toolbarVM on a language change.
                 return _toolbarVM = _toolbarVM ?? new ToolbarViewModel()
                 {
-                    Title1 = WSContextDock.Instance.CurrentTripLoading.tripFileNo,
-                    Title2 = WSContextDock.Instance.CurrentTripLoading.programId,
+                    Title1 = WSContextDock.Instance.CurrentTripUnloading.tripFileNo,
+                    Title2 = WSContextDock.Instance.CurrentTripUnloading.programId,
                     LogoBackgroundColor = MvxCompatColor.ParseHexString("#A6529A"),
                     ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Unload),
                 };

@@ -324,7 +324,9 @@ namespace LANTATRA.WSCalls.Dock.ralrovik
             Loading=3,
             ToUnLoad=4,
             UnLoading=5,
-            ToCheckOut=6
+            ToCheckOut=6,
+            LOADING = Loading,
+            unloading = UnLoading
         }
         public bool IsMilkRun()
         {

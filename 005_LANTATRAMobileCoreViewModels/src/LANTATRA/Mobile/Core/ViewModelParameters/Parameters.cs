@@ -87,4 +87,12 @@ namespace LANTATRA.Mobile.Core.ViewModelParameters
         }
     }
 
+    /// <summary>
+    /// Colis et opérations du voyage à charger ou décharger, par destinataire
+    /// </summary>
+    public class ParcelListParameter
+    {
+        public System.Collections.Generic.Dictionary<string, Model.ConsigneeWithParcel> Consignees { get; set; }
+    }
+
 }

@@ -115,13 +115,13 @@ namespace LANTATRA.Mobile.Droid.DependencyService
             {
                 switch (AccountTypeSelected)
                 {
-                    case Core.Common.LangageType.French:
+                    case Core.Common.LangageType.FR:
                         return Resource.Drawable.franceflag;
-                    case Core.Common.LangageType.English:
+                    case Core.Common.LangageType.EN:
                         return Resource.Drawable.ukflag;
-                    case Core.Common.LangageType.German:
+                    case Core.Common.LangageType.DE:
                         return Resource.Drawable.germanyflag;
-                    case Core.Common.LangageType.Dutch:
+                    case Core.Common.LangageType.NL:
                         return Resource.Drawable.netherlandsflag;
                     case Core.Common.LangageType.Czech:
                         return Resource.Drawable.czechrepublicflag;
@@ -131,9 +131,9 @@ namespace LANTATRA.Mobile.Droid.DependencyService
                         return Resource.Drawable.arabicflag;
                     case Core.Common.LangageType.Greek:
                         return Resource.Drawable.greeceflag;
-                    case Core.Common.LangageType.Portuguese:
+                    case Core.Common.LangageType.PT:
                         return Resource.Drawable.portugalflag;
-                    case Core.Common.LangageType.Spanish:
+                    case Core.Common.LangageType.ES:
                         return Resource.Drawable.spainflag;
                     case Core.Common.LangageType.Italian:
                         return Resource.Drawable.italyflag;

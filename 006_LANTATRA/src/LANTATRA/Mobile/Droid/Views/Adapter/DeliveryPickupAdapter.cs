@@ -257,7 +257,7 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
             string colorformat = BlueLight;
             switch (parcel.ColorType)
             {
-                case DeliveryState.OK:
+                case DeliveryState.None:
                     colorformat = BlueLight;
                     break;
                 case DeliveryState.Done:
@@ -276,7 +276,7 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
             string colorformat = BlueLight;
             switch (parcel.ColorType)
             {
-                case DeliveryState.OK:
+                case DeliveryState.None:
                     colorformat = BlueLight;
                     break;
                 case DeliveryState.Done:
@@ -295,7 +295,7 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
             int drawableId = DrawableCross;
             switch (parcel.MarkType)
             {
-                case DeliveryState.OK:
+                case DeliveryState.None:
                     drawableId = DrawableCross;
                     break;
                 case DeliveryState.Done:
