@@ -99,11 +99,12 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
 				if (WSContextOBC.Instance.CurrentTripPoint.pointOperations != null)
 				{
-					foreach (var operation in WSContextOBC.Instance.CurrentTripPoint.pointOperations)
+					foreach (var operation in WSContextOBC.Instance.CurrentTripPoint.DCOperations())
 					{
 						if (operation.IsQuantityOperation && !operation.IsQuantityDone)
 						{
 							operation.QuantityOperationDone(latitude, longitude);
+							operation.SetDone();
 						}
 					}
 				}

@@ -82,11 +82,12 @@ namespace LANTATRA.Mobile.Core.ViewModels
 			WSContextOBC.Instance.CurrentMission.SetTransaction(true);
 			if (WSContextOBC.Instance.CurrentTripPoint.pointOperations != null)
 			{
-				foreach (var operation in WSContextOBC.Instance.CurrentTripPoint.pointOperations)
+				foreach (var operation in WSContextOBC.Instance.CurrentTripPoint.PickingOperations())
 				{
 					if (operation.IsQuantityOperation && !operation.IsQuantityDone)
 					{
 						operation.QuantityOperationDone(latitude, longitude);
+						operation.SetDone();
 					}
 				}
 			}
