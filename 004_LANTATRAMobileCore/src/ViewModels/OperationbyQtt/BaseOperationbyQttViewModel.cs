@@ -27,8 +27,8 @@ namespace LANTATRA.Mobile.Core.ViewModels.OperationbyQtt
 
     /// <summary>
     /// Saisie de la quantité d'une opération à la quantité. Rend vrai pour une opération faite, faux pour
-    /// une opération non faite, rien sur un retour. Par défaut (opération de la tournée) : faite à la
-    /// position courante quand une quantité est saisie, non faite sinon sur Négatif.
+    /// une opération non faite, rien sur un retour. Par défaut (opération d'un site de la tournée), Positif
+    /// la déclare faite à la position courante si une quantité est saisie, Négatif la déclare non faite.
     /// </summary>
     public abstract class BaseOperationbyQttViewModel : ToolBaredMvxViewModel<OperationbyQttParameter, bool?>
     {
