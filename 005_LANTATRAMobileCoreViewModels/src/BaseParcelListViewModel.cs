@@ -448,6 +448,9 @@ namespace LANTATRA.Mobile.Core.ViewModels
             var opr = await DoParcel(barcode, key, force);
             if (opr != null && opr.SUCCESS)
             {
+                // lu par un autre code barre (le second d'un colis) : le colis rendu est peut-être déjà dans la liste
+                if (parcelInfo == null && opr.ReturnedParcel != null)
+                    parcelInfo = Consignees.SelectMany(c => c.Parcels).FirstOrDefault(p => p.barcode == opr.ReturnedParcel.barcode);
                 if (parcelInfo == null)
                 {
                     var newParcel = opr.ReturnedParcel;
