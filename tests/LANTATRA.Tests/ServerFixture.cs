@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using LANTATRA.WSCalls.Dock;
 using LANTATRA.WSCalls.DorveTec;
 using LANTATRA.WSCalls.GetBuConf;
@@ -13,15 +14,20 @@ namespace LANTATRA.Tests
     {
         public StandInServer Server { get; } = StandInServer.Start();
 
-        public ServerFixture()
+        public ServerFixture() => PointContexts(Server.BaseUrl);
+
+        /// <summary>New contexts pointed at a server, as the app makes them at its start (a used one keeps the address it was opened with)</summary>
+        public static void PointContexts(string url)
         {
+            foreach (Type type in new[] { typeof(WSContextDock), typeof(WSContextOBC), typeof(WSContextNTruck) })
+                type.GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             WSContextDock.CreateInstance();
-            WSContextDock.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
+            WSContextDock.Instance.SetHarmonieBaseUrl(url);
             WSContextOBC.CreateInstance();
-            WSContextOBC.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
+            WSContextOBC.Instance.SetHarmonieBaseUrl(url);
             WSContextNTruck.CreateInstance();
-            WSContextNTruck.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
-            BUConfInstance.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
+            WSContextNTruck.Instance.SetHarmonieBaseUrl(url);
+            BUConfInstance.Instance.SetHarmonieBaseUrl(url);
         }
 
         public void Dispose() => Server.Dispose();
