@@ -303,6 +303,13 @@ namespace LANTATRA.Example
                 if (item is RecyclerView.ViewHolder row && row.ItemView.PerformClick())
                     return;
                 item = (item as MvxRecyclerViewHolder)?.DataContext ?? item;
+                // a list of the screen's view model bound to its SelectedItem (a choice in a list): the tap selects the item
+                if (items.Owner == ViewModel && Properties(ViewModel).FirstOrDefault(p => p.Name == "SelectedItem" && p.CanWrite) is PropertyInfo selected
+                    && selected.PropertyType.IsInstanceOfType(item))
+                {
+                    selected.SetValue(ViewModel, item);
+                    return;
+                }
                 var command = Members(items.Owner).Concat(Members(ViewModel)).Select(m => m.Value).OfType<ICommand>()
                     .FirstOrDefault(c => ParameterType(c) != typeof(object) && ParameterType(c).IsInstanceOfType(item))
                     ?? throw new InvalidOperationException("No command takes a " + item.GetType().Name);

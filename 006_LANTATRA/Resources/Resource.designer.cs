@@ -79,6 +79,8 @@ namespace LANTATRA
             public const int switchassoc_inactif = 0x7F07003F;
             public const int switchevent_actif = 0x7F070040;
             public const int switchevent_inactif = 0x7F070041;
+            public const int gears = 0x7F070056;
+            public const int help = 0x7F070057;
             // Resource file names cannot differ only in case: Message and message are the one file message.xml.
             public const int Message = message;
         }

@@ -13,15 +13,18 @@ namespace LANTATRA.Tests
     {
         public StandInServer Server { get; } = StandInServer.Start();
 
-        public ServerFixture()
+        public ServerFixture() => PointContexts(Server.BaseUrl);
+
+        /// <summary>New contexts pointed at a server, as the app makes them at its start (a test with a server of its own)</summary>
+        public static void PointContexts(string url)
         {
             WSContextDock.CreateInstance();
-            WSContextDock.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
+            WSContextDock.Instance.SetHarmonieBaseUrl(url);
             WSContextOBC.CreateInstance();
-            WSContextOBC.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
+            WSContextOBC.Instance.SetHarmonieBaseUrl(url);
             WSContextNTruck.CreateInstance();
-            WSContextNTruck.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
-            BUConfInstance.Instance.SetHarmonieBaseUrl(Server.BaseUrl);
+            WSContextNTruck.Instance.SetHarmonieBaseUrl(url);
+            BUConfInstance.Instance.SetHarmonieBaseUrl(url);
         }
 
         public void Dispose() => Server.Dispose();

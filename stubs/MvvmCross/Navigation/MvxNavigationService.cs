@@ -54,7 +54,12 @@ namespace MvvmCross.Navigation
             using (cancellationToken.Register(() => closing.TrySetCanceled()))
             {
                 await Show(viewModel, () => viewModel.Prepare(param), bundle);
-                return await closing.Task;
+                // The caller now waits for the user to close that screen: on a UI thread counting the async operations
+                // still at work (the device's), this wait is none of them.
+                SynchronizationContext context = SynchronizationContext.Current;
+                context?.OperationCompleted();
+                try { return await closing.Task; }
+                finally { context?.OperationStarted(); }
             }
         }
 

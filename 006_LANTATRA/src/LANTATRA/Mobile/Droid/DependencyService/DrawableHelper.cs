@@ -104,6 +104,12 @@ namespace LANTATRA.Mobile.Droid.DependencyService
                         return Resource.Drawable.client;
                     case Core.Enums.CommonDrawable.Contact:
                         return Resource.Drawable.contact;
+                    case Core.Enums.CommonDrawable.Gears:
+                        return Resource.Drawable.gears;
+                    case Core.Enums.CommonDrawable.Sync:
+                        return Resource.Drawable.Synchro;
+                    case Core.Enums.CommonDrawable.Help:
+                        return Resource.Drawable.help;
                 }
             }
             throw new NotSupportedException();
