@@ -9,6 +9,9 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.Loader;
+using System.Text.Json;
 using System.Windows.Input;
 using System.Xml.Linq;
 using Android.App;
@@ -46,11 +49,64 @@ namespace LANTATRA.Example
         /// at serverUrl (by default the stand-in server on loopback), launches it and waits until it is idle.</summary>
         public void Start(string dataDir = null, string serverUrl = null)
         {
+            foreach (var (field, target, value) in FreshStatics.Value)
+                field.SetValue(target, value);
             Mvx.IoCProvider = new MvxIoCProvider();
             Device.Install(typeof(SplashScreen).Assembly, dataDir ?? Path.Combine(AppContext.BaseDirectory, "device"));
             PointAt(serverUrl ?? DefaultServer);
             Device.Launch();
             WaitIdle();
+        }
+
+        // A launch starts a new process, where the app's static state (its singletons, paths, flags, caches) is as its type initializers
+        // make it, even when one host runs the app many times. Those values are read once from a throwaway copy of the app's own
+        // assemblies (the ones built here, less the device, whose state Install resets): simple values and nulls are set back, and
+        // an object of the app's that an initializer builds gets its simple fields back as built; other objects (locks, patterns) stay.
+        static readonly Lazy<List<(FieldInfo Field, object Target, object Value)>> FreshStatics = new Lazy<List<(FieldInfo, object, object)>>(() =>
+        {
+            using JsonDocument deps = JsonDocument.Parse(File.ReadAllText(((string)AppContext.GetData("APP_CONTEXT_DEPS_FILES")).Split(';')[0]));
+            var built = deps.RootElement.GetProperty("libraries").EnumerateObject().Where(l => l.Value.GetProperty("type").GetString() == "project")
+                .Select(l => l.Name.Split('/')[0]).Where(n => n != typeof(Device).Assembly.GetName().Name).ToHashSet();
+            var app = new Dictionary<string, Assembly>();
+            for (var next = new Queue<Assembly>(new[] { typeof(SplashScreen).Assembly }); next.TryDequeue(out Assembly assembly);)
+                if (built.Contains(assembly.GetName().Name) && app.TryAdd(assembly.GetName().Name, assembly))
+                    foreach (AssemblyName name in assembly.GetReferencedAssemblies())
+                        next.Enqueue(Assembly.Load(name));
+            const BindingFlags statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            const BindingFlags members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            static bool Simple(object value) => value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum;
+            static object Same(object value, Type type) => value != null && value.GetType().IsEnum
+                ? Enum.ToObject(type, System.Convert.ChangeType(value, Enum.GetUnderlyingType(value.GetType()))) : value;
+            var copy = new Copy(app.ToDictionary(a => a.Key, a => a.Value.Location));
+            var fresh = new List<(FieldInfo, object, object)>();
+            foreach (Assembly assembly in app.Values)
+                foreach (Type type in copy.LoadFromAssemblyName(assembly.GetName()).GetTypes().Where(t => !t.ContainsGenericParameters))
+                {
+                    try { RuntimeHelpers.RunClassConstructor(type.TypeHandle); }
+                    catch (TypeInitializationException) { continue; }
+                    foreach (FieldInfo field in type.GetFields(statics).Where(f => !f.IsLiteral))
+                    {
+                        object value = field.GetValue(null);
+                        FieldInfo real = assembly.GetType(type.FullName).GetField(field.Name, statics);
+                        if (!field.IsInitOnly && Simple(value))
+                            fresh.Add((real, null, Same(value, real.FieldType)));
+                        else if (value != null && app.ContainsKey(value.GetType().Assembly.GetName().Name) && real.GetValue(null) is object live)
+                            foreach (FieldInfo member in value.GetType().GetFields(members).Where(m => Simple(m.GetValue(value))))
+                            {
+                                FieldInfo target = live.GetType().GetField(member.Name, members);
+                                fresh.Add((target, live, Same(member.GetValue(value), target.FieldType)));
+                            }
+                    }
+                }
+            copy.Unload();
+            return fresh;
+        });
+
+        sealed class Copy : AssemblyLoadContext
+        {
+            readonly Dictionary<string, string> _paths;
+            public Copy(Dictionary<string, string> paths) : base(true) { _paths = paths; }
+            protected override Assembly Load(AssemblyName name) => _paths.TryGetValue(name.Name, out string path) ? LoadFromAssemblyPath(path) : null;
         }
 
         // The app reads its sync server from the Harmonie configuration in its files dir (HRTCONFIG.xml*); a new device has none yet

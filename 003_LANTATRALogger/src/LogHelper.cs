@@ -57,6 +57,7 @@ namespace LANTATRA.Logger
         public static void Init(string logDir, string sndDir, string logLevel, string activeCategories, ILogHelperCallBack? callback = null)
         {
             LogDir = logDir;
+            _logFilePath = null;
             _callBack = callback;
             SetConfig(logLevel, activeCategories);
             Debug("DBG", "Done initializing logger");

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using LANTATRA.WSCalls.Dock;
 using LANTATRA.WSCalls.DorveTec;
 using LANTATRA.WSCalls.GetBuConf;
@@ -15,9 +16,11 @@ namespace LANTATRA.Tests
 
         public ServerFixture() => PointContexts(Server.BaseUrl);
 
-        /// <summary>New contexts pointed at a server, as the app makes them at its start (a test with a server of its own)</summary>
+        /// <summary>New contexts pointed at a server, as the app makes them at its start (a used one keeps the address it was opened with)</summary>
         public static void PointContexts(string url)
         {
+            foreach (Type type in new[] { typeof(WSContextDock), typeof(WSContextOBC), typeof(WSContextNTruck) })
+                type.GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             WSContextDock.CreateInstance();
             WSContextDock.Instance.SetHarmonieBaseUrl(url);
             WSContextOBC.CreateInstance();

@@ -7,6 +7,7 @@ using LANTATRA.Example;
 using LANTATRA.Repository;
 using LANTATRA.Mobile.Core.ViewModels;
 using LANTATRA.Protocol;
+using LANTATRA.WSCalls.OBC.ralrovik;
 using MvvmCross;
 using Server;
 using SQLite;
@@ -18,21 +19,19 @@ namespace LANTATRA.Tests
     [Collection("server")]
     public class TripJobTests : IDisposable
     {
-        // A server of their own: these tests end T700 there and count its events.
+        // A server of their own: these tests end T700 there and count its events. The app makes its contexts for it at its start;
+        // the shared server's are made again after.
         readonly StandInServer _server = StandInServer.Start();
         readonly ServerFixture _shared;
         readonly Driver d = new Driver();
         ServerState State => _server.State;
 
-        public TripJobTests(ServerFixture shared)
-        {
-            _shared = shared;
-            ServerFixture.PointContexts(_server.BaseUrl);
-        }
+        public TripJobTests(ServerFixture shared) => _shared = shared;
 
         public void Dispose()
         {
             ServerFixture.PointContexts(_shared.Server.BaseUrl);
+            Device.CameraPicture = null;
             _server.Dispose();
         }
 
@@ -163,6 +162,66 @@ namespace LANTATRA.Tests
             Assert.Equal(1, Assert.IsType<PointListViewModel>(d.ViewModel).Todo);
             Assert.Equal(45.5, State.obc.missions[0].mission.tripPoints[0].pointOperations[0].operationCodGoods.amountAlreadyCashedIn);
             AssertEventsSent("TRCK", "DET", "CGP", "ARR", "COD", "DES", "SUP", "DEF", "PCS_DMG", "PCS", "EOS");
+        }
+
+        [Fact]
+        public void CommentPartialNotDoneAndEndOfTripWithItsSync()
+        {
+            Depart();
+            Arrive(1);
+            d.Run("CommentCommand");
+            d.Run("TakePictureCommand");
+            d.Run("TakePictureCommand");
+            d.Pick(1, "Items");                        // pickup information
+            d.Set("CommentTxt", "Quai encombré");
+            d.Run("ValidateCommand");
+            d.Run("DeliveryCommand");
+            d.Run("ForceCommand");                     // the container and its parcel
+            d.Answer("ok");
+            d.Scan("D7778");                           // not in the trip, two trade parties at this stop: the driver chooses
+            d.Answer("ok");
+            d.Pick(1, "ListeItems");                   // TP4
+            d.Answer("ok");
+            var delivery = Assert.IsType<DeliveryViewModel>(d.ViewModel);
+            Assert.Equal((3, 3), (delivery.Done, delivery.Total));
+            d.Back();
+            d.Run("RetrieveCommand");
+            d.Pick(0, "recyclerviewCamModeColis");
+            Assert.True(d.Swipe(1, left: false, "recyclerviewCamModeColis"));   // the 3 pallets
+            d.Set("Quantity", "3");
+            d.Run("PositiveCommand");
+            d.Back();
+            d.Run("PartialCommand");                   // left partial, back to the list
+            d.Run("ScanModeVM.ValidateCommand");       // the trip cannot end with stops to do
+            d.Answer("ok");
+            Assert.Equal(2, Assert.IsType<PointListViewModel>(d.ViewModel).Todo);
+
+            Arrive(0);
+            d.Run("FinishCommand");
+            Assert.IsType<NotDoneDeliveryViewModel>(d.ViewModel);
+            d.Pick(0, "ListeDamageCodes");             // addressee away
+            d.Run("ValidateCommand");
+            d.Pick(1, "ListeDamageCodes");             // shipper closed
+            d.Run("ValidateCommand");
+            Arrive(0);                                 // the partial stop
+            d.Run("FinishCommand");
+            d.Run("ScanModeVM.ValidateCommand");
+            d.Answer("ok");
+            d.Run("ValidateCommand");                  // no kilometres
+            d.Answer("ok");
+            d.Set("Kilometer", "180");
+            d.Run("ValidateCommand");                  // the trip files to send, the sync, the menu
+
+            Assert.IsType<OBCMenuViewModel>(d.ViewModel);
+            Assert.Empty(Device.Notifications);
+            var sent = State.sync.Files.Keys.Select(k => Path.GetFileName(k.Path)).ToList();   // the trip files and the photos, by the sync
+            Assert.Contains(sent, f => f.StartsWith("OBCTrip"));
+            Assert.Equal(2, sent.Count(f => f.StartsWith("OBC_T700_7001_72[")));
+            Assert.Equal("Quai encombré", State.ObcEvents.Single(e => e.eventKey == 109).eventComment);
+            Assert.Equal(84, State.ObcEvents.OfType<TripParcelEventInfo>().Single(e => e.eventKey == 209).tpaKey);
+            var trip = State.obc.missions[0];
+            Assert.Equal((true, 180), (trip.ended, trip.realizedKm));
+            AssertEventsSent("TRCK", "DET", "ARR", "INP", "DEF", "DEF", "SUP", "QTTOK", "ARR", "ABS", "ABS", "CLO", "EOS", "ARR", "EOS", "EDE", "EDE");
         }
     }
 }

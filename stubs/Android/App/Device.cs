@@ -94,7 +94,7 @@ namespace Android.App
         // Exceptions that escaped the app on the UI thread (a crash on a real device).
         public static IReadOnlyList<Exception> Errors => Read(() => Crashes.ToArray());
 
-        // Installs the app: a fresh device state, the data folder (files, cache, sdcard) under dataDir, and the package
+        // Installs the app: a fresh device state and app process, the data folder (files, cache, sdcard) under dataDir, and the package
         // (name, versionName, versionCode) from appDir/AndroidManifest.xml; appDir defaults to the app assembly's folder.
         public static void Install(Assembly app, string dataDir, string appDir = null) => UiThread.Run(() =>
         {
@@ -128,6 +128,7 @@ namespace Android.App
             ResourceTable.Reset();
             Views.LayoutInflater.Reset();
             InBackground = false;
+            UiThread.NewProcess();
             App = new Application();
             Packages = new PackageManager();
         });

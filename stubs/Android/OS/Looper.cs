@@ -46,7 +46,8 @@ namespace Android.OS
         private static readonly object StartLock = new object();
         private static Thread _thread;
         private static int _queued;
-        private static int _asyncVoids;
+        // The app process's context: a new process (Device.Install) gets a new one, and the async voids left in the old one count no more.
+        private static UiContext _context = new UiContext();
 
         internal static bool IsCurrent => Thread.CurrentThread == _thread;
 
@@ -104,7 +105,7 @@ namespace Android.OS
             int stable = 0;
             while (clock.ElapsedMilliseconds < timeoutMs)
             {
-                bool idle = Volatile.Read(ref _queued) == 0 && (Volatile.Read(ref _asyncVoids) == 0 || waitingForUser());
+                bool idle = Volatile.Read(ref _queued) == 0 && (Volatile.Read(ref _context.AsyncVoids) == 0 || waitingForUser());
                 stable = idle ? stable + 1 : 0;
                 if (stable >= 5)
                     return true;
@@ -115,7 +116,7 @@ namespace Android.OS
 
         private static void Loop()
         {
-            SynchronizationContext.SetSynchronizationContext(new UiContext());
+            SynchronizationContext.SetSynchronizationContext(_context);
             foreach (var action in Queue.GetConsumingEnumerable())
             {
                 try { action(); }
@@ -124,15 +125,20 @@ namespace Android.OS
             }
         }
 
+        // On the UI thread: a new app process starts.
+        internal static void NewProcess() => SynchronizationContext.SetSynchronizationContext(_context = new UiContext());
+
         private sealed class UiContext : SynchronizationContext
         {
+            public int AsyncVoids;
+
             public override void Post(SendOrPostCallback d, object state) => UiThread.Post(() => d(state));
 
             public override void Send(SendOrPostCallback d, object state) => Run(() => d(state));
 
-            public override void OperationStarted() => Interlocked.Increment(ref _asyncVoids);
+            public override void OperationStarted() => Interlocked.Increment(ref AsyncVoids);
 
-            public override void OperationCompleted() => Interlocked.Decrement(ref _asyncVoids);
+            public override void OperationCompleted() => Interlocked.Decrement(ref AsyncVoids);
 
             public override SynchronizationContext CreateCopy() => this;
         }
