@@ -26,17 +26,7 @@ namespace LANTATRA.Tests
 
         public void Dispose() => _server.State.dock = _others;
 
-        Driver LogIn()
-        {
-            var d = new Driver();
-            d.Start(TestSupport.NewDir(), _server.BaseUrl);
-            d.Run("OkCommand");
-            d.Set("Login", "jdupont");
-            d.Set("Password", "jd2024");
-            d.Run("LoginCommand");
-            d.Answer("ok");
-            return d;
-        }
+        Driver LogIn() => new Driver().LogIn(_server.BaseUrl);
 
         static AlertDialog Dialog => Device.Dialogs.OfType<AlertDialog>().LastOrDefault();
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using LANTATRA.Example;
 using LANTATRA.Repository;
 using MvvmCross;
 using Xunit;
@@ -16,6 +17,19 @@ namespace LANTATRA.Tests
             string dir = Path.Combine(Path.GetTempPath(), "lantatra-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>Starts the app on a fresh data folder against the server and logs jdupont in through the disclaimer,
+        /// the login, the first sync and the welcome, as a driver or dock user does.</summary>
+        public static Driver LogIn(this Driver d, string serverUrl)
+        {
+            d.Start(NewDir(), serverUrl);
+            d.Run("OkCommand");
+            d.Set("Login", "jdupont");
+            d.Set("Password", "jd2024");
+            d.Run("LoginCommand");
+            d.Answer("ok");
+            return d;
         }
     }
 

@@ -46,12 +46,7 @@ namespace LANTATRA.Tests
         // log in, menu, trip T700, departure with its metres and a photo, the stop list
         void Depart(bool unknownTripFirst = false)
         {
-            d.Start(TestSupport.NewDir(), _server.BaseUrl);
-            d.Run("OkCommand");
-            d.Set("Login", "jdupont");
-            d.Set("Password", "jd2024");
-            d.Run("LoginCommand");
-            d.Answer("ok");
+            d.LogIn(_server.BaseUrl);
             d.Run("TripCommand");
             if (unknownTripFirst)
             {
