@@ -86,6 +86,7 @@ namespace LANTATRA.Tests
             Assert.IsType<OBCMenuViewModel>(_d.ViewModel);              // one site: no choice
             Assert.Equal("LYO", WSContextOBC.Instance.CurrentSite.id);
             Assert.NotEmpty(SyncHelper.Instance.Conf.GetDefaultProject().DeviceId);
+            Assert.Contains(_server.State.sync.Files.Keys, k => k.Path.StartsWith("snd/logLantatra_") && k.Path.EndsWith(".txt"));   // the start's log dump
 
             _d.Back();                                                   // log out
             _d.Answer("ok");

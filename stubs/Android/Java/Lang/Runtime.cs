@@ -1,4 +1,5 @@
-// Stands in for the Android SDK's Java.Lang.Runtime, Process and ProcessBuilder (a plain device): no command is ever run.
+// Stands in for the Android SDK's Java.Lang.Runtime, Process and ProcessBuilder (a plain device): no command is ever run, so a
+// process (logcat among them) prints nothing: its output stream is empty.
 using System.Collections.Generic;
 
 namespace Java.Lang
@@ -17,6 +18,7 @@ namespace Java.Lang
 
     public class Process : Object
     {
+        public System.IO.Stream InputStream { get; } = new System.IO.MemoryStream();
     }
 
     public class ProcessBuilder : Object

@@ -35,6 +35,12 @@ namespace Milerix.Droid.Helper
 
         public static void CopyLog(string target)
         {
+            Java.Lang.Process process = MakeProcess(false);
+            using (System.IO.Stream input = process.InputStream)
+            using (System.IO.Stream output = System.IO.File.Create(target))
+            {
+                input.CopyTo(output);
+            }
         }
 
         static Java.Lang.Process MakeProcess(bool waiting)
