@@ -15,7 +15,7 @@ namespace Server
 
         public DockService(ServerState state) : base(state)
         {
-            On("getSession", GetSession);
+            On("getSession", (WsTwsWSSessionListRequest r) => GetSession<WsTwsWSSessionListResponse, OrgUnitRef>(r.userId, r.password, "TWS", s => s));
             On("endSession", EndSession);
             On("getMasterData", GetMasterData);
             On("getUserPerformers", GetUserPerformers);
@@ -53,26 +53,7 @@ namespace Server
             On("tripCheckOut", TripCheckOut);
         }
 
-        static T Ko<T>(T rep, string code, string text) where T : WsTwsWSResponse
-        {
-            rep.retCode = new WsReturnCode { ok = false, retcode = "KO", messages = new[] { new WsMsgLog { code = code, level = "ERROR", text = text } } };
-            return rep;
-        }
-
         #region Session
-
-        WsTwsWSSessionListResponse GetSession(WsTwsWSSessionListRequest r)
-        {
-            var rep = new WsTwsWSSessionListResponse();
-            var user = State.CheckPassword(r.userId, r.password);
-            if (user == null)
-                return Ko(rep, "TWS_LOGIN", "Utilisateur ou mot de passe incorrect");
-            rep.sessionId = State.OpenSession(user);
-            rep.userFullName = user.fullName;
-            rep.languageCode = user.language;
-            rep.orgUnits = State.sites.Where(s => user.sites.Contains(s.id)).ToArray();
-            return rep;
-        }
 
         WsTwsWSResponse EndSession(WsTwsWSEndSessionRequest r)
         {
@@ -80,20 +61,9 @@ namespace Server
             return new WsTwsWSResponse();
         }
 
-        /// <summary>The caller by its session, or by the user and password of loginData; null with a KO when neither holds</summary>
-        User Caller(WsTwsWSSessionRequest r, WsTwsWSResponse rep, out string site)
-        {
-            site = r.loginData?.organisationUnitId;
-            var user = State.SessionUser(r.sessionId) ?? State.CheckPassword(r.loginData?.userId, r.loginData?.userPassword);
-            if (user == null)
-                Ko(rep, "TWS_SESSION", "Session expirée : reconnectez-vous");
-            else if (site != null && !user.sites.Contains(site))
-            {
-                Ko(rep, "TWS_SITE", "Site " + site + " non autorisé");
-                user = null;
-            }
-            return user;
-        }
+        /// <summary>The caller by its session, or by the user and password of loginData, on the site of loginData</summary>
+        User Caller(WsTwsWSSessionRequest r, WsTwsWSResponse rep, out string site) =>
+            Caller(rep, "TWS", r.sessionId, r.loginData?.userId, r.loginData?.userPassword, site = r.loginData?.organisationUnitId);
 
         WsTwsWSMasterDataResponse GetMasterData(WsTwsWSSessionRequest r)
         {

@@ -10,7 +10,7 @@ namespace Server
     {
         public ObcService(ServerState state) : base(state)
         {
-            On("getSession", GetSession);
+            On("getSession", (WsTmsWSSessionListRequest r) => GetSession<WsTmsWSSessionListResponse, ObjectRefNamed>(r.userId, r.password, "TMS", Named));
             On("getObcMasterData", GetObcMasterData);
             On("getOBCTripMissions", GetOBCTripMissions);
             On("registerOBCTripEvent", (WsTmsWSOBCTripEventRequest r) =>
@@ -22,35 +22,10 @@ namespace Server
             On("endObcTrip", EndObcTrip);
         }
 
-        static T Ko<T>(T rep, string code, string text) where T : WsTmsWSResponse
-        {
-            rep.retCode = new WsReturnCode { ok = false, retcode = "KO", messages = new[] { new WsMsgLog { code = code, level = "ERROR", text = text } } };
-            return rep;
-        }
-
         static ObjectRefNamed Named(LANTATRA.WSCalls.Dock.ralrovik.ObjectRefNamed o) => new ObjectRefNamed { id = o.id, key = o.key, name = o.name };
 
-        WsTmsWSSessionListResponse GetSession(WsTmsWSSessionListRequest r)
-        {
-            var rep = new WsTmsWSSessionListResponse();
-            var user = State.CheckPassword(r.userId, r.password);
-            if (user == null)
-                return Ko(rep, "TMS_LOGIN", "Utilisateur ou mot de passe incorrect");
-            rep.sessionId = State.OpenSession(user);
-            rep.userFullName = user.fullName;
-            rep.languageCode = user.language;
-            rep.orgUnits = State.sites.Where(s => user.sites.Contains(s.id)).Select(Named).ToArray();
-            return rep;
-        }
-
-        /// <summary>The caller by its session, or by the user and password of loginData; null with a KO when neither holds</summary>
-        User Caller(WsTmsWSSessionRequest r, WsTmsWSResponse rep)
-        {
-            var user = State.SessionUser(r.sessionId) ?? State.CheckPassword(r.loginData?.userId, r.loginData?.userPassword);
-            if (user == null)
-                Ko(rep, "TMS_SESSION", "Session expirée : reconnectez-vous");
-            return user;
-        }
+        /// <summary>The caller by its session, or by the user and password of loginData</summary>
+        User Caller(WsTmsWSSessionRequest r, WsTmsWSResponse rep) => Caller(rep, "TMS", r.sessionId, r.loginData?.userId, r.loginData?.userPassword);
 
         WsTmsWSObcMasterDataResponse GetObcMasterData(WsTmsWSSessionRequest r)
         {

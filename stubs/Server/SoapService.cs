@@ -60,6 +60,50 @@ namespace Server
         protected virtual void WriteResult(XmlWriter w, XName op, Type type, object response) =>
             Serializer(type, "return").Serialize(w, response);
 
+        /// <summary>The answer, KO with one error message (each service's contracts have their own return code classes)</summary>
+        protected static T Ko<T>(T rep, string code, string text)
+        {
+            Type retCode = rep.GetType().GetProperty("retCode").PropertyType, message = retCode.GetProperty("messages").PropertyType.GetElementType();
+            dynamic ret = Activator.CreateInstance(retCode), msg = Activator.CreateInstance(message);
+            (ret.ok, ret.retcode, msg.code, msg.level, msg.text) = (false, "KO", code, "ERROR", text);
+            var messages = Array.CreateInstance(message, 1);
+            messages.SetValue(msg, 0);
+            ret.messages = (dynamic)messages;
+            ((dynamic)rep).retCode = ret;
+            return rep;
+        }
+
+        /// <summary>getSession: a session for the user and password, with the user's sites; prefix starts the error codes</summary>
+        protected TResponse GetSession<TResponse, TSite>(string userId, string password, string prefix, Func<LANTATRA.WSCalls.Dock.ralrovik.OrgUnitRef, TSite> site)
+            where TResponse : new()
+        {
+            var rep = new TResponse();
+            var user = State.CheckPassword(userId, password);
+            if (user == null)
+                return Ko(rep, prefix + "_LOGIN", "Utilisateur ou mot de passe incorrect");
+            dynamic session = rep;
+            session.sessionId = State.OpenSession(user);
+            session.userFullName = user.fullName;
+            session.languageCode = user.language;
+            session.orgUnits = State.sites.Where(s => user.sites.Contains(s.id)).Select(site).ToArray();
+            return rep;
+        }
+
+        /// <summary>The caller by its session, or by its user and password; null with a KO when neither holds, or when it may not
+        /// work on the site given</summary>
+        protected User Caller<T>(T rep, string prefix, string sessionId, string userId, string password, string site = null)
+        {
+            var user = State.SessionUser(sessionId) ?? State.CheckPassword(userId, password);
+            if (user == null)
+                Ko(rep, prefix + "_SESSION", "Session expirée : reconnectez-vous");
+            else if (site != null && !user.sites.Contains(site))
+            {
+                Ko(rep, prefix + "_SITE", "Site " + site + " non autorisé");
+                user = null;
+            }
+            return user;
+        }
+
         static XmlSerializer Serializer(Type type, string root) =>
             Serializers.GetOrAdd((type, root), k => new XmlSerializer(k.Item1, new XmlRootAttribute(k.Item2) { Namespace = "" }));
 

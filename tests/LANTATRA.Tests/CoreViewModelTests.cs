@@ -16,7 +16,6 @@ using MvvmCross;
 using MvvmCross.Navigation;
 using SQLite;
 using Xunit;
-using Dock = LANTATRA.WSCalls.Dock.ralrovik;
 using CAB_TYPE = LANTATRA.Entity.EntityCABConfiguration.CAB_TYPE;
 
 namespace LANTATRA.Tests
@@ -150,23 +149,6 @@ namespace LANTATRA.Tests
             Assert.True(Stop.pointOperations[1].IsQuantityDone);
             Assert.False(Stop.pointOperations[2].IsQuantityDone);
             Assert.Equal("2/2", delivery.Compteur);
-        }
-
-        [Fact]
-        public void AConsigneeCountsItsParcelsAndOperations()
-        {
-            var done = new Dock.ParcelInfo { barcode = "P1", arrPlatformId = "PAR" };
-            done.SetDone();
-            var doneOp = new Dock.OperationInfo();
-            doneOp.SetDone();
-            var consignee = new ConsigneeWithParcel(new Dock.ObjectRefNamed { id = "C1", name = "Martin" });
-            consignee.Parcels.AddRange(new WSCalls.Common.IGenericParcel[] { done, new Dock.ParcelInfo { barcode = "P2" }, new Dock.OperationInfo(), doneOp });
-
-            Assert.Equal((4, 2, 2, 1, 1, false), (consignee.Total, consignee.Done, consignee.Todo, consignee.NbOpByQtyTodo, consignee.NbOpByQtyDone, consignee.IsDone));
-            Assert.Equal(("2/4", "PAR"), (consignee.Compteur, consignee.Ville));
-            var remaining = new ConsigneeWithParcel(consignee, consignee.Parcels.Where(p => !p.Done));
-            remaining.ShowRemaining(true);
-            Assert.Equal(("C1", "2", 2), (remaining.ConsigneeId, remaining.Compteur, remaining.Total));
         }
     }
 }

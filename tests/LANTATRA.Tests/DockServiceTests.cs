@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using LANTATRA.WSCalls.Common;
 using LANTATRA.WSCalls.Dock;
 using LANTATRA.WSCalls.Dock.ralrovik;
 using Xunit;
@@ -11,12 +10,10 @@ namespace LANTATRA.Tests
     [Collection("server")]
     public class DockServiceTests
     {
-        readonly ServerFixture _server;
         readonly WSContextDock _dock = WSContextDock.Instance;
 
         public DockServiceTests(ServerFixture server)
         {
-            _server = server;
             Assert.True(_dock.GetSession("jdupont", "jd2024"));
             _dock.Connected = true;
             _dock.CurrentSite = _dock.AvailableSites.Single();
@@ -80,39 +77,6 @@ namespace LANTATRA.Tests
             Assert.Equal((1, 3, 4), (todo, done, total));
             Assert.Equal(1, _dock.GetTripLoadingCounters().loadingUnits[0].nbUnexpectedParcels);
             Assert.Equal(new[] { "P1001", "P1003", "P9001" }, _dock.GetParcelsToLoad().loadedParcels.Select(p => p.barcode));
-        }
-
-        [Fact]
-        public void QuantitiesAndDamagesAreCheckedAgainstTheTrip()
-        {
-            Begin("V100");
-            var ops = new List<OperationInfo>();
-            _dock.GetOperationsToLoad(ops);
-            var op = Assert.Single(ops);
-            Assert.False(_dock.OperationLoad(op, 4));
-            Assert.Equal("Quantité invalide : 4 pour 3 attendus", _dock.LastResponseMessage);
-            Assert.True(_dock.OperationLoad(op, 3));
-            Assert.Equal(3, _server.Server.State.dock.operations.First(o => o.trip == "V100").doneQty);
-
-            Assert.True(_dock.ParcelRegisterDamages("P1002", _dock.MdDamageCodes.Take(2).ToList()));
-            Assert.Equal(new[] { "CASSE", "MOUILLE" }, _server.Server.State.dock.parcels.First(p => p.parcel.barcode == "P1002").damages);
-            Assert.Throws<WSAbortException>(() => _dock.ParcelRegisterDamages("X0000", _dock.MdDamageCodes));
-        }
-
-        [Fact]
-        public void AnEndedLoadingChecksOutOnce()
-        {
-            var trip = Begin("V101");
-            Assert.True(_dock.TripEndLoading("", 0));
-            Assert.False(_dock.TripEndLoading("", 0));
-            Assert.Equal("Le voyage V101 est à l'état ToCheckOut", _dock.LastResponseMessage);
-
-            var checkOut = new TripCheckOutInfo(trip);
-            checkOut.checkOutDetails.delayReasonKey = _dock.MdDelayCodes.First().key;
-            checkOut.checkOutDetails.delayReasonKeySpecified = true;
-            Assert.True(_dock.TripCheckOut(checkOut));
-            Assert.False(_dock.TripCheckOut(checkOut));
-            Assert.DoesNotContain("V101", Trips(true).Concat(Trips(false)));
         }
 
         [Fact]

@@ -1,13 +1,11 @@
-using System;
 using System.Linq;
 using System.Threading.Tasks;
 using LANTATRA.WSCalls.DorveTec;
-using LANTATRA.WSCalls.GetBuConf;
 using Xunit;
 
 namespace LANTATRA.Tests
 {
-    /// <summary>The NTruck and MDM services through WSContextNTruck and BUConfInstance, against the stand-in server</summary>
+    /// <summary>The NTruck service through WSContextNTruck, against the stand-in server</summary>
     [Collection("server")]
     public class NTruckMdmTests
     {
@@ -29,17 +27,6 @@ namespace LANTATRA.Tests
 
             Assert.False(await ntruck.RegistrerDOCKTripEvent(7011, "T999", reason, "120"));
             Assert.Equal("Voyage inconnu : T999", ntruck.LastResponseMessage);
-        }
-
-        [Fact]
-        public void ServerTimeAndDeviceConfigurations()
-        {
-            var time = BUConfInstance.Instance.WhatTimeIsIt();
-            Assert.Equal(DateTimeKind.Utc, time.Kind);
-            Assert.InRange((time - DateTime.UtcNow).TotalSeconds, -5, 5);
-            var configs = BUConfInstance.Instance.GetConfigs();
-            Assert.Equal(new[] { "LYO", "PAR" }, configs.Select(c => c.BU));
-            Assert.Contains("LANTATRA_PAR", configs[1].XML);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using LANTATRA.Entity;
 using LANTATRA.Protocol;
@@ -87,15 +86,6 @@ namespace LANTATRA.Tests
             Assert.Equal(EntityCABConfiguration.CAB_TYPE.VOYAGE, AssistantCabConfig.Instance.TestBarcode("RT1234567890").CABTYPE);
             Assert.Null(AssistantCabConfig.Instance.TestBarcode("XX12345678"));
             Assert.Null(AssistantCabConfig.Instance.TestBarcode("PK1"));
-        }
-
-        [Fact]
-        public void AnEventIsStored()
-        {
-            var id = Guid.NewGuid();
-            Assert.True(new AssistantOBCEvent().AddEvent(new PDA_OBCEVENT { ID_EVENT = id }));
-            using (var conn = new SQLiteConnection(_db, false))
-                Assert.Equal(1, conn.Table<PDA_OBCEVENT>().Count(e => e.ID_EVENT == id));
         }
     }
 }

@@ -122,9 +122,7 @@ namespace LANTATRA.Tests
         [Fact]
         public void TheMenuSyncDialogClosesWhenDoneAndShowsTheErrorWithARetryWhenTheServerRefuses()
         {
-            Start();
-            Login("jdupont", "jd2024");
-            _d.Answer("ok");
+            _d.LogIn(_server.BaseUrl);
             var project = SyncHelper.Instance.Conf.GetDefaultProject();
             var lastSync = project.LastSync;
 
@@ -175,9 +173,7 @@ namespace LANTATRA.Tests
         [Fact]
         public void TheLanguageChosenInTheMenuTranslatesTheAppFromTheSyncedTexts()
         {
-            Start();
-            Login("jdupont", "jd2024");
-            _d.Answer("ok");
+            _d.LogIn(_server.BaseUrl);
             Assert.Equal(LangageType.EN, TraductionHelper.CurrentLangage);
 
             Menu("FR");
@@ -192,9 +188,7 @@ namespace LANTATRA.Tests
         public void ASavedTripIsRestoredAtTheNextLoginOnlyWithItsPasswordAndItsBackupCanBeDeleted()
         {
             string dir = TestSupport.NewDir();
-            Start(dir);
-            Login("jdupont", "jd2024");
-            _d.Answer("ok");
+            _d.LogIn(_server.BaseUrl, dir);
             WSContextOBC.Instance.CurrentTrip = WSContextOBC.Instance.GetOBCTripMissionByTrip("T700").Trips[0];   // as the trip's departure does
             WSContextOBC.Instance.CurrentTrip.TripStart();
 

@@ -26,8 +26,6 @@ namespace Android.App
 
         public bool IsFinishing { get; private set; }
 
-        public bool IsDestroyed => State == Stage.Destroyed;
-
         protected virtual void OnCreate(Bundle savedInstanceState) { }
 
         public virtual void OnCreate(Bundle savedInstanceState, PersistableBundle persistentState) => OnCreate(savedInstanceState);

@@ -1,5 +1,5 @@
 // Stands in for the Android device itself (a plain device, nothing drawn): what the host and the tests use to install and start the app,
-// drive it (back key, broadcasts, GPS fixes, dialog answers, swipes) and read what it shows (activities, dialogs, toasts, notifications, sounds).
+// drive it (back key, broadcasts, GPS fixes, dialog answers, swipes) and read what it shows (activities, dialogs, toasts, notifications).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,10 +24,7 @@ namespace Android.App
         private static readonly List<Activity> Stack = new List<Activity>();
         private static readonly List<Dialog> ShownDialogs = new List<Dialog>();
         private static readonly List<string> ShownToasts = new List<string>();
-        private static readonly List<string> PlayedSounds = new List<string>();
         private static readonly List<Intent> OtherAppIntents = new List<Intent>();
-        private static readonly List<Intent> SentBroadcasts = new List<Intent>();
-        private static readonly List<string> InstalledFiles = new List<string>();
         private static readonly List<Exception> Crashes = new List<Exception>();
         private static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter, Context Context)> Receivers = new List<(BroadcastReceiver, IntentFilter, Context)>();
         private static readonly HashSet<string> Granted = new HashSet<string>();
@@ -65,8 +62,6 @@ namespace Android.App
 
         public static bool InBackground { get; private set; }
 
-        public static int ProcessKills { get; private set; }
-
         internal static Application App { get; private set; }
 
         internal static PackageManager Packages { get; private set; }
@@ -79,17 +74,10 @@ namespace Android.App
 
         public static IReadOnlyList<string> Toasts => Read(() => ShownToasts.ToArray());
 
-        // The sounds the app played (their file names), in order.
-        public static IReadOnlyList<string> Sounds => Read(() => PlayedSounds.ToArray());
-
         public static IReadOnlyList<Notification> Notifications => _notifications.GetActiveNotifications().Select(n => n.Notification).ToArray();
 
         // Intents for other apps (maps, dialer, home screen): recorded, and the app goes to the background.
         public static IReadOnlyList<Intent> OtherApps => Read(() => OtherAppIntents.ToArray());
-
-        public static IReadOnlyList<Intent> Broadcasts => Read(() => SentBroadcasts.ToArray());
-
-        public static IReadOnlyList<string> InstalledPackages => Read(() => InstalledFiles.ToArray());
 
         // Exceptions that escaped the app on the UI thread (a crash on a real device).
         public static IReadOnlyList<Exception> Errors => Read(() => Crashes.ToArray());
@@ -115,10 +103,7 @@ namespace Android.App
                 Stack.Clear();
                 ShownDialogs.Clear();
                 ShownToasts.Clear();
-                PlayedSounds.Clear();
                 OtherAppIntents.Clear();
-                SentBroadcasts.Clear();
-                InstalledFiles.Clear();
                 Crashes.Clear();
                 Receivers.Clear();
                 Granted.Clear();
@@ -293,7 +278,6 @@ namespace Android.App
         {
             lock (Gate)
             {
-                ProcessKills++;
                 Stack.Clear();
                 ShownDialogs.Clear();
                 Receivers.Clear();
@@ -312,7 +296,6 @@ namespace Android.App
         // An explicit intent goes to a new instance of its receiver class; an implicit one to the registered receivers whose filter matches.
         internal static void Broadcast(Intent intent)
         {
-            Keep(SentBroadcasts, intent);
             if (intent.ComponentType != null)
             {
                 UiThread.Post(() => ((BroadcastReceiver)Activator.CreateInstance(intent.ComponentType, true)).OnReceive(App, intent));
@@ -358,10 +341,6 @@ namespace Android.App
         }
 
         internal static void Toast(string text) => Keep(ShownToasts, text);
-
-        internal static void Played(string sound) => Keep(PlayedSounds, sound);
-
-        internal static void RecordInstall(string file) => Keep(InstalledFiles, file);
 
         internal static void Crash(Exception e) => Keep(Crashes, e);
 

@@ -114,9 +114,6 @@ namespace Android.App
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) =>
                 Do(() => _dialog.SetButton((int)DialogButtonType.Negative, text, handler));
 
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) =>
-                Do(() => _dialog.SetButton((int)DialogButtonType.Neutral, text, handler));
-
             public AlertDialog Create() => _dialog;
 
             public AlertDialog Show()

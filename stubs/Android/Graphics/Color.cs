@@ -17,8 +17,6 @@ namespace Android.Graphics
 
         public static Color Gray => new Color(unchecked((int)0xFF888888));
 
-        public int ToArgb() => _argb;
-
         // "#RRGGBB" or "#AARRGGBB".
         public static Color ParseColor(string colorString)
         {

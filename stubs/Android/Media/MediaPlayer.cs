@@ -1,5 +1,5 @@
 // Stands in for the Android SDK's Android.Media.MediaPlayer (a plain device, no speaker): Prepare reads the WAV data it is given
-// for its duration; Start keeps the sound's file name in Device.Sounds and plays it to its end at once (Completion on the UI thread).
+// for its duration; Start plays the sound to its end at once (Completion on the UI thread).
 using System;
 using System.IO;
 using System.Text;
@@ -65,7 +65,6 @@ namespace Android.Media
             if (CurrentPosition >= Duration)
                 CurrentPosition = 0;
             IsPlaying = true;
-            Device.Played(Path.GetFileName(_source.Path));
             UiThread.Post(() =>
             {
                 if (!IsPlaying)

@@ -1,4 +1,4 @@
-// Stands in for the Android SDK's Android.OS.PowerManager, its WakeLock and IBinder (a plain device: the lock is only counted).
+// Stands in for the Android SDK's Android.OS.PowerManager, its WakeLock and IBinder (a plain device: the lock holds nothing).
 namespace Android.OS
 {
     public class PowerManager : Java.Lang.Object
@@ -7,17 +7,9 @@ namespace Android.OS
 
         public class WakeLock : Java.Lang.Object
         {
-            private int _count;
+            public void Acquire() { }
 
-            public bool IsHeld => _count > 0;
-
-            public void Acquire() => _count++;
-
-            public void Release()
-            {
-                if (_count > 0)
-                    _count--;
-            }
+            public void Release() { }
         }
     }
 

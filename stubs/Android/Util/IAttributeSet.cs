@@ -7,8 +7,6 @@ namespace Android.Util
 {
     public interface IAttributeSet
     {
-        int AttributeCount { get; }
-        string GetAttributeName(int index);
         string GetAttributeValue(int index);
         string GetAttributeValue(string namespaceURI, string name);
         int GetAttributeResourceValue(string namespaceURI, string attribute, int defaultValue);
@@ -25,10 +23,6 @@ namespace Android.Util
         {
             _attributes = element.Attributes().Where(a => !a.IsNamespaceDeclaration).ToArray();
         }
-
-        public int AttributeCount => _attributes.Length;
-
-        public string GetAttributeName(int index) => _attributes[index].Name.LocalName;
 
         public string GetAttributeValue(int index) => _attributes[index].Value;
 

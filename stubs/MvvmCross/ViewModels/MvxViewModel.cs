@@ -13,8 +13,6 @@ namespace MvvmCross.ViewModels
         void ViewDisappearing();
         void ViewDisappeared();
         void ViewDestroy(bool viewFinishing = true);
-        void SaveState(IMvxBundle state);
-        void ReloadState(IMvxBundle state);
     }
 
     public interface IMvxViewModel<TParameter> : IMvxViewModel
@@ -46,8 +44,6 @@ namespace MvvmCross.ViewModels
         public virtual void ViewDisappeared() { }
         public virtual void ViewDestroy(bool viewFinishing = true) { }
 
-        public void SaveState(IMvxBundle state) => SaveStateToBundle(state);
-        public void ReloadState(IMvxBundle state) => ReloadFromBundle(state);
         protected virtual void SaveStateToBundle(IMvxBundle bundle) { }
         protected virtual void ReloadFromBundle(IMvxBundle state) { }
 

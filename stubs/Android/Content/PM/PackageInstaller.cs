@@ -57,7 +57,6 @@ namespace Android.Content.PM
             // The device keeps the package and answers the status receiver as the installer would.
             public void Commit(IntentSender statusReceiver)
             {
-                Device.RecordInstall(_file);
                 var intent = statusReceiver.Intent;
                 intent.PutExtra(ExtraStatus, (int)PackageInstallStatus.Success);
                 intent.PutExtra(ExtraPackageName, Device.PackageName);
