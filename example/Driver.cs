@@ -12,6 +12,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.Loader;
 using System.Text.Json;
+using System.Threading;
 using System.Windows.Input;
 using System.Xml.Linq;
 using Android.App;
@@ -20,6 +21,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using LANTATRA.Mobile.Droid;
+using Milerix.Harmonie;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Droid.Support.V4;
@@ -33,7 +35,9 @@ namespace LANTATRA.Example
     {
         public const string DefaultServer = "http://127.0.0.1:5080/";
 
-        int _toastsSeen, _errorsSeen;
+        int _toastsSeen, _errorsSeen, _otherAppsSeen;
+        SyncHelper _engine;
+        volatile bool _syncing;
 
         /// <summary>A list on the screen: an item source of the view model (its path) or a list view the app fills itself ("#id").</summary>
         public sealed class ItemList
@@ -142,11 +146,13 @@ namespace LANTATRA.Example
         static MvxDialogFragment FragmentOf(Dialog dialog)
             => dialog.GetType().GetProperty("Fragment", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) as MvxDialogFragment;
 
-        /// <summary>Waits until the app is idle (or waits for an answer), then binds the frames that appeared; false on timeout.</summary>
+        /// <summary>Waits until the app is idle (or waits for an answer) and no sync runs, then binds the frames that appeared; false on timeout.</summary>
         public bool WaitIdle(int timeoutMs = 30000)
         {
             bool bound = false;
-            Idle = Device.WaitIdle(timeoutMs);
+            long end = Environment.TickCount64 + timeoutMs;
+            while (!(Idle = Device.WaitIdle(timeoutMs) && !Syncing) && Environment.TickCount64 < end)
+                Thread.Sleep(10);
             Device.Run(() =>
             {
                 foreach (var (root, viewModel) in Roots().Where(r => r.ViewModel != null))
@@ -163,6 +169,21 @@ namespace LANTATRA.Example
 
         /// <summary>Whether the last wait ended with the app idle (false: it timed out, the app still busy).</summary>
         public bool Idle { get; private set; }
+
+        // A sync of the app's sync engine under way (a sync dialog's, or one in the background a screen waits for), from its start to its end,
+        // when the dialog closes or shows its error. The engine is made anew at each start of the app: watched from the first wait that finds it.
+        bool Syncing
+        {
+            get
+            {
+                if (SyncHelper.Instance is SyncHelper engine && engine != _engine)
+                {
+                    (_engine, _syncing) = (engine, false);
+                    engine.Events.SyncEvent += (s, e) => _syncing = ((SyncEventArgs)e).Code switch { SyncOperation.Start => true, SyncOperation.Finish => false, _ => _syncing };
+                }
+                return _syncing;
+            }
+        }
 
         IEnumerable<(View Root, object ViewModel)> Roots()
         {
@@ -273,8 +294,12 @@ namespace LANTATRA.Example
             }
             text.AddRange(Device.Toasts.Skip(_toastsSeen).Select(t => "toast: " + t));
             text.AddRange(Device.Errors.Skip(_errorsSeen).Select(e => $"error: {e.GetType().Name}: {e.Message}"));
+            text.AddRange(Device.Notifications.Where(n => !n.Flags.HasFlag(NotificationFlags.GroupSummary))
+                .Select(n => $"notification: {n.Extras.GetString(Notification.ExtraTitle)}: {n.Extras.GetString(Notification.ExtraText)}"));
+            text.AddRange(Device.OtherApps.Skip(_otherAppsSeen).Select(i => $"other app: {i.Action} {i.Data}"));
             _toastsSeen = Device.Toasts.Count;
             _errorsSeen = Device.Errors.Count;
+            _otherAppsSeen = Device.OtherApps.Count;
             return string.Join(Environment.NewLine, text);
         }
 
@@ -426,6 +451,9 @@ namespace LANTATRA.Example
             Device.PressBack();
             WaitIdle();
         }
+
+        /// <summary>The picture the device's camera takes: the bytes of the file, or none without one.</summary>
+        public void Photo(string file) => Device.CameraPicture = file == null ? null : File.ReadAllBytes(file);
 
         public void Gps(double latitude, double longitude, float speed = 0)
         {

@@ -9,7 +9,7 @@ namespace LANTATRA.Example
     public static class Program
     {
         const string Help = "set PROPERTY VALUE | run COMMAND [ARG] | pick [LIST] N | swipe [LIST] N left|right | bind VIEWID PROPERTY | scan CODE"
-            + " | answer ok|cancel|yes|no [TEXT] | back | gps LAT LON [SPEED] | wait | screen | quit";
+            + " | answer ok|cancel|yes|no [TEXT] | back | gps LAT LON [SPEED] | photo [FILE] | wait | screen | quit";
 
         public static void Main(string[] args)
         {
@@ -36,6 +36,7 @@ namespace LANTATRA.Example
                         case "scan": driver.Scan(name); break;
                         case "answer": driver.Answer(name, rest); break;
                         case "back": driver.Back(); break;
+                        case "photo": driver.Photo(name); break;
                         case "gps": driver.Gps(number(1), number(2), words.Length > 3 ? (float)number(3) : 0); break;
                         case "wait": driver.WaitIdle(); break;
                         default: Console.WriteLine(Help); continue;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Android.App;
 using LANTATRA.Droid.Views;
 using LANTATRA.Example;
@@ -127,6 +128,9 @@ namespace LANTATRA.Tests
             var project = SyncHelper.Instance.Conf.GetDefaultProject();
             var lastSync = project.LastSync;
 
+            var busy = new ManualResetEventSlim();                       // a slow server: the next step still sees the sync's end
+            ThreadPool.QueueUserWorkItem(_ => { lock (_server.State) { busy.Set(); Thread.Sleep(500); } });
+            busy.Wait();
             Menu("SYNC");
             Assert.Null(_d.Fragment);
             Assert.True(project.LastSync > lastSync);

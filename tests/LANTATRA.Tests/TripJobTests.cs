@@ -97,6 +97,7 @@ namespace LANTATRA.Tests
             var start = Assert.Single(State.Tracking, t => t.Kind == "StartOBC");
             Assert.Equal(("T700", "LYO"), (start.Id, start.Values["tripDepPlatformId"]));
             Assert.Equal("Suivi GPS", Device.Notifications.Single(n => !n.Flags.HasFlag(NotificationFlags.GroupSummary)).Extras.GetString(Notification.ExtraTitle));
+            Assert.Contains("notification: Suivi GPS: Suivi de la position en cours", d.Describe());
 
             d.Gps(45.75, 4.84);
             Until(() => State.Tracking.Any(t => t.Kind == "TrackingOBC"));
@@ -117,6 +118,7 @@ namespace LANTATRA.Tests
             d.Run("GPSCommand");                       // the stop's position from the fix
             d.Run("OpenGpsApp");
             Assert.Equal("google.navigation:q=45.7641,4.8358", Device.OtherApps.Last().Data.ToString());   // the new position
+            Assert.Contains("other app: android.intent.action.VIEW google.navigation:q=45.7641,4.8358", d.Describe());
             d.Run("ValidateCommand");
             var menu = Assert.IsType<PointMenuViewModel>(d.ViewModel);
 
