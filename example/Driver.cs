@@ -1,5 +1,6 @@
 // The device's part of a run of the app on the Android stand-in (stubs/Android), and no more: it installs and launches the app,
-// tells what the screen shows and does what a user does there, through the device API and reflection on the view models only.
+// tells what the screen shows and does what a user does there, through the device API and reflection on the view models only (and
+// the sync engine's events, to wait for a sync's end).
 // Layouts are not bound on the stand-in, so it also does the binding's part: each MvxFrameControl gets the view model of its
 // screen as DataContext, and Bind sets a list view's ItemsSource (or a frame's DataContext) to a view-model property.
 using System;
