@@ -35,7 +35,7 @@ namespace LANTATRA.Tests
         [Fact]
         public void LoadingScansParcelsByConsigneeAndEndsWithTheCheckOut()
         {
-            var d = LogIn();
+            var d = LogIn().LogIn(_server.BaseUrl, Device.DataDir);   // the texts the first sync brought show from the next start
             d.Run("LoadCommand");
             d.Set("Trip", "V100");
             d.Run("ScanModeVM.ValidateCommand");
@@ -75,8 +75,11 @@ namespace LANTATRA.Tests
             d.Answer("no");
             Assert.Equal("Loading", trip.state);
             d.Run("EndCommand");
-            foreach (var step in new[] { "left", "end", "check-out", "checked out", "ended" })
+            foreach (var text in new[] { "Trip V100: 1 parcel(s) left to load. End anyway?", "End the loading?", "Check the truck out?", "Check-out done.", "Operation complete, back to the menu." })
+            {
+                Assert.Equal(text, Dialog.Message);
                 d.Answer("ok");
+            }
             Assert.IsType<OBCMenuViewModel>(d.ViewModel);
             Assert.Equal("Departed", trip.state);
             Assert.Equal(new[] { "P1001", "P1003", "P9001" }, dock.parcels.Where(p => p.done).Select(p => p.parcel.barcode));

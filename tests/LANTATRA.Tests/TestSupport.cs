@@ -19,11 +19,11 @@ namespace LANTATRA.Tests
             return dir;
         }
 
-        /// <summary>Starts the app on a fresh data folder against the server and logs jdupont in through the disclaimer,
-        /// the login, the first sync and the welcome, as a driver or dock user does.</summary>
-        public static Driver LogIn(this Driver d, string serverUrl)
+        /// <summary>Starts the app on a data folder (a fresh one by default) against the server and logs jdupont in through the disclaimer,
+        /// the login, the sync and the welcome, as a driver or dock user does.</summary>
+        public static Driver LogIn(this Driver d, string serverUrl, string dataDir = null)
         {
-            d.Start(NewDir(), serverUrl);
+            d.Start(dataDir ?? NewDir(), serverUrl);
             d.Run("OkCommand");
             d.Set("Login", "jdupont");
             d.Set("Password", "jd2024");

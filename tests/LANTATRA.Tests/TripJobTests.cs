@@ -46,7 +46,7 @@ namespace LANTATRA.Tests
         // log in, menu, trip T700, departure with its metres and a photo, the stop list
         void Depart(bool unknownTripFirst = false)
         {
-            d.LogIn(_server.BaseUrl);
+            d.LogIn(_server.BaseUrl).LogIn(_server.BaseUrl, Device.DataDir);   // the texts the first sync brought show from the next start
             d.Run("TripCommand");
             if (unknownTripFirst)
             {
@@ -188,6 +188,7 @@ namespace LANTATRA.Tests
             d.Back();
             d.Run("PartialCommand");                   // left partial, back to the list
             d.Run("ScanModeVM.ValidateCommand");       // the trip cannot end with stops to do
+            Assert.Equal("2 stop(s) still to finish.", Dialog);
             d.Answer("ok");
             Assert.Equal(2, Assert.IsType<PointListViewModel>(d.ViewModel).Todo);
 
