@@ -152,7 +152,7 @@ namespace LANTATRA.Example
         {
             bool bound = false;
             long end = Environment.TickCount64 + timeoutMs;
-            while (!(Idle = Device.WaitIdle(timeoutMs) && !Syncing) && Environment.TickCount64 < end)
+            while (!(Idle = Device.WaitIdle((int)Math.Max(1, end - Environment.TickCount64)) && !Syncing) && Environment.TickCount64 < end)
                 Thread.Sleep(10);
             Device.Run(() =>
             {

@@ -20,7 +20,7 @@ namespace LANTATRA.Tests
         }
 
         /// <summary>Starts the app on a data folder (by default a fresh one) against the server and logs jdupont in through the disclaimer,
-        /// the login, the first sync and the welcome, as a driver or dock user does.</summary>
+        /// the login, the sync (the first on a fresh folder) and the welcome, as a driver or dock user does.</summary>
         public static Driver LogIn(this Driver d, string serverUrl, string dataDir = null)
         {
             d.Start(dataDir ?? NewDir(), serverUrl);
