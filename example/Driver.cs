@@ -180,9 +180,27 @@ namespace LANTATRA.Example
                 if (SyncHelper.Instance is SyncHelper engine && engine != _engine)
                 {
                     (_engine, _syncing) = (engine, false);
-                    engine.Events.SyncEvent += (s, e) => _syncing = ((SyncEventArgs)e).Code switch { SyncOperation.Start => true, SyncOperation.Finish => false, _ => _syncing };
+                    engine.Events.SyncEvent += OnSyncEvent;
                 }
                 return _syncing;
+            }
+        }
+
+        // At a sync's start this handler moves to the end of the engine's list, so that its Finish comes after the dialog's, which
+        // waits and closes the dialog (or shows its error) before the sync counts as over.
+        void OnSyncEvent(object sender, EventArgs e)
+        {
+            var events = (HarmonieEvents)sender;
+            switch (((SyncEventArgs)e).Code)
+            {
+                case SyncOperation.Start:
+                    events.SyncEvent -= OnSyncEvent;
+                    events.SyncEvent += OnSyncEvent;
+                    _syncing = true;
+                    break;
+                case SyncOperation.Finish:
+                    _syncing = false;
+                    break;
             }
         }
 
