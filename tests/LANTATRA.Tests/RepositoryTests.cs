@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using LANTATRA.Entity;
 using LANTATRA.Protocol;
@@ -86,6 +87,17 @@ namespace LANTATRA.Tests
             Assert.Equal(EntityCABConfiguration.CAB_TYPE.VOYAGE, AssistantCabConfig.Instance.TestBarcode("RT1234567890").CABTYPE);
             Assert.Null(AssistantCabConfig.Instance.TestBarcode("XX12345678"));
             Assert.Null(AssistantCabConfig.Instance.TestBarcode("PK1"));
+        }
+
+        [Fact]
+        public void BarcodeRulesLoadedAgainEqualTheirFirstLoadAsKeys()
+        {
+            EntityCABConfiguration first = AssistantCabConfig.Instance.TestBarcode("RT1234567890");
+            AssistantCabConfig.Instance.Init();
+            EntityCABConfiguration again = AssistantCabConfig.Instance.TestBarcode("RT1234567890");
+
+            Assert.NotSame(first, again);
+            Assert.Contains(again, new HashSet<EntityCABConfiguration> { first });
         }
     }
 }

@@ -229,7 +229,8 @@ namespace LANTATRA.Entity
                 && CABTYPE == p.CABTYPE;
         }
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => (CCO_NB_BARCODES, CCO_IS_CONCATENATED, CCO_BARCODE_LENGTH, CCO_CONCATENATED_LENGTH, CCO_CHECK_START,
+            CCO_CHECK_LENGTH, CCO_CHECK_TEXT, CCO_COMPANY_ID, CCO_ACCOUNT_ID, CCO_SOLD_PRODUCT_ID, CABTYPE).GetHashCode();
     }
 
     /// <summary>
