@@ -26,5 +26,18 @@ namespace LANTATRA.Tests
             LogHelper.Warn("TAG", "filtered");
             Assert.DoesNotContain("filtered", File.ReadAllText(Directory.GetFiles(dir, "log_*.txt")[0]));
         }
+
+        [Fact]
+        public void AMessageWithoutArgumentsIsWrittenAsGiven()
+        {
+            string dir = TestSupport.NewDir();
+            LogHelper.Init(dir, dir, "Info", "log");
+            LogHelper.Info("{\"trip\":\"T700\"}");
+            LogHelper.Error("TAG", new InvalidOperationException("boom"), "no {0} here");
+
+            string text = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "log_*.txt")));
+            Assert.Contains("LOG I : INF : {\"trip\":\"T700\"}", text);
+            Assert.Contains("LOG E : TAG : no {0} here System.InvalidOperationException boom", text);
+        }
     }
 }
