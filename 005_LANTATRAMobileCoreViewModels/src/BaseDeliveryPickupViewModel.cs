@@ -276,9 +276,8 @@ namespace LANTATRA.Mobile.Core.ViewModels
 					tp = await _navigationService.Navigate<TpaListViewModel, TpaListViewModelParameter, TradeParties>(new TpaListViewModelParameter());
 				}
 
-				if (tp != null)
+				if (tp != null && DoNewParcel(barcode, tp))
 				{
-					DoNewParcel(barcode, tp);
 					if (WSContextOBC.Instance.CurrentParcel != null)
 					{
 						LANTATRA.WSCalls.OBC.WSContextOBC.Instance.CurrentParcel.SetDone();
@@ -290,6 +289,8 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
 					ScanModeVM.RaisePropertyChanged("ListeClients");
 				}
+				else
+					return ScanResult.NONE;
 
 				await base.OnAnalysedBarCode(barcode, cabType);
 

@@ -221,5 +221,20 @@ namespace LANTATRA.Tests
             Assert.Equal((true, 180), (trip.ended, trip.realizedKm));
             AssertEventsSent("TRCK", "DET", "ARR", "INP", "DEF", "DEF", "SUP", "QTTOK", "ARR", "ABS", "ABS", "CLO", "EOS", "ARR", "EOS", "EDE", "EDE");
         }
+
+        [Fact]
+        public void AParcelNotInTheTripIsNotAddedWhenTheDriverLeavesTheTradePartyChoice()
+        {
+            Depart();
+            Arrive(1);
+            d.Run("DeliveryCommand");
+            var delivery = Assert.IsType<DeliveryViewModel>(d.ViewModel);
+            d.Scan("D7778");                           // two trade parties at this stop: the driver goes back from the choice
+            d.Answer("ok");
+            d.Back();
+            Assert.Same(delivery, d.ViewModel);
+            Assert.Null(Dialog);
+            Assert.Equal((0, 2), (delivery.Done, delivery.Total));
+        }
     }
 }
