@@ -484,6 +484,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                     if (!Parameter.Consignees.ContainsKey(newParcel.consignee.id))
                     {
                         Parameter.Consignees[newParcel.consignee.id] = new ConsigneeWithParcel(newParcel.consignee.id, newParcel.consignee.name);
+                        this.Consignees = Parameter.Consignees.Values.ToList();
                     }
 
                     Parameter.Consignees[newParcel.consignee.id].Parcels.Add(newParcel);
@@ -496,7 +497,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
                 UpdateCompteur();
             }
-            else
+            else if (opr != null)
             {
                 if (opr.FAILURE && opr.NeedMoreCAB)
                 {
