@@ -100,6 +100,8 @@ namespace LANTATRA.Mobile.Core.ViewModels
           }
 
         }
+        if (trouve)
+          break;
       }
       await base.OnAnalysedBarCode(barcode, cabType);
       if (!trouve)
@@ -218,7 +220,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         List<TripPoint> listIntermed = new List<TripPoint>(WSContextOBC.Instance.CurrentTrip.tripPoints);
         listIntermed.Sort((TripPoint a, TripPoint b) =>
              {
-               if ((a.IsDone && b.IsDone) || (a.IsPartial && b.IsPartial) || (a.IsDone == false && b.IsDone == false))
+               if ((a.IsDone && b.IsDone) || (a.IsPartial && b.IsPartial) || (a.IsDone == false && b.IsDone == false && a.IsPartial == b.IsPartial))
                  return 0;
                if (a.IsDone)
                  return 1;

@@ -112,6 +112,19 @@ namespace LANTATRA.Tests
         }
 
         [Fact]
+        public async Task ACodeScannedOnTheStopListOpensTheFirstStopWithIt()
+        {
+            var second = new TripPoint { pointKey = 2, pointOperations = new[] { new Operation { operationKey = 20, operationType = "DEL", tpaId = "TP1" } } };
+            _trip.tripPoints = new[] { Stop, second };   // the same trade party at both stops
+            var stops = new PointListViewModel(_device);
+
+            await stops.OnAnalysedBarCode("TP1", CAB_TYPE.NOT_FOUND);
+
+            Assert.Single(_device.Shown.OfType<PointDetailViewModel>());
+            Assert.Same(Stop, WSContextOBC.Instance.CurrentTripPoint);
+        }
+
+        [Fact]
         public async Task CashIsCollectedOnlyOnceNothingRemainsDue()
         {
             var cash = new CashOnDeliveryViewModel(_device);
