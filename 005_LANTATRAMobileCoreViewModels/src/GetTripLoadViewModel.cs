@@ -57,6 +57,7 @@ namespace LANTATRA.Mobile.Core.ViewModels {
                 });
 
             } catch (WSAbortException ex) {
+                tripInfo = null;
                 await Acr.UserDialogs.UserDialogs.Instance.AlertAsync(ex.Message);
                 LogHelper.Error("ERR", ex);
             } catch (Exception ex) {
@@ -117,6 +118,7 @@ namespace LANTATRA.Mobile.Core.ViewModels {
                                 }
                             } catch (WSAbortException ex) {
                                 LogHelper.Error("ERR", ex);
+                                throw;
                             }
                         }));
                     });

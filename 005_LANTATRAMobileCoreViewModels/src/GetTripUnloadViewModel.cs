@@ -79,6 +79,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             }
             catch (WSAbortException ex)
             {
+                t = null;
                 await UserDialogs.Instance.AlertAsync(WSContextDock.Instance.LastResponseMessage);
                 LogHelper.Error("ERR", ex);
             }
@@ -160,6 +161,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                             catch (WSAbortException ex)
                             {
                                 LogHelper.Error("ERR", ex);
+                                throw;
                             }
                         }));
                     

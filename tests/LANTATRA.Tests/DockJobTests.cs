@@ -90,6 +90,20 @@ namespace LANTATRA.Tests
         }
 
         [Fact]
+        public void ATripWhoseOperationsCannotBeFetchedIsNotOpenedForLoading()
+        {
+            var d = LogIn();
+            _server.State.dock.operations = null;       // the service fails on the operations by quantity
+            d.Run("LoadCommand");
+            d.Set("Trip", "V100");
+            d.Run("ScanModeVM.ValidateCommand");
+            d.Answer("no");                             // no retry: the trip is not opened
+            Assert.IsType<GetTripLoadViewModel>(d.ViewModel);
+            d.Answer("ok");
+            Assert.Equal("Voyage non trouvé\r\nV100", Dialog.Message);
+        }
+
+        [Fact]
         public void UnloadingTakesTripBarcodesAndBarcodeSetsByTheSyncedRules()
         {
             var d = LogIn();
