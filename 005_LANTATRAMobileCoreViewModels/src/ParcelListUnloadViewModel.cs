@@ -119,7 +119,11 @@ namespace LANTATRA.Mobile.Core.ViewModels
 				if (!(await UserDialogs.Instance.ConfirmAsync(TraductionHelper.TranslateOrDefault("END_OF_DC_CONFIRM"))))
 					return false;
 
-				wsd.TripEndUnloading("", 0);
+				if (!wsd.TripEndUnloading("", 0))
+				{
+					await UserDialogs.Instance.AlertAsync(wsd.LastResponseMessage, null, null, null);
+					return false;
+				}
 
 				await UserDialogs.Instance.AlertAsync(TraductionHelper.TranslateOrDefault("END_OF_DCCH"), null, null, null);
 				await _navigationService.Navigate<OBCMenuViewModel>(new MvxBundle(new Dictionary<string, string> { { "NavigationCommand", "ClearStack" } }));
@@ -133,7 +137,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 			{
 				await UserDialogs.Instance.AlertAsync(TraductionHelper.TranslateOrDefault("MSG_WSABORTEXCEPTION_MSG"), null, null, null);
 			}
-			return true;
+			return iRet == 0;
 		}
 
 		internal override Task<OnDockParcelActionResult> DoParcel(string readerData, long? key, bool bManual)

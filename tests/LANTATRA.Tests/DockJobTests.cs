@@ -141,5 +141,21 @@ namespace LANTATRA.Tests
             Assert.Equal(2, dock.operations.Single(o => o.trip == "V200").doneQty);
             Assert.Empty(Device.Errors);
         }
+
+        [Fact]
+        public void AnUnloadingTheServerRefusesToEndStaysOpen()
+        {
+            var d = LogIn();
+            d.Run("UnLoadCommand");
+            d.Set("Trip", "V200");
+            d.Run("ScanModeVM.ValidateCommand");
+            d.Run("EndCommand");
+            d.Answer("ok");                             // the parcels left
+            _server.State.dock.trips.Single(t => t.trip.tripFileNo == "V200").state = "Unloaded";   // ended meanwhile on another device
+            d.Answer("ok");
+            Assert.Equal("Le voyage V200 est à l'état Unloaded", Dialog.Message);
+            d.Answer("ok");
+            Assert.IsType<ParcelListUnloadViewModel>(d.ViewModel);
+        }
     }
 }
