@@ -33,6 +33,7 @@ namespace LANTATRA.Mobile.Core.ViewModels.Common
             set
             {
                 this.SetProperty<string>(ref this._title1, value, "Title1");
+                this.RaisePropertyChanged("Title1Visibility");
             }
         }
 
@@ -45,6 +46,7 @@ namespace LANTATRA.Mobile.Core.ViewModels.Common
             set
             {
                 this.SetProperty<string>(ref this._title2, value, "Title2");
+                this.RaisePropertyChanged("Title2Visibility");
             }
         }
 
