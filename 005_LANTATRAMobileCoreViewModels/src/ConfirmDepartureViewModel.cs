@@ -417,6 +417,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                             // The whole image is copied into memory and kept as a byte array until
                             // Validate writes it to disk.
                             picStream.CopyTo(memoryStream);
+                            picStream.Dispose();
                             Pictures.Add(new PictureViewModel(this)
                             {
                                 Bytes = memoryStream.ToArray()
@@ -431,12 +432,13 @@ namespace LANTATRA.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Removes a photo from the list, raising the change for Pictures only.
+        /// Removes a photo from the list, raising the change for Pictures and HasPhotos.
         /// </summary>
         public void Delete(PictureViewModel item)
         {
             Pictures.Remove(item);
             RaisePropertyChanged(nameof(Pictures));
+            RaisePropertyChanged(nameof(HasPhotos));
         }
 
         /// <summary>

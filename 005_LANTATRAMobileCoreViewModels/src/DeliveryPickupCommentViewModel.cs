@@ -111,6 +111,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                     using (var memoryStream = new MemoryStream())
                     {
                         pictureStream.CopyTo(memoryStream);
+                        pictureStream.Dispose();
                         Pictures.Add(new PictureViewModel(this)
                         {
                             Bytes = memoryStream.ToArray()

@@ -71,6 +71,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                         // The bytes are copied out so the picture no longer depends on the
                         // returned stream.
                         stream.CopyTo(memData);
+                        stream.Dispose();
                         Pictures.Add(new PictureViewModel(this) { Bytes = memData.ToArray() });
                         await RaisePropertyChanged(nameof(Pictures));
                         await RaisePropertyChanged(nameof(HasPhotos));
@@ -128,6 +129,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         {
             Pictures.Remove(item);
             RaisePropertyChanged(nameof(Pictures));
+            RaisePropertyChanged(nameof(HasPhotos));
         }
 
         /// <summary>
