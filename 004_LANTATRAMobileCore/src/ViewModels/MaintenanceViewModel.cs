@@ -520,6 +520,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             }
             catch (Exception ex)
             {
+                await UserDialogs.Instance.AlertAsync(ex.Message);
             }
         }
 
