@@ -59,7 +59,7 @@ namespace LANTATRA.Mobile.Core.ViewModels {
                 await Acr.UserDialogs.UserDialogs.Instance.AlertAsync(ex.Message);
                 LogHelper.Error("ERR", ex);
             } catch (Exception ex) {
-                await Acr.UserDialogs.UserDialogs.Instance.AlertAsync(WSContextDock.Instance.LastResponseMessage);
+                await Acr.UserDialogs.UserDialogs.Instance.AlertAsync(WSContextOBC.Instance.LastResponseMessage);
                 LogHelper.Error("ERR", ex);
             }
             
