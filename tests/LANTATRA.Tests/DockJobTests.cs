@@ -90,6 +90,20 @@ namespace LANTATRA.Tests
         }
 
         [Fact]
+        public void ATripWhoseOperationsCannotBeFetchedIsNotOpenedForLoading()
+        {
+            var d = LogIn();
+            _server.State.dock.operations = null;       // the service fails on the operations by quantity
+            d.Run("LoadCommand");
+            d.Set("Trip", "V100");
+            d.Run("ScanModeVM.ValidateCommand");
+            d.Answer("no");                             // no retry: the trip is not opened
+            Assert.IsType<GetTripLoadViewModel>(d.ViewModel);
+            d.Answer("ok");
+            Assert.Equal("Voyage non trouvé\r\nV100", Dialog.Message);
+        }
+
+        [Fact]
         public void UnloadingTakesTripBarcodesAndBarcodeSetsByTheSyncedRules()
         {
             var d = LogIn();
@@ -126,6 +140,22 @@ namespace LANTATRA.Tests
             Assert.Equal(new[] { "P2001" }, dock.parcels.Where(p => p.done).Select(p => p.parcel.barcode));
             Assert.Equal(2, dock.operations.Single(o => o.trip == "V200").doneQty);
             Assert.Empty(Device.Errors);
+        }
+
+        [Fact]
+        public void AnUnloadingTheServerRefusesToEndStaysOpen()
+        {
+            var d = LogIn();
+            d.Run("UnLoadCommand");
+            d.Set("Trip", "V200");
+            d.Run("ScanModeVM.ValidateCommand");
+            d.Run("EndCommand");
+            d.Answer("ok");                             // the parcels left
+            _server.State.dock.trips.Single(t => t.trip.tripFileNo == "V200").state = "Unloaded";   // ended meanwhile on another device
+            d.Answer("ok");
+            Assert.Equal("Le voyage V200 est à l'état Unloaded", Dialog.Message);
+            d.Answer("ok");
+            Assert.IsType<ParcelListUnloadViewModel>(d.ViewModel);
         }
     }
 }
