@@ -44,6 +44,8 @@ namespace Android.Widget
 
         public void SetTextColor(Color color) => CurrentTextColor = color;
 
+        public void SetTextColor(ColorStateList colors) => CurrentTextColor = colors.DefaultColor;
+
         // Side pictures are only drawn: nothing to keep.
         public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) { }
 

@@ -154,7 +154,7 @@ namespace LANTATRA.Mobile.Droid.Helpers
             var sentenceStart = sb.Length();
             sb.Append(txt);
             var sentenceEnd = sb.Length();
-            sb.SetSpan(new StyleSpan(TypefaceStyle.Bold), sentenceStart, sentenceEnd, SpanTypes.ExclusiveInclusive);
+            sb.SetSpan(new StyleSpan(TypefaceStyle.Bold), sentenceStart, sentenceEnd, SpanTypes.ExclusiveExclusive);
             return sb;
         }
         public static SpannableStringBuilder AppendBold(this SpannableStringBuilder sb, string fmt, params object[] args)
@@ -163,7 +163,7 @@ namespace LANTATRA.Mobile.Droid.Helpers
             var sentenceStart = sb.Length();
             sb.Append(txt);
             var sentenceEnd = sb.Length();
-            sb.SetSpan(new StyleSpan(TypefaceStyle.Bold), sentenceStart, sentenceEnd, SpanTypes.ExclusiveInclusive);
+            sb.SetSpan(new StyleSpan(TypefaceStyle.Bold), sentenceStart, sentenceEnd, SpanTypes.ExclusiveExclusive);
             return sb;
         }
         public static SpannableStringBuilder AppendGrey(this SpannableStringBuilder sb, string fmt, params object[] args)
@@ -177,7 +177,7 @@ namespace LANTATRA.Mobile.Droid.Helpers
             var sentenceStart = sb.Length();
             sb.Append(txt);
             var sentenceEnd = sb.Length();
-            sb.SetSpan(new ForegroundColorSpan(color), sentenceStart, sentenceEnd, SpanTypes.ExclusiveInclusive);
+            sb.SetSpan(new ForegroundColorSpan(color), sentenceStart, sentenceEnd, SpanTypes.ExclusiveExclusive);
             return sb;
         }
         public static SpannableStringBuilder AppendSized(this SpannableStringBuilder sb, float proportion, string fmt, params object[] args)
@@ -186,7 +186,7 @@ namespace LANTATRA.Mobile.Droid.Helpers
             var sentenceStart = sb.Length();
             sb.Append(txt);
             var sentenceEnd = sb.Length();
-            sb.SetSpan(new RelativeSizeSpan(proportion), sentenceStart, sentenceEnd, SpanTypes.ExclusiveInclusive);
+            sb.SetSpan(new RelativeSizeSpan(proportion), sentenceStart, sentenceEnd, SpanTypes.ExclusiveExclusive);
             return sb;
         }
 
@@ -210,8 +210,8 @@ namespace LANTATRA.Mobile.Droid.Helpers
 
         public static void SetChildTxtTransparence(this View v, int id, int alpha)
         {
-            v.FindViewById<TextView>(id)
-                .TextColors.WithAlpha(alpha);
+            var txt = v.FindViewById<TextView>(id);
+            txt.SetTextColor(txt.TextColors.WithAlpha(alpha));
         }
 
         public static void SetChildTxt(this View v, int id, System.DateTime dt)
@@ -267,7 +267,7 @@ namespace LANTATRA.Mobile.Droid.Helpers
                 var highlightStartIndex = System.Math.Min(asciiIdx, len);
                 var highlightEndIndex = System.Math.Min(asciiIdx + normalizedSearch.Length, len);
                 txt.SetSpan(new BackgroundColorSpan(color), highlightStartIndex, highlightEndIndex, SpanTypes.ExclusiveExclusive);
-                asciiIdx = normalized.IndexOf(normalizedSearch, highlightEndIndex);
+                asciiIdx = normalized.IndexOf(normalizedSearch, asciiIdx + normalizedSearch.Length);
             }
             return txt;
         }
@@ -316,7 +316,7 @@ namespace LANTATRA.Mobile.Droid.Helpers
                 var highlightStartIndex = System.Math.Min(asciiIdx, txt.Length);
                 var highlightEndIndex = System.Math.Min(asciiIdx + search.Length, txt.Length);
                 formatted.SetSpan(new BackgroundColorSpan(color), highlightStartIndex, highlightEndIndex, SpanTypes.ExclusiveExclusive);
-                asciiIdx = normalized.IndexOf(search, highlightEndIndex);
+                asciiIdx = normalized.IndexOf(search, asciiIdx + search.Length);
             }
             target.TextFormatted = formatted;
         }
