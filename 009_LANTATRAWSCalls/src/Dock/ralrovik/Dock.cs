@@ -128,7 +128,7 @@ namespace LANTATRA.WSCalls.Dock.ralrovik
             EventRef refx = _refList.Find(eventcode => eventcode.reasonId == x.id);
             EventRef refy = _refList.Find(eventcode => eventcode.reasonId == y.id);
 
-            return (refx.statusReasonSeq??0).CompareTo(refy.statusReasonSeq??0);
+            return (refx?.statusReasonSeq??0).CompareTo(refy?.statusReasonSeq??0);
         }
     }
 

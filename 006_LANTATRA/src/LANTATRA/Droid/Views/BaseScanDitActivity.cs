@@ -233,7 +233,7 @@ namespace LANTATRA.Droid.Views
 			{
 				_picker.PauseScanning();
 				await ViewModel?.HandleScannedBarCode(scannedCode.Data, ScannedBarCodeSource.Camera);
-				_picker.ResumeScanning();
+				_picker?.ResumeScanning();
 				_ignore = false;
 			}
 		}

@@ -264,7 +264,7 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
             if (_items[position] is ConsigneeWithParcel)
                 return string.Empty;
 
-            return GetStringColorFromParcelState((ParcelInfo) _items[position]);
+            return GetStringColorFromParcelState((IGenericParcel) _items[position]);
         }
 
 
