@@ -73,10 +73,11 @@ namespace Milerix.Droid.DependencyService
                         {
                             File.Delete(file.FullName);
                         });
-                        var directories = dirInfo.GetDirectories("*", SearchOption.TopDirectoryOnly);
+                        // les sous-dossiers, les plus profonds d'abord : un dossier qui a reçu un fichier depuis la liste n'est pas vidé
+                        var directories = Enumerable.Reverse(subDirectories);
                         foreach (var s in directories)
                         {
-                            Directory.Delete(s.FullName, true);
+                            Directory.Delete(s.FullName, false);
                         }
 
 
