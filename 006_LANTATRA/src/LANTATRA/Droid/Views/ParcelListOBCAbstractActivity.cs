@@ -18,7 +18,7 @@ namespace LANTATRA.Droid.Views
         where TViewModel : class, IBaseParcelListViewModel, MvvmCross.ViewModels.IMvxNotifyPropertyChanged
     {
         protected override int LayoutResource => Resource.Layout.ParcelListViewOBC;
-        static ParcelListAdapter adapter;
+        ParcelListAdapter adapter;
 
         protected override void OnCreate(Bundle bundle)
         {

@@ -27,7 +27,7 @@ namespace LANTATRA.Mobile.Droid.Views
     {
         protected override int LayoutResource { get { return Resource.Layout.ActivityDPCamera; } }
 
-        private static DeliveryPickupAdapter adapter;
+        private DeliveryPickupAdapter adapter;
 
         protected override void OnCreate(Android.OS.Bundle bundle)
         {
