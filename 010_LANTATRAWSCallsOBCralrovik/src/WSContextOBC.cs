@@ -192,7 +192,9 @@ namespace LANTATRA.WSCalls.OBC
         {
             _sessionId = resp.sessionId;
             _lastResponse = resp;
-            LastWsCall = DateTime.Now;
+            // seule une session ouverte est prolongée : un login refusé n'en ouvre pas
+            if (LastWsCall != DateTime.MinValue)
+                LastWsCall = DateTime.Now;
 
             if (resp.WsOk())
             {

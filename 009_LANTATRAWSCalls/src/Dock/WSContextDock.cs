@@ -169,7 +169,9 @@ namespace LANTATRA.WSCalls.Dock
         {
             _sessionId = resp.sessionId ?? _sessionId;
             _lastResponse = resp;
-            LastWsCall = DateTime.Now;
+            // seule une session ouverte est prolongée : un login refusé n'en ouvre pas
+            if (LastWsCall != DateTime.MinValue)
+                LastWsCall = DateTime.Now;
 
             if (resp.WsOk())
                 LogHelper.Info("PostProcess", "WsOk()={0} - WsCode()={1} - WsMessage()={2}", true, resp.WsCode(), resp.WsMessage());

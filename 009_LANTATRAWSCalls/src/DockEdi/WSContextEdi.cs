@@ -142,7 +142,9 @@ namespace LANTATRA.WSCalls.DockEdi
         {
             _sessionId = resp.sessionId;
             _lastResponse = resp;
-            LastWsCall = DateTime.Now;
+            // seule une session ouverte est prolongée : un login refusé n'en ouvre pas
+            if (LastWsCall != DateTime.MinValue)
+                LastWsCall = DateTime.Now;
 
             if (resp.WsOk())
             {

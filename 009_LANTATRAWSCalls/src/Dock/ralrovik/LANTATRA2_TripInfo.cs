@@ -450,7 +450,7 @@ namespace LANTATRA.WSCalls.Dock.ralrovik
         }
         public override string ToString()
         {
-            return String.Format("{0}-{1}", this.programId, this.tripFileNo,this.lineId);
+            return String.Format("{0}-{1}-{2}", this.programId, this.tripFileNo,this.lineId);
         }
     }
 

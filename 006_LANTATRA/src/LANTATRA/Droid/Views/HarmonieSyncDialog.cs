@@ -96,6 +96,7 @@ namespace LANTATRA.Droid.Views
 		{
 			Milerix.Harmonie.SyncHelper.Instance.Events.SyncEvent -= Events_SyncEvent;
 			Milerix.Harmonie.SyncHelper.Instance.Events.PatchEvent -= Events_PatchEvent;
+			Milerix.Harmonie.SyncHelper.Instance.Events.TableEvent -= Events_TableEvent;
 
 			OnRequestAnimation(this, 0);
 			Dismiss();

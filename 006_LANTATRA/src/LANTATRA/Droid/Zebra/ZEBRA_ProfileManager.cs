@@ -156,7 +156,7 @@ namespace LANTATRA.Droid.Zebra
                 {
                     //apply local time
                     ApplyProfileXML(string.Format(
-    @"<?xml version=""1.0"" encoding=""UTF - 8""?>
+    @"<?xml version=""1.0"" encoding=""UTF-8""?>
 <characteristic type=""Profile"" >
     <parm name=""ProfileName"" value=""SetBU"" />
     <parm name=""ModifiedDate"" value=""2019-05-23 19:00:00"" />
@@ -173,8 +173,10 @@ namespace LANTATRA.Droid.Zebra
     );
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                LogHelper.Error("PROFILE", ex);
+            }
 
             var diag = Mvx.IoCProvider.Resolve<IDialogHelper>();
             diag.EndProgress();
@@ -271,6 +273,7 @@ namespace LANTATRA.Droid.Zebra
                                         break;
                                 }
                             }
+                            LogHelper.Error("PROFILE", "{0}", str);
                         }
                     }
                 }
@@ -317,6 +320,7 @@ namespace LANTATRA.Droid.Zebra
                                         break;
                                 }
                             }
+                            LogHelper.Error("PROFILE", "{0}", str);
                         }
                     }
                 }
