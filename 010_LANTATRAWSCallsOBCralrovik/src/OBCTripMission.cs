@@ -18,6 +18,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
         private TripMissions _CurrentTrip;
         private int? _currentTripPointIdx;
         private LANTATRA.WSCalls.Common.IGenericParcel _currentParcel;
+        private static readonly object _serializeLock = new object();
         #endregion
 
         /// <summary>
@@ -162,7 +163,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
         #region Serialisation
         public void Serialize()
         {
-            lock(_CurrentTrip)
+            lock(_serializeLock)
             {
                 if (!InTrasaction)
                 {

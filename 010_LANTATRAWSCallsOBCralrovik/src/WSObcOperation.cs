@@ -779,13 +779,13 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
                 //Ajout de la Valeur de l'encaissement de la Valeur
                 if (this.operationCodGoods != null && this.operationCodGoods.amountToCashInSpecified)
                 {
-                    retour += (this.operationCodGoods.amountToCashIn ?? (0 - this.operationCodGoods.amountAlreadyCashedIn)).GetValueOrDefault();
+                    retour += (this.operationCodGoods.amountToCashIn - (this.operationCodGoods.amountAlreadyCashedIn ?? 0)).GetValueOrDefault();
                 }
 
                 //Ajout de la Valeur restante a encaisser pour le port
                 if (this.operationCodFreight != null && this.operationCodFreight.amountToCashInSpecified)
                 {
-                    retour += (this.operationCodFreight.amountToCashIn ?? (0 - this.operationCodFreight.amountAlreadyCashedIn)).GetValueOrDefault();
+                    retour += (this.operationCodFreight.amountToCashIn - (this.operationCodFreight.amountAlreadyCashedIn ?? 0)).GetValueOrDefault();
                 }
 
                 return retour;

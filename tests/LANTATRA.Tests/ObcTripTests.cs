@@ -91,6 +91,20 @@ namespace LANTATRA.Tests
         }
 
         [Fact]
+        public void WhatWasAlreadyCashedInIsNoLongerDue()
+        {
+            var cod = Stop.pointOperations[0].operationCodGoods;
+            cod.amountAlreadyCashedIn = 12.5;
+            Assert.Equal(17.5, Stop.CashDic["EUR"]);
+
+            Stop.pointOperations[0].CashDone(45.1, 5.2);
+            Assert.Equal(17.5, Assert.Single(Rows()).CASHEDINAMOUNT_GOODS);
+
+            cod.amountToCashIn = null;
+            Assert.Equal(0, Stop.pointOperations[0].Montant);
+        }
+
+        [Fact]
         public void ForceAllIsRefusedWhenAnAccountOfTheOperationsDisallowsIt()
         {
             using (var conn = new SQLiteConnection(_db, false))
@@ -144,6 +158,17 @@ namespace LANTATRA.Tests
             Assert.False(trip.FindParcel("C1").Done);
             Assert.Equal(50, Assert.Single(_ctx.CurrentTripPoint.AddedDcParcel).OperationTpaKey);
             Assert.Equal(2, trip.TripCompletion.TripParcelEventInfo.Length);
+        }
+
+        [Fact]
+        public void AMissionWithNoTripIsSavedToo()
+        {
+            _trip.TripStart(120);
+            _ctx.CurrentTrip = null;
+            _ctx.CurrentMission.SetTransaction(false);
+
+            _ctx.RestoreOBCTripMission();
+            Assert.Null(_ctx.CurrentTrip);
         }
     }
 }
