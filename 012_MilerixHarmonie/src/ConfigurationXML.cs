@@ -189,7 +189,7 @@ namespace Milerix.Harmonie
                 conf = LoadConfigurationStream(str);
                 if (conf != null)
                     conf.IndexedSave = (GetIndex(file) != 0);
-                str.Close();
+                str?.Close();
             }
             return conf;
         }

@@ -51,7 +51,7 @@ namespace Milerix.Harmonie
         }
         public Task<bool> CreateDirectoriesAsync(string srcDirPath)
         {
-            return Task.Run(() => CreateDirectories(srcDirPath));
+            return Task.Run(() => CreateDirectories(srcDirPath + Path.DirectorySeparatorChar));
         }
 
         private bool CreateDirectories(string srcDirPath)

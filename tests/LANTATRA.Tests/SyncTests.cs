@@ -7,6 +7,7 @@ using LANTATRA.Entity;
 using LANTATRA.Protocol;
 using LANTATRA.Repository.Assistants;
 using Milerix.Harmonie;
+using Milerix.Harmonie.FromJava;
 using Server;
 using SQLite;
 using Xunit;
@@ -86,6 +87,25 @@ namespace LANTATRA.Tests
             // the id is kept in the saved configuration
             await SyncHelper.CreateInstanceAsync(Device.FilesDir, true);
             Assert.Equal(id, SyncHelper.Instance.Project.DeviceId);
+        }
+
+        [Fact]
+        public async Task AMissingConfigurationFileLoadsAsNone()
+        {
+            await StartEngine();
+            Assert.Null(await Configuration.LoadConfigurationFile("HRTCONFIG.xml9"));
+        }
+
+        [Fact]
+        public void TheDeviceReadsItsProcessorAndMemoryFromProc()
+        {
+            var cpu = new CpuInfo();
+            cpu.Refresh();
+            Assert.NotEmpty(cpu.processor);
+            Assert.True(cpu.bogoMIPS > 0);
+            var mem = new MemInfo();
+            mem.Refresh();
+            Assert.True(mem.memTotal > 0 && mem.vmallocTotal > 0);
         }
 
         [Fact]

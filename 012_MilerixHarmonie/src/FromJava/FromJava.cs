@@ -56,7 +56,7 @@ namespace Milerix.Harmonie.FromJava
                 // il faut trouver quelle ligne matche avec quel prefixe
                 for (int i = 0; i < prefixes.Length; i++)
                 {
-                    if (lines[i] == null && line.StartsWith(prefixes[i]))
+                    if (lines[i] == null && line.StartsWith(prefixes[i], StringComparison.OrdinalIgnoreCase))
                     {
                         lines[i] = line;
                         remaining--;

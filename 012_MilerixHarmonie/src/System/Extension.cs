@@ -32,6 +32,9 @@ namespace System
 		
 		public static DateTime FromHRTString(this string dt)
 		{
+			if (string.IsNullOrEmpty(dt))
+				return DateTime.MinValue;
+			
 			return DateTime.ParseExact(dt,HRTDateFormat,null);
 		}
 		
@@ -58,6 +61,8 @@ namespace System
 		
 		public static string UnProtect(this string strValue)
 		{
+			if (strValue.Contains("~?!~"))
+				return strValue.UnProtectOld();
 			StringBuilder stringBuilder = new StringBuilder(strValue);
 			stringBuilder.Replace("\\\\","~?!~").Replace("\\t","\t").Replace("\\r","\r").Replace("\\n","\n").Replace("~?!~","\\");
 			return stringBuilder.ToString();
