@@ -23,7 +23,7 @@ namespace Milerix.Notifier
 
             var notificationManager = Application.Context.GetSystemService(Context.NotificationService) as NotificationManager;
 
-            var baseNotif = notificationManager.GetActiveNotifications().Where(n => n.Id == BASENOTIF_ID && n.GroupKey == GROUP_KEY);
+            var baseNotif = notificationManager.GetActiveNotifications().Where(n => n.Id == BASENOTIF_ID && n.Notification.Group == GROUP_KEY);
 
             if (baseNotif.Any())
                 return;
@@ -74,7 +74,7 @@ namespace Milerix.Notifier
         {
             var notificationManager = Application.Context.GetSystemService(Context.NotificationService) as NotificationManager;
 
-            var count = notificationManager.GetActiveNotifications().Where(n => n.GroupKey == GROUP_KEY).Count();
+            var count = notificationManager.GetActiveNotifications().Where(n => n.Notification.Group == GROUP_KEY).Count();
 
             if (count <= 1)
             {

@@ -7,6 +7,9 @@ using LANTATRA.Mobile.Core.Interface;
 using LANTATRA.Repository.Assistants;
 using LANTATRA.Services;
 using Milerix.Harmonie;
+using Milerix.Location;
+using Milerix.Location.CallBack;
+using Milerix.Notifier;
 using MvvmCross;
 using Server;
 using Xunit;
@@ -62,6 +65,30 @@ namespace LANTATRA.Tests
             Assert.StartsWith("GPSL\t", gps[1]);
             Assert.Contains(";45.764;4.8357;", gps[1]);
             Assert.Empty(Directory.GetFiles(Path.Combine(Device.FilesDir, "gps")));
+        }
+
+        [Fact]
+        public void TheGroupSummaryStaysWhileANotificationOfTheGroupRemains()
+        {
+            Device.Run(() =>
+            {
+                MilerixNotifier.Notif(MilerixNotifier.BASENOTIF_ID + 1, MilerixNotifier.GetGroupedNotificationBuilder());
+                MilerixNotifier.Notif(MilerixNotifier.BASENOTIF_ID + 2, MilerixNotifier.GetGroupedNotificationBuilder());
+                MilerixNotifier.RemoveNotif(MilerixNotifier.BASENOTIF_ID + 2);
+            });
+            Assert.Equal(2, Device.Notifications.Count);
+            Device.Run(() => MilerixNotifier.RemoveNotif(MilerixNotifier.BASENOTIF_ID + 1));
+            Assert.Empty(Device.Notifications);
+        }
+
+        [Fact]
+        public void TheFirstPositionIsLoggedByDistance()
+        {
+            string gps = Path.Combine(Device.FilesDir, "gps");
+            var callback = new TimedDistanceHarmonieFileCallback(gps, Path.Combine(Device.FilesDir, "gpstmp"), 0, 50);
+            callback.OnLocationCallBack(new RTPosition("gps") { Latitude = 45.7640, Longitude = 4.8357 });
+            callback.SetStarted(false);
+            Assert.Contains(";45.764;4.8357;", File.ReadAllText(Directory.GetFiles(gps, "*.gps").Single()));
         }
 
         [Fact]

@@ -97,7 +97,7 @@ namespace Milerix.Location.CallBack
 		/// <summary>
 		/// Releases and disposes the wake lock.
 		/// </summary>
-		public void Dispose()
+		public virtual void Dispose()
 		{
 			wakeLockCPU?.Release();
 			wakeLockCPU?.Dispose();

@@ -43,7 +43,7 @@ namespace Milerix.Location.CallBack
 			if ((lastLog.AddMilliseconds(_logPeriod) <= DateTime.Now) && (result != null) && (!result.IsFromMockProvider))
 			{
 				var distToLast = result.DistanceTo(lastLoggedLocation);
-				if (distToLast >= _distanceinMeters)
+				if (distToLast >= _distanceinMeters || lastLoggedLocation == RTPosition.UnknownLocation)
 				{
 					lastLoggedLocation = result;
 					lastLog = DateTime.Now;

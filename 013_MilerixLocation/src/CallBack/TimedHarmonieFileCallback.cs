@@ -122,5 +122,14 @@ namespace Milerix.Location.CallBack
 			StorePosition(locToCache);
 		}
 
+		/// <summary>
+		/// Stops the flush timer, then releases the wake lock.
+		/// </summary>
+		public override void Dispose()
+		{
+			_flushTimer.Dispose();
+			base.Dispose();
+		}
+
 	}
 }

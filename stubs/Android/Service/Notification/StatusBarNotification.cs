@@ -1,4 +1,4 @@
-// Stands in for the Android SDK's Android.Service.Notification.StatusBarNotification (a plain device): a posted notification with its id; the group key is the notification's group.
+// Stands in for the Android SDK's Android.Service.Notification.StatusBarNotification (a plain device): a posted notification with its id; the group key is the system's, as Android builds it: "user|package|g:group" for a grouped notification, the notification's own key ("user|package|id|tag|uid") else.
 namespace Android.Service.Notification
 {
     public class StatusBarNotification : Java.Lang.Object
@@ -13,6 +13,6 @@ namespace Android.Service.Notification
 
         public App.Notification Notification { get; }
 
-        public string GroupKey => Notification.Group;
+        public string GroupKey => "0|" + App.Device.PackageName + "|" + (Notification.Group != null ? "g:" + Notification.Group : Id + "|null|0");
     }
 }
