@@ -373,9 +373,9 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
 
         public IEnumerable<Operation> Receipts()
         {
-            for (int i = 0; i < this.tripPoints.Length; i++)
+            for (int i = 0; i < (this.tripPoints?.Length ?? 0); i++)
             {
-                if (this.tripPoints[i].pointOperations != null)
+                if (this.tripPoints[i]?.pointOperations != null)
                 {
                     for (int j = 0; j < this.tripPoints[i].pointOperations.Length; j++)
                     {
@@ -437,9 +437,9 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
         public int NumberToComplete()
         {
             int result = 0;
-            foreach (var item in this.tripPoints)
+            foreach (var item in this.tripPoints ?? new TripPoint[0])
             {
-                if (!item.IsDone && !item.IsRemoved)
+                if (item != null && !item.IsDone && !item.IsRemoved)
                 {
                     result++;
                 }
@@ -733,6 +733,8 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
 
                  foreach (var op in point.pointOperations)
                  {
+                    if (op == null)
+                        continue;
                     sb.AppendFormat("pointOperations : {0} - count {1}\r\n", op.operationType, op.GetParcels().Count);
                  }
              }

@@ -283,7 +283,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
                 var parcelKey = tpi.parcelKey;
                 var damageKey = tpi.damageKey;
                 var tpaKey = tpi.tpaKey;
-                var pointKey = tpi.pointKey!.Value;
+                var pointKey = tpi.pointKey;
                 long? operationKey = null;
                 double? Amount_Freight = null;
                 double? Amount_Goods = null;

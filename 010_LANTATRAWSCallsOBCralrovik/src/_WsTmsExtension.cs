@@ -75,7 +75,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
         public static string WsCode(this WsTmsWSResponse resp)
         {
             var r = WsResult(resp);
-            return r?.messages?[0].code;
+            return r?.messages?.Length > 0 ? r.messages[0]?.code : null;
         }
         public static string WsMessage(this WsTmsWSResponse resp)
         {
