@@ -38,7 +38,7 @@ namespace LANTATRA.Example
 
         int _toastsSeen, _errorsSeen, _otherAppsSeen;
         SyncHelper _engine;
-        volatile bool _syncing;
+        int _syncs;
 
         /// <summary>A list on the screen: an item source of the view model (its path) or a list view the app fills itself ("#id").</summary>
         public sealed class ItemList
@@ -179,15 +179,15 @@ namespace LANTATRA.Example
             {
                 if (SyncHelper.Instance is SyncHelper engine && engine != _engine)
                 {
-                    (_engine, _syncing) = (engine, false);
+                    (_engine, _syncs) = (engine, 0);
                     engine.Events.SyncEvent += OnSyncEvent;
                 }
-                return _syncing;
+                return Volatile.Read(ref _syncs) > 0;
             }
         }
 
-        // At a sync's start this handler moves to the end of the engine's list, so that its Finish comes after the dialog's, which
-        // waits and closes the dialog (or shows its error) before the sync counts as over.
+        // Syncs started and not yet finished. At a sync's start this handler moves to the end of the engine's list, so that its Finish
+        // comes after the dialog's, which waits and closes the dialog, shows its error, or starts the next sync (a new device's second).
         void OnSyncEvent(object sender, EventArgs e)
         {
             var events = (HarmonieEvents)sender;
@@ -196,10 +196,10 @@ namespace LANTATRA.Example
                 case SyncOperation.Start:
                     events.SyncEvent -= OnSyncEvent;
                     events.SyncEvent += OnSyncEvent;
-                    _syncing = true;
+                    lock (events) _syncs++;
                     break;
                 case SyncOperation.Finish:
-                    _syncing = false;
+                    lock (events) _syncs = Math.Max(0, _syncs - 1);   // a sync started before the watch began: none left
                     break;
             }
         }
