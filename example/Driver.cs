@@ -1,6 +1,6 @@
 // The device's part of a run of the app on the Android stand-in (stubs/Android), and no more: it installs and launches the app,
 // tells what the screen shows and does what a user does there, through the device API and reflection on the view models only (and
-// the sync engine's events, to wait for a sync's end).
+// the sync engine's events and its dialog's state, to wait for a sync's end).
 // Layouts are not bound on the stand-in, so it also does the binding's part: each MvxFrameControl gets the view model of its
 // screen as DataContext, and Bind sets a list view's ItemsSource (or a frame's DataContext) to a view-model property.
 using System;
@@ -21,6 +21,7 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
+using LANTATRA.Mobile.Core.ViewModels;
 using LANTATRA.Mobile.Droid;
 using Milerix.Harmonie;
 using MvvmCross;
@@ -29,6 +30,7 @@ using MvvmCross.Droid.Support.V4;
 using MvvmCross.Droid.Support.V7.RecyclerView;
 using MvvmCross.IoC;
 using MvvmCross.Platforms.Android.Binding.Views;
+using MvvmCross.UI;
 
 namespace LANTATRA.Example
 {
@@ -172,7 +174,8 @@ namespace LANTATRA.Example
         public bool Idle { get; private set; }
 
         // A sync of the app's sync engine under way (a sync dialog's, or one in the background a screen waits for), from its start to its end,
-        // when the dialog closes or shows its error. The engine is made anew at each start of the app: watched from the first wait that finds it.
+        // and a sync dialog on the screen until it closes or shows its error (its retry button). The engine is made anew at each start of the
+        // app: watched from the first wait that finds it.
         bool Syncing
         {
             get
@@ -182,7 +185,8 @@ namespace LANTATRA.Example
                     (_engine, _syncs) = (engine, 0);
                     engine.Events.SyncEvent += OnSyncEvent;
                 }
-                return Volatile.Read(ref _syncs) > 0;
+                return Volatile.Read(ref _syncs) > 0
+                    || Fragment?.ViewModel is HarmonieSyncDialogViewModel dialog && dialog.BtnSyncVisibility != MvxVisibility.Visible;
             }
         }
 

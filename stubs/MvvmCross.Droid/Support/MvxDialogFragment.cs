@@ -17,6 +17,7 @@ namespace MvvmCross.Droid.Support.V4
     public abstract class MvxDialogFragment : Java.Lang.Object, IMvxBindingContextOwner
     {
         IMvxViewModel _viewModel;
+        bool _dismissed;
 
         protected MvxDialogFragment() { }
 
@@ -51,7 +52,12 @@ namespace MvvmCross.Droid.Support.V4
 
         public virtual void OnPause() { }
 
-        public void Dismiss() => Dialog?.Dismiss();
+        // The fragment is removed: its dialog goes, and one not shown yet (dismissed while the fragment starts) goes once shown.
+        public void Dismiss()
+        {
+            _dismissed = true;
+            Dialog?.Dismiss();
+        }
 
         internal void Show(Activity activity, IMvxViewModel viewModel)
         {
@@ -75,6 +81,8 @@ namespace MvvmCross.Droid.Support.V4
             OnStart();
             OnResume();
             viewModel.ViewAppeared();
+            if (_dismissed)
+                Dialog.Dismiss();
         }
     }
 
