@@ -14,19 +14,19 @@ using System.Web;
 namespace LANTATRA.DorveTec.Tracking
 {
     /// <summary>
-    /// 行動電話端GPS控制程式介接追查程式介面類別
+    /// Tracking provider of the onboard computer (OBC): starts a trip and reports positions to the OBC tracking path.
     /// </summary>
     public class TrackingProviderOBC : TrackingProvider
     {
         /// <summary>
-        /// 行動電話端GPS控制程式介接追查程式介面類別
+        /// Creates a provider for the given tracking server, API key and device id.
         /// </summary>
         /// <param name="serverHost"></param>
         /// <param name="apiKey"></param>
         /// <param name="dvc_id"></param>
         protected TrackingProviderOBC(String serverHost, String apiKey, int dvc_id) : base(serverHost, apiKey, dvc_id) { }
         /// <summary>
-        /// 行動電話端GPS控制程式介接追查程式介面函式
+        /// Gives a provider for the given tracking server, API key and device id.
         /// </summary>
         /// <param name="serverHost"></param>
         /// <param name="apiKey"></param>
@@ -35,12 +35,12 @@ namespace LANTATRA.DorveTec.Tracking
         public static TrackingProviderOBC GetTrackingProvider(String serverHost, String apiKey, int dvc_id) { return new TrackingProviderOBC(serverHost, apiKey, dvc_id); }
 
         /// <summary>
-        /// 回報位置的通訊協定
+        /// Path to which positions are reported.
         /// </summary>
         public override String TrackingAddress { get { return "/V1/Position/TrackingOBC/"; } }
 
         /// <summary>
-        /// 行動電話端GPS控制程式介接追查程式介面類別愈行事採方法
+        /// Starts a trip on the tracking server; true when the server answers 201 Created.
         /// </summary>
         /// <param name="tripFileNo"></param>
         /// <param name="tripFileKey"></param>
