@@ -74,17 +74,17 @@ namespace LANTATRA.Tests
                    new CAB_STRUCTURE { CCS_ID = 3, CCS_COMPANY_ID = "C", CCS_ACCOUNT_ID = "A", CCS_SOLD_PRODUCT_ID = "S", CCS_BARCODE_TYPE = "CTN", CCS_BARCODE_SEQ = 2, CCS_FIELD_LENGTH = 4 });
             AssistantCabConfig.Instance.Init();
 
-            Assert.Equal(CAB_TYPE.LICENSE_PLATE, BarcodeAnalyzer.AnalyzeIt("pk12345678", false));
+            Assert.Equal(CAB_TYPE.COLIS, BarcodeAnalyzer.AnalyzeIt("pk12345678", false));
             Assert.Equal("pk12345678", BarcodeAnalyzer.DecodeIt());
 
-            Assert.Equal(CAB_TYPE.PART_OF_A_COLLECTION, BarcodeAnalyzer.AnalyzeIt("CN123456", false));
-            Assert.Equal(CAB_TYPE.INVALID, BarcodeAnalyzer.AnalyzeIt("PK12345678", false));
-            Assert.Equal(CAB_TYPE.PART_OF_A_COLLECTION, BarcodeAnalyzer.AnalyzeIt("CN123456", false));
-            Assert.Equal(CAB_TYPE.HU, BarcodeAnalyzer.AnalyzeIt("9876", false));
+            Assert.Equal(CAB_TYPE.NEED_MORE, BarcodeAnalyzer.AnalyzeIt("CN123456", false));
+            Assert.Equal(CAB_TYPE.NEED_MORE_ERROR, BarcodeAnalyzer.AnalyzeIt("PK12345678", false));
+            Assert.Equal(CAB_TYPE.NEED_MORE, BarcodeAnalyzer.AnalyzeIt("CN123456", false));
+            Assert.Equal(CAB_TYPE.CONTAINER, BarcodeAnalyzer.AnalyzeIt("9876", false));
             Assert.Equal("CN1234569876", BarcodeAnalyzer.DecodeIt());
 
             Assert.Equal(CAB_TYPE.NOT_FOUND, BarcodeAnalyzer.AnalyzeIt("XX99", false));
-            Assert.Equal(CAB_TYPE.DELIVERY, BarcodeAnalyzer.AnalyzeIt("RT1234567890", true));
+            Assert.Equal(CAB_TYPE.VOYAGE, BarcodeAnalyzer.AnalyzeIt("RT1234567890", true));
         }
 
         [Fact]

@@ -133,9 +133,9 @@ namespace LANTATRA.Mobile.Core.ViewModels.Common
             bool valid = false;
             switch (ret)
             {
-                case EntityCABConfiguration.CAB_TYPE.DELIVERY:
-                case EntityCABConfiguration.CAB_TYPE.HU:
-                case EntityCABConfiguration.CAB_TYPE.LICENSE_PLATE:
+                case EntityCABConfiguration.CAB_TYPE.VOYAGE:
+                case EntityCABConfiguration.CAB_TYPE.CONTAINER:
+                case EntityCABConfiguration.CAB_TYPE.COLIS:
                 case EntityCABConfiguration.CAB_TYPE.LPGV:
                 case EntityCABConfiguration.CAB_TYPE.PURCHASE_ORDER:
                     NeedMoreCab = false;
@@ -144,11 +144,11 @@ namespace LANTATRA.Mobile.Core.ViewModels.Common
                     break;
                 // One piece of a set is not processed yet, and NeedMoreCab shows the prompt for
                 // the next piece.
-                case EntityCABConfiguration.CAB_TYPE.PART_OF_A_COLLECTION:
+                case EntityCABConfiguration.CAB_TYPE.NEED_MORE:
                     NeedMoreCab = true;
                     valid = false;
                     break;
-                case EntityCABConfiguration.CAB_TYPE.INVALID:
+                case EntityCABConfiguration.CAB_TYPE.NEED_MORE_ERROR:
                     NeedMoreCab = true;
                     valid = false;
                     break;

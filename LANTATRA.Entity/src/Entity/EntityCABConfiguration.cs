@@ -30,9 +30,7 @@ namespace LANTATRA.Entity
             NOT_FOUND = 6,
             NEED_MORE_ERROR = 7,
             LPGV = 8,
-            PURCHASE_ORDER = 9,
-            // Mêmes types sous les noms de l'écran de scan
-            LICENSE_PLATE = COLIS, HU = CONTAINER, DELIVERY = VOYAGE, PART_OF_A_COLLECTION = NEED_MORE, INVALID = NEED_MORE_ERROR
+            PURCHASE_ORDER = 9
         };
 
         [Column("CCO_NB_BARCODES")]
@@ -164,13 +162,13 @@ namespace LANTATRA.Entity
         public int NextCabLength(int ncabSeq)
         {
             EntityCABStruct entityStruct;
-            var height = -1;
+            var length = -1;
             if (LstStruct.TryGetValue(ncabSeq, out entityStruct))
             {
-                height = entityStruct.FIELD_LENGTH;
+                length = entityStruct.FIELD_LENGTH;
             }
 
-            return height;
+            return length;
         }
 
         public static bool operator !=(EntityCABConfiguration x, EntityCABConfiguration y)

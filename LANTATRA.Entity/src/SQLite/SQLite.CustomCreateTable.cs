@@ -7,7 +7,7 @@ using System;
 namespace SQLite
 {
     /// <summary>
-    /// Allow a custom counstructor for the create table
+    /// Allow a custom constructor for the create table
     /// </summary>
 	[AttributeUsage (AttributeTargets.Class)]
 	public class CustomCreateTableAttribute : Attribute
