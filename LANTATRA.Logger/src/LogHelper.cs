@@ -239,7 +239,7 @@ namespace LANTATRA.Logger
         {
             string line = string.IsNullOrEmpty(format) ?
                 string.Format("{0:yyyy-MM-dd HH:mm:ss} {1} : {2}", DateTime.Now, prefix, tag) :
-                string.Format("{0:yyyy-MM-dd HH:mm:ss} {1} : {2} : {3}", new object[] { DateTime.Now, prefix, tag, args.Length == 0 ? format : string.Format(format, args) });
+                string.Format("{0:yyyy-MM-dd HH:mm:ss} {1} : {2} : {3}", DateTime.Now, prefix, tag, args.Length == 0 ? format : string.Format(format, args));
 
             if (_LOG)
             {
@@ -250,7 +250,7 @@ namespace LANTATRA.Logger
         static private void Append(string prefix, string tag, Exception e, string format, params object[] args)
         {
             string line = string.Format("{0:yyyy-MM-dd HH:mm:ss} {1} : {2} : {3} {4} {5}\n{6}",
-                new object[] { DateTime.Now, prefix, tag, args.Length == 0 ? format : string.Format(format, args), e.GetType(), e.Message, e.StackTrace });
+                DateTime.Now, prefix, tag, args.Length == 0 ? format : string.Format(format, args), e.GetType(), e.Message, e.StackTrace);
 
             if (_LOG)
             {
