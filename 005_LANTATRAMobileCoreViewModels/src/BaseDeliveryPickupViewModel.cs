@@ -263,7 +263,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 			{
 				var addToTrip = await Acr.UserDialogs.UserDialogs.Instance.ConfirmAsync(TraductionHelper.TranslateOrDefault("MILKRUN_CH_PARCEL_ADD", "Colis non prévu dans le voyage, voulez-vous l’ajouter ?"));
 				if (!addToTrip)
-					return ScanResult.NONE;
+					return ScanResult.Silent;
 
 				TradeParties tp = null;
 				if (WSContextOBC.Instance.CurrentTripPoint.tradeParties != null
@@ -290,18 +290,18 @@ namespace LANTATRA.Mobile.Core.ViewModels
 					ScanModeVM.RaisePropertyChanged("ListeClients");
 				}
 				else
-					return ScanResult.NONE;
+					return ScanResult.Silent;
 
 				await base.OnAnalysedBarCode(barcode, cabType);
 
 				ConfirmationHelper.Instance.PlayOK();
 				await Acr.UserDialogs.UserDialogs.Instance.AlertAsync(TraductionHelper.TranslateOrDefault("MILKRUN_CH_PARCEL_ADDED"));
-				return ScanResult.NONE;
+				return ScanResult.Silent;
 			}
 
 			await this.HandleParcel(barcode, null, null);
 			await base.OnAnalysedBarCode(barcode, cabType);
-			return ScanResult.NONE;
+			return ScanResult.Silent;
 		}
 
 		public abstract bool DoNewParcel(string barcode, TradeParties tp);

@@ -68,12 +68,12 @@ namespace LANTATRA.Mobile.Core.ViewModels {
 
         public async override Task<ScanResult> OnAnalysedBarCode(string barcode, EntityCABConfiguration.CAB_TYPE cabType) {
             Trip = barcode;
-            return await Validate() ? ScanResult.BARCODE_APPROVED : ScanResult.BARCODE_DECLINED;
+            return await Validate() ? ScanResult.OK : ScanResult.KO;
         }
 
 
         public override IToolbarViewModel ToolbarVM => _toolbarVM ?? (_toolbarVM = new ToolbarViewModel {
-            ResourceLogo = _drawableHelper.GetDrawable(Enums.DrawableCategory.Company, Parameter.HeaderLogo),
+            ResourceLogo = _drawableHelper.GetDrawable(Enums.DrawableCategory.HeaderLogo, Parameter.HeaderLogo),
             LogoBackgroundColor = MvxCompatColor.ParseHexString(Parameter.HeaderLogoColor),
             Title1 = string.Empty,
             Title2 = WSContextOBC.Instance.CurrentUserId

@@ -398,7 +398,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
             await base.OnAnalysedBarCode(barcode, cabType);
 
-            return ScanResult.Handled;
+            return ScanResult.Silent;
         }
 
         /// <summary>

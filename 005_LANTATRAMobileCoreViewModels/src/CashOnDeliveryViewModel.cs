@@ -40,7 +40,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                     ToolbarViewModel title1 = new ToolbarViewModel();
                     title1.Title1 = TraductionHelper.TranslateOrDefault("CASH_ON_DELIVERY", "CASH ON DELIVERY");
                     title1.LogoBackgroundColor = MvxCompatColor.ParseHexString("#F0801B");
-                    title1.ResourceLogo = (int)_drawableHelper.GetDrawable(DrawableCategory.Logo, HeaderLogoType.ETARD);
+                    title1.ResourceLogo = (int)_drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Cash);
                     IToolbarViewModel toolbarVM = title1;
                     this._toolbarVM = title1;
                     toolbarViewModel = toolbarVM;
@@ -263,7 +263,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         {
             get
             {
-                return (int)this._drawableHelper.GetDrawable(DrawableCategory.Color, (double)this.RestDue >= 0);
+                return (int)this._drawableHelper.GetDrawable(DrawableCategory.CashOnDelivery, (double)this.RestDue >= 0);
             }
         }
 

@@ -352,7 +352,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 return _toolbarVM ?? (
                     _toolbarVM = new ToolbarViewModel
                     {
-                        ResourceLogo = _drawableHelper.GetDrawable(Enums.DrawableCategory.TruckLogo, Mobile.Core.Enums.HeaderLogoType.TruckAndContainer),
+                        ResourceLogo = _drawableHelper.GetDrawable(Enums.DrawableCategory.HeaderLogo, Mobile.Core.Enums.HeaderLogoType.Journey),
                         LogoBackgroundColor = Mobile.Core.MvxCompatColor.ParseHexString("#00d100"),
                         Title1 = TraductionHelper.TranslateOrDefault("TRIP_START_TITLE","DEPARTURE ON TOUR").ToUpperInvariant()
                     });

@@ -37,7 +37,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 {
                     Title1 = "COMMENT".TranslateOrDefault("COMMENT"),
                     LogoBackgroundColor = MvxCompatColor.ParseHexString("#b1b1b1"),
-                    ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HEADER, HeaderLogoType.OBC)
+                    ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Default)
                 });
             }
         }
@@ -138,7 +138,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                      {
                          SideDrawables = new SideDrawables()
                          {
-                             RightResId = _drawableHelper.GetDrawable(DrawableCategory.SYNTHESECOLIS, SyntheseColisType.IND),
+                             RightResId = _drawableHelper.GetDrawable(DrawableCategory.SyntheseColis, SyntheseColisType.ToDeliver),
                              MarginRight = 50
                          },
                          Tag = "IND"
@@ -148,7 +148,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                      {
                          SideDrawables = new SideDrawables()
                          {
-                             RightResId = _drawableHelper.GetDrawable(DrawableCategory.SYNTHESECOLIS, SyntheseColisType.INP),
+                             RightResId = _drawableHelper.GetDrawable(DrawableCategory.SyntheseColis, SyntheseColisType.ToRetrieve),
                          },
                          Tag = "INP"
                      }

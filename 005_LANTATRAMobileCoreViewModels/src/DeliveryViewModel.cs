@@ -31,7 +31,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
 		public override IToolbarViewModel ToolbarVM => _toolbarVM ??= new ToolbarViewModel()
 		{
-			ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.OBC, HeaderLogoType.MilkRunCustomer),
+			ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Delivery),
 			LogoBackgroundColor = MvxCompatColor.ParseHexString(ColorRessource.MilkRunCustomerColor),
 			Title1 = WSContextOBC.Instance.CurrentTripPoint.pointName,
 			Title2 = WSContextOBC.Instance.CurrentTripPoint.pointCity,

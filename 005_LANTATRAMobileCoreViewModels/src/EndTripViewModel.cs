@@ -29,7 +29,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         {
             Title1 = TraductionHelper.TranslateOrDefault("MILKRUNENDTRIPTITLE", "FIN DE TOURNÉE"),
             LogoBackgroundColor = MvxCompatColor.ParseHexString("#00d100"),
-            ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.Logos, HeaderLogoType.Retarde)
+            ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Retarde)
         });
 
 

@@ -102,7 +102,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             var pret = await TryToReconnect();
             if (!pret) { return; }
 
-            await _navigationService.Navigate<GetTripJourneyViewModel, GetTripJourneyParameter, WSAbortException>(new GetTripJourneyParameter() { TripType = ETripType.Trip });
+            await _navigationService.Navigate<GetTripJourneyViewModel, GetTripJourneyParameter, WSAbortException>(new GetTripJourneyParameter() { TripType = ETripType.Journey });
         }
 
         private bool CanStartTrip()

@@ -214,7 +214,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 				return _toolbarVM ?? (
 					_toolbarVM = new LANTATRA.Mobile.Core.ViewModels.Common.ToolbarViewModel
 					{
-						ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.Bitmap, HeaderLogoType.OUTBOUND),
+						ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Load),
 						LogoBackgroundColor = MvxCompatColor.ParseHexString("#532A85"),
 						Title1 = WSContextDock.Instance.CurrentTripLoading.tripFileNo,
 						Title2 = WSContextDock.Instance.CurrentTripLoading.programId,

@@ -164,7 +164,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 				return _toolbarVM ?? (
 					_toolbarVM = new LANTATRA.Mobile.Core.ViewModels.Common.ToolbarViewModel
 					{
-						ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.Bitmap, HeaderLogoType.INBOUND),
+						ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Unload),
 						LogoBackgroundColor = MvxCompatColor.ParseHexString("#A6529A"),
 						Title1 = WSContextDock.Instance.CurrentTripUnloading.tripFileNo,
 						Title2 = WSContextDock.Instance.CurrentTripUnloading.programId,

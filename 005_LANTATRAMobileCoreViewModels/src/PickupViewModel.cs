@@ -31,7 +31,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
 		public override IToolbarViewModel ToolbarVM => _toolbarVM ??= new ToolbarViewModel()
 		{
-			ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.OBC, HeaderLogoType.MilkRunShipper),
+			ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Pickup),
 			LogoBackgroundColor = MvxCompatColor.ParseHexString(ColorRessource.MilkRunShipperColor),
 			Title1 = WSContextOBC.Instance.CurrentTripPoint.pointName,
 			Title2 = WSContextOBC.Instance.CurrentTripPoint.pointCity,

@@ -201,7 +201,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 {
                     Title1 = WSContextOBC.Instance.CurrentTripPoint.pointName,
                     Title2 = WSContextOBC.Instance.CurrentTrip.tripFileNo,
-                    ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Destination)
+                    ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Point)
                 });
             }
         }

@@ -32,7 +32,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         {
             Title1 = WSContextOBC.Instance.CurrentTripPoint.pointName,
             Title2 = WSContextOBC.Instance.CurrentTripPoint.pointCity,
-            ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.Logos, HeaderLogoType.Depot)
+            ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Point)
         });
 
         public PointMenuValue EnableDelivery
@@ -126,32 +126,32 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
         public int BackgroundDrawableDelivery
         {
-            get { return _drawableHelper.GetDrawable(DrawableCategory.ButtonLauncher, EnableDelivery); }
+            get { return _drawableHelper.GetDrawable(DrawableCategory.PointMenu, EnableDelivery); }
         }
 
         public int BackgroundDrawablePickup
         {
-            get { return _drawableHelper.GetDrawable(DrawableCategory.ButtonLauncher, EnablePickup); }
+            get { return _drawableHelper.GetDrawable(DrawableCategory.PointMenu, EnablePickup); }
         }
 
         public int BackgroundDrawableCash
         {
-            get { return _drawableHelper.GetDrawable(DrawableCategory.ButtonLauncher, EnableCash); }
+            get { return _drawableHelper.GetDrawable(DrawableCategory.PointMenu, EnableCash); }
         }
 
         public int BackgroundDrawableComment
         {
-            get { return _drawableHelper.GetDrawable(DrawableCategory.ButtonLauncher, EnableComment); }
+            get { return _drawableHelper.GetDrawable(DrawableCategory.PointMenu, EnableComment); }
         }
 
         public int BackgroundDrawablePartial
         {
-            get { return _drawableHelper.GetDrawable(DrawableCategory.ButtonLauncher, EnablePartial); }
+            get { return _drawableHelper.GetDrawable(DrawableCategory.PointMenu, EnablePartial); }
         }
 
         public int BackgroundDrawableEnd
         {
-            get { return _drawableHelper.GetDrawable(DrawableCategory.ButtonLauncher, EnableEnd); }
+            get { return _drawableHelper.GetDrawable(DrawableCategory.PointMenu, EnableEnd); }
         }
         #endregion
 

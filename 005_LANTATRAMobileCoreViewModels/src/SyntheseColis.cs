@@ -79,7 +79,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 {
                     list.Add(new SyntheseColisItem
                     {
-                        Ressource = DrawableHelper.GetDrawable(DrawableCategory.SynthseColisItem, SyntheseColisType.ToDeliver),
+                        Ressource = DrawableHelper.GetDrawable(DrawableCategory.SyntheseColis, SyntheseColisType.ToDeliver),
                         Value = _toDeliver.ToString(),
                         LabelColor = MvxCompatColor.ParseHexString("#069638")
                     });
@@ -89,7 +89,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 {
                     list.Add(new SyntheseColisItem
                     {
-                        Ressource = DrawableHelper.GetDrawable(DrawableCategory.SynthseColisItem, SyntheseColisType.ToRetrieve),
+                        Ressource = DrawableHelper.GetDrawable(DrawableCategory.SyntheseColis, SyntheseColisType.ToRetrieve),
                         Value = _toRetrieve.ToString(),
                         LabelColor = MvxCompatColor.ParseHexString("#C8272B")
                     });
@@ -99,7 +99,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 {
                     list.Add(new SyntheseColisItem
                     {
-                        Ressource = DrawableHelper.GetDrawable(DrawableCategory.SynthseColisItem, SyntheseColisType.ToGetCash),
+                        Ressource = DrawableHelper.GetDrawable(DrawableCategory.SyntheseColis, SyntheseColisType.Cost),
                         Value = _toGetCash.ToString(),
                         LabelColor = MvxCompatColor.ParseHexString("#F07F1A")
                     });
@@ -112,7 +112,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                     {
                         list.Add(new SyntheseColisItem
                         {
-                            Ressource = DrawableHelper.GetDrawable(DrawableCategory.SynthseColisItem, SyntheseColisType.ToGetCash),
+                            Ressource = DrawableHelper.GetDrawable(DrawableCategory.SyntheseColis, SyntheseColisType.Cost),
                             Value = $"{kv.Value:0.00} {kv.Key}",
                             LabelColor = MvxCompatColor.ParseHexString("#F07F1A")
                         });
@@ -126,7 +126,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                     {
                         list.Add(new SyntheseColisItem
                         {
-                            Ressource = DrawableHelper.GetDrawable(DrawableCategory.SynthseColisItem, SyntheseColisType.ToGetCash),
+                            Ressource = DrawableHelper.GetDrawable(DrawableCategory.SyntheseColis, SyntheseColisType.Cost),
                             Value = $"{kv.Value:0.00} {kv.Key}",
                             LabelColor = MvxCompatColor.ParseHexString("#F07F1A")
                         });

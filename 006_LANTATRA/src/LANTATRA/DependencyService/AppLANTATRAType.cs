@@ -4,6 +4,6 @@ namespace LANTATRA.DependencyService
 {
     public class AppLANTATRAType : IAppLANTATRAType
     {
-        CATappType IAppLANTATRAType.CATappType => CATappType.CATwork;
+        CATappType IAppLANTATRAType.CATappType => CATappType.OBC;
     }
 }

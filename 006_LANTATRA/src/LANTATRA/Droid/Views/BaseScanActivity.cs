@@ -48,7 +48,7 @@ namespace LANTATRA.Droid.Views
 
         protected async Task OnEventHandlerScan(object sender,string codeBarre)
         {
-            await ViewModel?.HandleScannedBarCode(codeBarre, ScannedBarCodeSource.Scan);
+            await ViewModel?.HandleScannedBarCode(codeBarre, ScannedBarCodeSource.ZebraDataWedge);
         }
     }
 

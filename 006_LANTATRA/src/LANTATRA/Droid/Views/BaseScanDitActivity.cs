@@ -232,7 +232,7 @@ namespace LANTATRA.Droid.Views
 			if (scannedCode != null)
 			{
 				_picker.PauseScanning();
-				await ViewModel?.HandleScannedBarCode(scannedCode.Data, ScannedBarCodeSource.Camera);
+				await ViewModel?.HandleScannedBarCode(scannedCode.Data, ScannedBarCodeSource.Scandit);
 				_picker?.ResumeScanning();
 				_ignore = false;
 			}

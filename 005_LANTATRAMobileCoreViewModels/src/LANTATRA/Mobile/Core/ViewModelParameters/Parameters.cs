@@ -50,7 +50,7 @@ namespace LANTATRA.Mobile.Core.ViewModelParameters
         {
             // Same logo and colour that ConfirmDepartureViewModel hard-codes for its toolbar, so
             // the journey screens and the departure screen share one header look.
-            HeaderLogo = Core.Enums.HeaderLogoType.TruckAndContainer;
+            HeaderLogo = Core.Enums.HeaderLogoType.Journey;
             HeaderLogoColor = "#00d100";
         }
     }
@@ -67,7 +67,7 @@ namespace LANTATRA.Mobile.Core.ViewModelParameters
         {
             // The loading and unloading parameters differ only in the order of the two icons and
             // in the hex colour.
-            HeaderLogo = Core.Enums.HeaderLogoType.TruckAndPackage;
+            HeaderLogo = Core.Enums.HeaderLogoType.Load;
             HeaderLogoColor = "#532A85";
         }
     }
@@ -82,7 +82,7 @@ namespace LANTATRA.Mobile.Core.ViewModelParameters
         /// </summary>
         public GetTripUnloadParameter()
         {
-            HeaderLogo = Core.Enums.HeaderLogoType.PackageAndTruck;
+            HeaderLogo = Core.Enums.HeaderLogoType.Unload;
             HeaderLogoColor = "#A6529A";
         }
     }

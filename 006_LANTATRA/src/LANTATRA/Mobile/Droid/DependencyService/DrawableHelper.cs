@@ -27,13 +27,13 @@ namespace LANTATRA.Mobile.Droid.DependencyService
 					return Langage(selector);
 				case Core.Enums.DrawableCategory.Common:
 					return Common(selector);
-				case Core.Enums.DrawableCategory.SwitchbackgroundA:
+				case Core.Enums.DrawableCategory.SwitchAssocBackgroud:
 					return SwitchAssocBackgroud(selector);
-				case Core.Enums.DrawableCategory.LinearA:
+				case Core.Enums.DrawableCategory.LinearAssoc:
 					return LinearAssoc(selector);
-				case Core.Enums.DrawableCategory.SwitchbackgroundE:
+				case Core.Enums.DrawableCategory.SwitchEventBackgroud:
 					return SwitchEventBackgroud(selector);
-				case Core.Enums.DrawableCategory.LinearE:
+				case Core.Enums.DrawableCategory.LinearEvent:
 					return LinearEvent(selector);
 				case Core.Enums.DrawableCategory.Radio:
 					return Radio(selector);
@@ -214,19 +214,19 @@ namespace LANTATRA.Mobile.Droid.DependencyService
                 {
                     switch (logoType)
                     {
-                        case HeaderLogoType.None:
+                        case HeaderLogoType.Default:
                             return Resource.Drawable.LogoEmpty;
                         case HeaderLogoType.Authentification:
                             return Resource.Drawable.Checkbox;
-                        case HeaderLogoType.ClientSite:
+                        case HeaderLogoType.Point:
                             return Resource.Drawable.Geoloc;
                         case HeaderLogoType.Intervenant:
                             return Resource.Drawable.Livraison;
                         case HeaderLogoType.SyntheseColis_Correspondance:
                             return Resource.Drawable.Object;
-                        case HeaderLogoType.Tournee:
+                        case HeaderLogoType.Journey:
                             return Resource.Drawable.Parcel;
-                        case HeaderLogoType.CoDModPay:
+                        case HeaderLogoType.Cash:
                             return Resource.Drawable.CoDModPay;
 						case HeaderLogoType.Message:
 							return Resource.Drawable.Message;

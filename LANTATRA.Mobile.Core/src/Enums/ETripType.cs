@@ -1,0 +1,15 @@
+namespace LANTATRA.Mobile.Core.Enums
+{
+    public enum ETripType
+    {
+        Load,
+        Journey,
+        Unload,
+        CheckIn,
+        CheckOut,
+        /// <summary>
+        /// Par défaut
+        /// </summary>
+        None
+    }
+}

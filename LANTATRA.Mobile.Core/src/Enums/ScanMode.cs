@@ -1,0 +1,9 @@
+namespace LANTATRA.Mobile.Core.Enums
+{
+    public enum ScanMode
+    {
+        NotSet,
+        Scan,
+        Camera
+    }
+}
