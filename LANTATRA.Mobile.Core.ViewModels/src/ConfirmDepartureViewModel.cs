@@ -353,7 +353,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                     _toolbarVM = new ToolbarViewModel
                     {
                         ResourceLogo = _drawableHelper.GetDrawable(Enums.DrawableCategory.HeaderLogo, Mobile.Core.Enums.HeaderLogoType.Journey),
-                        LogoBackgroundColor = Mobile.Core.MvxCompatColor.ParseHexString("#00d100"),
+                        LogoBackgroundColor = Mobile.Core.MvxCompatColor.ParseHexString(Colors.Green),
                         Title1 = TraductionHelper.TranslateOrDefault("TRIP_START_TITLE","DEPARTURE ON TOUR").ToUpperInvariant()
                     });
             }
@@ -406,8 +406,8 @@ namespace LANTATRA.Mobile.Core.ViewModels
                         // PICTURESIZE sets the maximum picture dimension (500 by default) at 95
                         // percent quality. Any exception from the chooser is swallowed, so the
                         // stream stays null and nothing is added.
-                        int i_len = AssistantParameters.GetInt("PICTURESIZE", 500);
-                        picStream = await _pictureChooserTask.TakePictureAsync(i_len, 95);
+                        int maxPictureSize = AssistantParameters.GetInt("PICTURESIZE", 500);
+                        picStream = await _pictureChooserTask.TakePictureAsync(maxPictureSize, 95);
                     }
                     catch { }
                     if (picStream != null)

@@ -343,11 +343,11 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
             if (launchProcEof)
             {
-                await DoEnofSite(navigationService);
+                await DoEndOfSite(navigationService);
             }
         }
 
-        public async static Task DoEnofSite(IMvxNavigationService navigationService)
+        public async static Task DoEndOfSite(IMvxNavigationService navigationService)
         {
             double lat, lon;
 

@@ -83,18 +83,18 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
         private async Task loginorRestore(bool byScan)
         {
-            string trim = Login == null ? null : Login.Trim();
-            string trim2 = Password == null ? null : Password.Trim();
-            if (string.IsNullOrEmpty(trim) && string.IsNullOrEmpty(trim2))
+            string login = Login == null ? null : Login.Trim();
+            string password = Password == null ? null : Password.Trim();
+            if (string.IsNullOrEmpty(login) && string.IsNullOrEmpty(password))
             {
                 return;
             }
             if (HasTripFile)
             {
-                await restoreImpl(trim, trim2);
+                await restoreImpl(login, password);
                 return;
             }
-            await loginImpl(trim, trim2, byScan);
+            await loginImpl(login, password, byScan);
         }
 
         public void Ready()
@@ -139,30 +139,30 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
         public async Task<bool> HandleScannedBarCode(string cab, ScannedBarCodeSource source)
         {
-            bool flag;
+            bool handled;
             try
             {
-                string[] strArrays = cab.Split(new char[] { '_', '|', '#', '/' });
-                if (2 != (int)strArrays.Length)
+                string[] parts = cab.Split(new char[] { '_', '|', '#', '/' });
+                if (2 != parts.Length)
                 {
                     Login = cab;
                     RaisePropertyChanged("Login");
-                    flag = true;
+                    handled = true;
                 }
                 else
                 {
-                    Login = strArrays[0];
-                    Password = strArrays[1];
+                    Login = parts[0];
+                    Password = parts[1];
                     await loginorRestore(true);
-                    flag = true;
+                    handled = true;
                 }
             }
             catch (Exception)
             {
-                await OnItemClicked("Une erreur s'est produite");
-                flag = false;
+                await ShowMessage("Une erreur s'est produite");
+                handled = false;
             }
-            return flag;
+            return handled;
         }
 
         public override async Task Initialize()
@@ -174,34 +174,33 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
         private async Task loginImpl(string login, string password, bool byScan)
         {
-            bool connected = false;
-            bool flag = false;
-            string empty = string.Empty;
+            bool loggedDock = false;
+            bool loggedOBC = false;
             IDialogHelper dialogHelper = Mvx.IoCProvider.Resolve<IDialogHelper>();
             try
             {
                 await dialogHelper.ExecuteAsync(async () => await Task.Run(() =>
                 {
-                    connected = WSContextDock.Instance.GetSession(login, password);
-                    flag = WSContextOBC.Instance.GetSession(login, password);
+                    loggedDock = WSContextDock.Instance.GetSession(login, password);
+                    loggedOBC = WSContextOBC.Instance.GetSession(login, password);
                 }));
             }
             catch (Exception exception)
             {
-                LogHelper.Error("ERR", exception, "An error occured while logging", Array.Empty<object>());
+                LogHelper.Error("ERR", exception, "An error occured while logging");
             }
-            if (connected | flag)
+            if (loggedDock | loggedOBC)
             {
-                await _navigationService.Navigate<HarmonieSyncNoContinueDialogViewModel, Action>(async () => await ReadyAfterSyncInit2(byScan, connected, flag, dialogHelper), null, default);
+                await _navigationService.Navigate<HarmonieSyncNoContinueDialogViewModel, Action>(async () => await ReadyAfterSyncInit(byScan, loggedDock, loggedOBC, dialogHelper));
             }
             else
             {
-                empty = (!WSContextDock.Instance.HasLastResponse ? TraductionHelper.TranslateOrDefault("WS_UNAVAILABLE") : WSContextDock.Instance.LastResponseMessage);
-                await UserDialogs.Instance.AlertAsync(empty, null, null, null);
+                string message = !WSContextDock.Instance.HasLastResponse ? TraductionHelper.TranslateOrDefault("WS_UNAVAILABLE") : WSContextDock.Instance.LastResponseMessage;
+                await UserDialogs.Instance.AlertAsync(message, null, null, null);
             }
         }
 
-        private async Task ReadyAfterSyncInit2(bool byScan, bool loggedDock, bool loggedOBC, IDialogHelper dialogHelper)
+        private async Task ReadyAfterSyncInit(bool byScan, bool loggedDock, bool loggedOBC, IDialogHelper dialogHelper)
         {
             if (!byScan)
             {
@@ -217,7 +216,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             WSContextOBC.Instance.Connected = loggedOBC;
             if (WSContextDock.Instance.AvailableSites.Count != 1 || WSContextOBC.Instance.AvailableSites.Count != 1)
             {
-                await _navigationService.Navigate<ChoixSiteViewModel<OBCMenuViewModel, LoginViewModelOBC>>(null, default);
+                await _navigationService.Navigate<ChoixSiteViewModel<OBCMenuViewModel, LoginViewModelOBC>>();
             }
             else
             {
@@ -232,7 +231,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                         WSContextOBC.Instance.GetOBCMasterData();
                         WSContextNTruck.Instance.GetMasterData();
                     }));
-                    await _navigationService.Navigate<OBCMenuViewModel>(null, default);
+                    await _navigationService.Navigate<OBCMenuViewModel>();
                 }
                 catch (WSAbortException exception)
                 {
@@ -250,8 +249,8 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 await Mvx.IoCProvider.Resolve<IDialogHelper>().ExecuteAsync(async () => await Task.Run(() =>
                 {
                     WSContextOBC.Instance.RestoreOBCTripMission();
-                    LogHelper.Info("InfosTourneeReload", WSContextOBC.Instance.CurrentTrip.LogInfoTrip(), Array.Empty<object>());
-                    LogHelper.Info("Qte", WSContextOBC.Instance.CurrentTrip.GetTotalParcel(), Array.Empty<object>());
+                    LogHelper.Info("InfosTourneeReload", WSContextOBC.Instance.CurrentTrip.LogInfoTrip());
+                    LogHelper.Info("Qte", WSContextOBC.Instance.CurrentTrip.GetTotalParcel());
                 }));
             }
             catch (Exception exception)
@@ -264,7 +263,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             {
                 WSContextDock.Instance.Connected = true;
                 WSContextOBC.Instance.Connected = true;
-                await _navigationService.Navigate<PointListViewModel>(null, default);
+                await _navigationService.Navigate<PointListViewModel>();
             }
             else
             {
@@ -287,7 +286,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             base.ViewAppearing();
         }
 
-        internal static async Task OnItemClicked(string msg)
+        internal static async Task ShowMessage(string msg)
         {
             await UserDialogs.Instance.AlertAsync(new AlertConfig()
             {

@@ -108,7 +108,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
       {
         await Acr.UserDialogs.UserDialogs.Instance.AlertAsync(new Acr.UserDialogs.AlertConfig() { Message = TraductionHelper.TranslateOrDefault("SITENOTFOUND", "Site not found"), OkText = BTN_OK });
       }
-      return default(ScanResult);
+      return ScanResult.Silent;
     }
 
     private async Task selectSite(TripPoint pt, TYPE_IDENTIFICATION_SITE type_identification_site)

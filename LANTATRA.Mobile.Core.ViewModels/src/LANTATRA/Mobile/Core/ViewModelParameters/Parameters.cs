@@ -51,7 +51,7 @@ namespace LANTATRA.Mobile.Core.ViewModelParameters
             // Same logo and colour that ConfirmDepartureViewModel hard-codes for its toolbar, so
             // the journey screens and the departure screen share one header look.
             HeaderLogo = Core.Enums.HeaderLogoType.Journey;
-            HeaderLogoColor = "#00d100";
+            HeaderLogoColor = Common.Colors.Green;
         }
     }
 
@@ -68,7 +68,7 @@ namespace LANTATRA.Mobile.Core.ViewModelParameters
             // The loading and unloading parameters differ only in the order of the two icons and
             // in the hex colour.
             HeaderLogo = Core.Enums.HeaderLogoType.Load;
-            HeaderLogoColor = "#532A85";
+            HeaderLogoColor = Common.Colors.Violet;
         }
     }
 
@@ -83,7 +83,7 @@ namespace LANTATRA.Mobile.Core.ViewModelParameters
         public GetTripUnloadParameter()
         {
             HeaderLogo = Core.Enums.HeaderLogoType.Unload;
-            HeaderLogoColor = "#A6529A";
+            HeaderLogoColor = Common.Colors.Rose;
         }
     }
 

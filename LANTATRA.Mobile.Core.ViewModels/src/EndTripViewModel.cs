@@ -28,7 +28,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         public override IToolbarViewModel ToolbarVM => _toolbarVM ?? (_toolbarVM = new ToolbarViewModel
         {
             Title1 = TraductionHelper.TranslateOrDefault("MILKRUNENDTRIPTITLE", "FIN DE TOURNÉE"),
-            LogoBackgroundColor = MvxCompatColor.ParseHexString("#00d100"),
+            LogoBackgroundColor = MvxCompatColor.ParseHexString(Colors.Green),
             ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Retarde)
         });
 

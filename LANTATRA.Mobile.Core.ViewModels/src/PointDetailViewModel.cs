@@ -100,10 +100,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
         private async Task Validate()
         {
-            double latitude = 0, longitude = 0;
-            DateTime dateTimeGps = default(DateTime);
-
-            Mvx.IoCProvider.Resolve<ILocationService>().GetCurrentLocation(out latitude, out longitude, out dateTimeGps);
+            Mvx.IoCProvider.Resolve<ILocationService>().GetCurrentLocation(out double latitude, out double longitude, out DateTime dateTimeGps);
 
             if (latitude != 0 && longitude != 0 && GPSUsage.CanUseGPS(dateTimeGps)
                 && WSContextOBC.Instance.CurrentTripPoint.pointCoordX != null
@@ -140,10 +137,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
         private async Task GetGps()
         {
-            double latitude = 0, longitude = 0;
-            DateTime dateTimeGps = default(DateTime);
-
-            Mvx.IoCProvider.Resolve<ILocationService>().GetCurrentLocation(out latitude, out longitude, out dateTimeGps);
+            Mvx.IoCProvider.Resolve<ILocationService>().GetCurrentLocation(out double latitude, out double longitude, out DateTime dateTimeGps);
 
             if (GPSUsage.CanUseGPS(dateTimeGps))
             {

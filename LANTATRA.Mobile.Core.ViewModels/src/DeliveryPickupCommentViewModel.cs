@@ -36,7 +36,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 return _toolbarVM ?? (_toolbarVM = new ToolbarViewModel()
                 {
                     Title1 = "COMMENT".TranslateOrDefault("COMMENT"),
-                    LogoBackgroundColor = MvxCompatColor.ParseHexString("#b1b1b1"),
+                    LogoBackgroundColor = MvxCompatColor.ParseHexString(Colors.Grey_lantatra),
                     ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Default)
                 });
             }

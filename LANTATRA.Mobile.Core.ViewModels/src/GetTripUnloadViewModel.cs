@@ -47,7 +47,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         internal override async Task<bool> ValidateImpl()
         {
             TripInfo t = null;
-            bool cannotunlod = false;
+            bool cannotUnload = false;
             try
             {
                 // récupération du vrai voyage depuis WEXAN
@@ -71,7 +71,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                                     else
                                     {
                                         t = null;
-                                        cannotunlod = true;
+                                        cannotUnload = true;
                                     }
                                 }
                             });
@@ -84,7 +84,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 LogHelper.Error("ERR", ex);
             }
 
-            if (cannotunlod)
+            if (cannotUnload)
             {
                 await UserDialogs.Instance.AlertAsync(WSContextDock.Instance.LastResponseMessage);
             }
@@ -105,11 +105,11 @@ namespace LANTATRA.Mobile.Core.ViewModels
                                 var parcelsToUnload = WSContextDock.Instance.GetParcelsToUnload();
                                 if (parcelsToUnload != null)
                                 {
-                                    foreach (var luPareclsInfo in parcelsToUnload)
+                                    foreach (var luParcelsInfo in parcelsToUnload)
                                     {
-                                        if (luPareclsInfo != null && luPareclsInfo.parcels != null)
+                                        if (luParcelsInfo != null && luParcelsInfo.parcels != null)
                                         {
-                                            foreach (var parcel in luPareclsInfo.parcels)
+                                            foreach (var parcel in luParcelsInfo.parcels)
                                             {
                                                 if (parcel != null)
                                                 {
@@ -117,16 +117,15 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
                                                     if (!consignees.ContainsKey(parcel.consignee.id))
                                                     {
-                                                        var c = new ConsigneeWithParcel(parcel.consignee);
-                                                        consignees[parcel.consignee.id] = c;
+                                                        consignees[parcel.consignee.id] = new ConsigneeWithParcel(parcel.consignee);
                                                     }
                                                     consignees[parcel.consignee.id].Parcels.Add(parcel);
                                                 }
                                             }
                                         }
-                                        if (luPareclsInfo != null && luPareclsInfo.unloadedParcels != null)
+                                        if (luParcelsInfo != null && luParcelsInfo.unloadedParcels != null)
                                         {
-                                            foreach (var parcel in luPareclsInfo.unloadedParcels)
+                                            foreach (var parcel in luParcelsInfo.unloadedParcels)
                                             {
                                                 if (parcel != null)
                                                 {
@@ -135,8 +134,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
                                                     if (!consignees.ContainsKey(parcel.consignee.id))
                                                     {
-                                                        var c = new ConsigneeWithParcel(parcel.consignee);
-                                                        consignees[parcel.consignee.id] = c;
+                                                        consignees[parcel.consignee.id] = new ConsigneeWithParcel(parcel.consignee);
                                                     }
                                                     consignees[parcel.consignee.id].Parcels.Add(parcel);
                                                 }

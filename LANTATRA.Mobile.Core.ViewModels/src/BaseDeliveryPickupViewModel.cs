@@ -242,7 +242,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
 		public async Task HandleParcel(string barcode, long? key, IGenericParcel parcelInfo, bool force = false)
 		{
-			WSContextOBC.Instance.CurrentParcel = (IGenericParcel)WSContextOBC.Instance.CurrentTrip.FindParcel(barcode);
+			WSContextOBC.Instance.CurrentParcel = WSContextOBC.Instance.CurrentTrip.FindParcel(barcode);
 			bool bCurrentParcelOk = WSContextOBC.Instance.CurrentParcel != null;
 			if (bCurrentParcelOk)
 				bCurrentParcelOk = await ProcessCurrentColis(force);
@@ -258,7 +258,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
 		public override async Task<ScanResult> OnAnalysedBarCode(string barcode, CAB_TYPE cabType)
 		{
-			LANTATRA.WSCalls.OBC.WSContextOBC.Instance.CurrentParcel = (LANTATRA.WSCalls.Common.IGenericParcel)WSContextOBC.Instance.CurrentTrip.FindParcel(barcode);
+			WSContextOBC.Instance.CurrentParcel = WSContextOBC.Instance.CurrentTrip.FindParcel(barcode);
 			if (WSContextOBC.Instance.CurrentParcel == null)
 			{
 				var addToTrip = await Acr.UserDialogs.UserDialogs.Instance.ConfirmAsync(TraductionHelper.TranslateOrDefault("MILKRUN_CH_PARCEL_ADD", "Colis non prévu dans le voyage, voulez-vous l’ajouter ?"));
@@ -280,7 +280,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 				{
 					if (WSContextOBC.Instance.CurrentParcel != null)
 					{
-						LANTATRA.WSCalls.OBC.WSContextOBC.Instance.CurrentParcel.SetDone();
+						WSContextOBC.Instance.CurrentParcel.SetDone();
 						LastScannedParcel = new ObservableCollection<iParcel>(new[] { (iParcel)WSContextOBC.Instance.CurrentParcel });
 					}
 					RaisePropertyChanged("LastScannedParcel");

@@ -41,7 +41,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             {
                 Mvx.IoCProvider.Resolve<IZebraProfile>().SetTime();
             }
-            catch { /* on essaye juste, on truck pas pourquoi */ }
+            catch { /* on essaye juste, on ne cherche pas pourquoi */ }
             try
             {
                 await Mvx.IoCProvider.Resolve<IDialogHelper>().ExecuteAsync(async () =>
@@ -148,7 +148,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             {
                 Mvx.IoCProvider.Resolve<IZebraProfile>().SetTime();
             }
-            catch { /* on essaye juste, on truck pas pourquoi */ }
+            catch { /* on essaye juste, on ne cherche pas pourquoi */ }
             await Mvx.IoCProvider.Resolve<IMvxHarmonieTask>().SaveUserGroup(WSContextOBC.Instance.CurrentUserId, WSContextOBC.Instance.CurrentSite.id);
             await Mvx.IoCProvider.Resolve<IMvxHarmonieTask>().HarmonieStartBackgroundSync();
             await base.Initialize();

@@ -279,7 +279,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         protected List<ConsigneeWithParcel> Consignees { get; set; }
 
         /// <summary>
-        /// Parcelesque reçus à l'instant
+        /// Colis reçus à l'instant
         /// </summary>
         public ObservableCollection<IGenericParcel> LastScannedParcel { get; set; } = new ObservableCollection<IGenericParcel>();
 
@@ -347,8 +347,8 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
         public bool GetCounter(out int todo, out int done, out int total, bool bForce)
         {
-            var b = GetCounterImpl(out todo, out done, out total, bForce);
-            if (b)
+            var countersRead = GetCounterImpl(out todo, out done, out total, bForce);
+            if (countersRead)
             {
                 var qTodo = Consignees.Sum(c => c.NbOpByQtyTodo);
                 var qDone = Consignees.Sum(c => c.NbOpByQtyDone);
@@ -364,7 +364,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 done = Consignees.Sum(c => c.Done);
             }
 
-            return b;
+            return countersRead;
         }
 
         public String CptrAnomaly
@@ -402,12 +402,12 @@ namespace LANTATRA.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Envoyer la parcelesque ou op à traiter => on doit rafraichir nos tableaux de bords
+        /// Envoyer le colis ou l'opération à traiter => on doit rafraichir nos tableaux de bords
         /// </summary>
         public async Task<PostResult> HandleOperation(IGenericParcel operation, bool bManual)
         {
-            PostResult b = await DoOperation(operation as OperationInfo, bManual);
-            if (b == PostResult.SUCCESS)
+            PostResult result = await DoOperation(operation as OperationInfo, bManual);
+            if (result == PostResult.SUCCESS)
             {
                 if (operation != null)
                 {
@@ -419,11 +419,11 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
             ScanModeVM.RaisePropertyChanged(() => ScanModeVM.ListeClients);
 
-            return b;
+            return result;
         }
 
         /// <summary>
-        /// Envoyer la parcelesque ou op à traiter => on doit rafraichir nos tableaux de bords
+        /// Envoyer le colis ou l'opération à traiter => on doit rafraichir nos tableaux de bords
         /// </summary>
         public async Task HandleParcel(string barcode, long? key, IGenericParcel parcelInfo, bool force = false)
         {

@@ -19,41 +19,37 @@ namespace LANTATRA.Mobile.Core.ViewModels
 {
     public class CashOnDeliveryViewModel : ToolBaredMvxViewModel
     {
-        private MvxCommand<CashOnDeliveryViewModel.Order> _itemClickedCommand;
+        private MvxCommand<Order> _itemClickedCommand;
 
         private bool _selectAll;
 
         private MvxAsyncCommand _validateCommand;
 
-        public ObservableCollection<CashOnDeliveryViewModel.Order> ListeItems
+        public ObservableCollection<Order> ListeItems
         {
-            get; set; } = new ObservableCollection<CashOnDeliveryViewModel.Order>();
+            get; set; } = new ObservableCollection<Order>();
 
         public override IToolbarViewModel ToolbarVM
         {
             get
             {
-                IToolbarViewModel _toolbarVM = this._toolbarVM;
-                IToolbarViewModel toolbarViewModel = _toolbarVM;
                 if (_toolbarVM == null)
                 {
-                    ToolbarViewModel title1 = new ToolbarViewModel();
-                    title1.Title1 = TraductionHelper.TranslateOrDefault("CASH_ON_DELIVERY", "CASH ON DELIVERY");
-                    title1.LogoBackgroundColor = MvxCompatColor.ParseHexString("#F0801B");
-                    title1.ResourceLogo = (int)_drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Cash);
-                    IToolbarViewModel toolbarVM = title1;
-                    this._toolbarVM = title1;
-                    toolbarViewModel = toolbarVM;
+                    ToolbarViewModel toolbar = new ToolbarViewModel();
+                    toolbar.Title1 = TraductionHelper.TranslateOrDefault("CASH_ON_DELIVERY", "CASH ON DELIVERY");
+                    toolbar.LogoBackgroundColor = MvxCompatColor.ParseHexString(Colors.Orange);
+                    toolbar.ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Cash);
+                    _toolbarVM = toolbar;
                 }
-                return toolbarViewModel;
+                return _toolbarVM;
             }
         }
 
-        public MvxCommand<CashOnDeliveryViewModel.Order> ItemClickedCommand
+        public MvxCommand<Order> ItemClickedCommand
         {
             get
             {
-                return this._itemClickedCommand ?? (this._itemClickedCommand = new MvxCommand<CashOnDeliveryViewModel.Order>(new Action<CashOnDeliveryViewModel.Order>(this.OnItemClicked)));
+                return this._itemClickedCommand ?? (this._itemClickedCommand = new MvxCommand<Order>(this.OnItemClicked));
             }
         }
 
@@ -110,7 +106,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             get; set;
         }
 
-        private IEnumerable<CashOnDeliveryViewModel.Order> CheckedItems
+        private IEnumerable<Order> CheckedItems
         {
             get
             {
@@ -134,26 +130,19 @@ namespace LANTATRA.Mobile.Core.ViewModels
         {
             get
             {
-                string str = this._cashedIn;
-                string str1 = " ";
-                string str2 = this.Currency;
-                if (str2 == null)
-                {
-                    str2 = string.Empty;
-                }
-                return string.Concat(str, str1, str2);
+                return string.Concat(this._cashedIn, " ", this.Currency ?? string.Empty);
             }
             set
             {
                 this._cashedIn = value.Replace(this.Currency ?? "", string.Empty).Trim();
-                int num = this._cashedIn.IndexOf('.');
-                if (-1 == num)
+                int separatorIndex = this._cashedIn.IndexOf('.');
+                if (-1 == separatorIndex)
                 {
-                    num = this._cashedIn.IndexOf(',');
+                    separatorIndex = this._cashedIn.IndexOf(',');
                 }
-                if (-1 != num && this._cashedIn.Length > num + 3)
+                if (-1 != separatorIndex && this._cashedIn.Length > separatorIndex + 3)
                 {
-                    this._cashedIn = this._cashedIn.Substring(0, num + 3);
+                    this._cashedIn = this._cashedIn.Substring(0, separatorIndex + 3);
                 }
                 this.RaisePropertyChanged("CashedIn");
                 this.RaisePropertyChanged("RestDue");
@@ -167,26 +156,19 @@ namespace LANTATRA.Mobile.Core.ViewModels
         {
             get
             {
-                string str = this._bankCheque;
-                string str1 = " ";
-                string str2 = this.Currency;
-                if (str2 == null)
-                {
-                    str2 = string.Empty;
-                }
-                return string.Concat(str, str1, str2);
+                return string.Concat(this._bankCheque, " ", this.Currency ?? string.Empty);
             }
             set
             {
                 this._bankCheque = value.Replace(this.Currency ?? "", string.Empty).Trim();
-                int num = this._bankCheque.IndexOf('.');
-                if (-1 == num)
+                int separatorIndex = this._bankCheque.IndexOf('.');
+                if (-1 == separatorIndex)
                 {
-                    num = this._bankCheque.IndexOf(',');
+                    separatorIndex = this._bankCheque.IndexOf(',');
                 }
-                if (-1 != num && this._bankCheque.Length > num + 3)
+                if (-1 != separatorIndex && this._bankCheque.Length > separatorIndex + 3)
                 {
-                    this._bankCheque = this._bankCheque.Substring(0, num + 3);
+                    this._bankCheque = this._bankCheque.Substring(0, separatorIndex + 3);
                 }
                 this.RaisePropertyChanged("BankCheque");
                 this.RaisePropertyChanged("RestDue");
@@ -213,7 +195,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             set
             {
                 this.SetProperty<bool>(ref this._selectAll, value, "SelectAll");
-                foreach (CashOnDeliveryViewModel.Order listeItem in this.ListeItems)
+                foreach (Order listeItem in this.ListeItems)
                 {
                     listeItem.IsChecked = value;
                 }
@@ -225,7 +207,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         {
             get
             {
-                return this._validateCommand ?? (this._validateCommand = new MvxAsyncCommand(new Func<Task>(this.Validate), null, false));
+                return this._validateCommand ?? (this._validateCommand = new MvxAsyncCommand(this.Validate));
             }
         }
 
@@ -244,18 +226,16 @@ namespace LANTATRA.Mobile.Core.ViewModels
         {
             if ((double)this.RestDue >= 0)
             {
-                double num;
-                double num1;
-                Mvx.IoCProvider.Resolve<ILocationService>().GetCurrentLocation(out num, out num1);
-                foreach (CashOnDeliveryViewModel.Order order in this.ListeItems)
+                Mvx.IoCProvider.Resolve<ILocationService>().GetCurrentLocation(out double latitude, out double longitude);
+                foreach (Order order in this.ListeItems)
                 {
                     if (!order.IsChecked)
                     {
                         continue;
                     }
-                    order.CachOperation.CashDone(num, num1);
+                    order.CachOperation.CashDone(latitude, longitude);
                 }
-                await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close(this, default(System.Threading.CancellationToken));
+                await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close(this);
             }
         }
 
@@ -263,7 +243,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         {
             get
             {
-                return (int)this._drawableHelper.GetDrawable(DrawableCategory.CashOnDelivery, (double)this.RestDue >= 0);
+                return this._drawableHelper.GetDrawable(DrawableCategory.CashOnDelivery, (double)this.RestDue >= 0);
             }
         }
 
@@ -276,7 +256,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                 {
                     if (operation != null && operation.HasCashTodo && !operation.IsCashDone)
                     {
-                        this.ListeItems.Add(new CashOnDeliveryViewModel.Order(this)
+                        this.ListeItems.Add(new Order(this)
                         {
                             CachOperation = operation,
                             Cost = new CurrencyData<double>(operation.Montant, operation.Currency)
@@ -288,7 +268,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
             return base.Initialize();
         }
 
-        private void OnItemClicked(CashOnDeliveryViewModel.Order item)
+        private void OnItemClicked(Order item)
         {
             item.IsChecked = !item.IsChecked;
             this.Refresh();

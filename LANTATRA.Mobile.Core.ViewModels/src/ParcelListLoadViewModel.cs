@@ -160,15 +160,15 @@ namespace LANTATRA.Mobile.Core.ViewModels
 						checkOut.checkOutDetails.delayReasonKeySpecified = true;
 
 
-						bool tci = true;
+						bool checkedOut = true;
 						await Mvx.IoCProvider.Resolve<IDialogHelper>().ExecuteAsync(async () =>
 						{
 							await Task.Run(() =>
 							{
-								tci = wsd.TripCheckOut(checkOut);
+								checkedOut = wsd.TripCheckOut(checkOut);
 							});
 						});
-						if (tci)
+						if (checkedOut)
 							await UserDialogs.Instance.AlertAsync(TraductionHelper.TranslateOrDefault("CHECKOUT_OK").StringFormatNoFail(string.Empty), null, null, default);
 						else
 						{
@@ -215,7 +215,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 					_toolbarVM = new LANTATRA.Mobile.Core.ViewModels.Common.ToolbarViewModel
 					{
 						ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Load),
-						LogoBackgroundColor = MvxCompatColor.ParseHexString("#532A85"),
+						LogoBackgroundColor = MvxCompatColor.ParseHexString(Colors.Violet),
 						Title1 = WSContextDock.Instance.CurrentTripLoading.tripFileNo,
 						Title2 = WSContextDock.Instance.CurrentTripLoading.programId,
 					});

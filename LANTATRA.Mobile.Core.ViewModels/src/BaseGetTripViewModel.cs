@@ -87,8 +87,8 @@ namespace LANTATRA.Mobile.Core.ViewModels {
 
 
 
-            private MvxAsyncCommand _OkCommand;
-            public MvxAsyncCommand ValidateCommand => _OkCommand ?? (_OkCommand = new MvxAsyncCommand(Validate, CanValidate));
+            private MvxAsyncCommand _validateCommand;
+            public MvxAsyncCommand ValidateCommand => _validateCommand ?? (_validateCommand = new MvxAsyncCommand(Validate, CanValidate));
           
             public async Task<bool> Validate() {
                 if (string.IsNullOrWhiteSpace(ParentVM.Trip)) {

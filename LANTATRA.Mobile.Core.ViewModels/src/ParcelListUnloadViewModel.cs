@@ -91,7 +91,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
 			try
 			{
-				int nbAllRemainingParcels = 0, nbAllUnexpectedParcels = 0,nbAllUnloadedPlrcels = 0;
+				int nbAllRemainingParcels = 0, nbAllUnexpectedParcels = 0,nbAllUnloadedParcels = 0;
 				foreach (TripLuUnloadCounters luCounters in unloadCounters.loadingUnits)
 				{
 					if (luCounters.nbRemainingParcelsSpecified)
@@ -101,7 +101,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 						nbAllUnexpectedParcels += luCounters.nbUnexpectedParcels.Value;
 
 					if (luCounters.nbUnloadedParcelsSpecified)
-						nbAllUnloadedPlrcels += luCounters.nbUnloadedParcels.Value;
+						nbAllUnloadedParcels += luCounters.nbUnloadedParcels.Value;
 				}
 
 				if (nbAllRemainingParcels != 0 || nbAllUnexpectedParcels != 0)
@@ -165,7 +165,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
 					_toolbarVM = new LANTATRA.Mobile.Core.ViewModels.Common.ToolbarViewModel
 					{
 						ResourceLogo = _drawableHelper.GetDrawable(DrawableCategory.HeaderLogo, HeaderLogoType.Unload),
-						LogoBackgroundColor = MvxCompatColor.ParseHexString("#A6529A"),
+						LogoBackgroundColor = MvxCompatColor.ParseHexString(Colors.Rose),
 						Title1 = WSContextDock.Instance.CurrentTripUnloading.tripFileNo,
 						Title2 = WSContextDock.Instance.CurrentTripUnloading.programId,
 					});
