@@ -9,7 +9,7 @@
 // was loaded; 48/49/50 the acknowledgement of each uploaded IN/UP/DL row, echoed as received; 71 for each file listed
 // in FUPL, asking for it; 101 for an unknown device; 2 end. A file upload is answered "79\t<path>\t<size>\t<crc32>\t".
 // Down rows come from ServerData.json ("sync.tables", by table and column name) in the column order of the protocol
-// file the app ships (006_LANTATRA/Assets), plus the parameters CHATURLBASE (this server's own address) and APIKEY
+// file the app ships (LANTATRA.Droid/Assets), plus the parameters CHATURLBASE (this server's own address) and APIKEY
 // (the tracking appKey). Uploaded rows, GPS lines and files are kept in the state.
 using System;
 using System.Collections.Generic;

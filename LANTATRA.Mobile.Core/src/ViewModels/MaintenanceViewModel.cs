@@ -311,7 +311,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
         {
             get
             {
-                return $"File(pictures) to send => {Mvx.IoCProvider.Resolve<IMvxHarmonieTask>().NbFileWaitigToSend()}";
+                return $"File(pictures) to send => {Mvx.IoCProvider.Resolve<IMvxHarmonieTask>().NbFileWaitingToSend()}";
             }
         }
 

@@ -14,6 +14,6 @@ namespace Milerix.Interface
         void StartPeriodicStuff();
         void EndPeriodicStuff();
         Task RevealPrivate();
-        int NbFileWaitigToSend();
+        int NbFileWaitingToSend();
     }
 }
