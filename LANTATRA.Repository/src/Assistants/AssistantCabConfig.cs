@@ -8,7 +8,7 @@ namespace LANTATRA.Repository.Assistants
 {
     public class AssistantCabConfig : BaseAssistant
     {
-        const string newReq = @"select
+        const string configQuery = @"select
 CCO_NB_BARCODES, CCO_IS_CONCATENATED,  CCO_BARCODE_LENGTH,  CCO_CONCATENATED_LENGTH, CCO_CHECK_START, CCO_CHECK_LENGTH, CCO_CHECK_TEXT
 , CCO_COMPANY_ID,CCO_ACCOUNT_ID,CCO_SOLD_PRODUCT_ID,CCO_BARCODE_TYPE
 
@@ -64,16 +64,16 @@ CCO_NB_BARCODES, CCO_IS_CONCATENATED,  CCO_BARCODE_LENGTH,  CCO_CONCATENATED_LEN
         public void Init()
         {
             Config.Clear();
-            List<EntityCABConfigurationSelectable> a;
+            List<EntityCABConfigurationSelectable> rows;
             using(SQLiteConnection conn = DbHelper.ReadOnlyConnection())
             {
-                SQLiteCommand cmd = conn.CreateCommand(newReq);
-                a = cmd.ExecuteQuery<EntityCABConfigurationSelectable>();
+                SQLiteCommand cmd = conn.CreateCommand(configQuery);
+                rows = cmd.ExecuteQuery<EntityCABConfigurationSelectable>();
                 conn.Close();
             }
 
 
-            foreach (EntityCABConfigurationSelectable item in a)
+            foreach (EntityCABConfigurationSelectable item in rows)
             {
                 EntityCABConfiguration entityCABConfiguration = FindConfig(item);
                 if (null == entityCABConfiguration)
@@ -82,7 +82,7 @@ CCO_NB_BARCODES, CCO_IS_CONCATENATED,  CCO_BARCODE_LENGTH,  CCO_CONCATENATED_LEN
                     AddConfig(item);
                 }
 
-                EntityCABStruct newentityCABStruct = null;
+                EntityCABStruct cabStruct = null;
                 int barcodeSeq = Convert.ToInt32(item.CCS_BARCODE_SEQ);
 
                 if (!int.TryParse(item.CCS_FIELD_LENGTH, out int fieldLength))
@@ -90,25 +90,25 @@ CCO_NB_BARCODES, CCO_IS_CONCATENATED,  CCO_BARCODE_LENGTH,  CCO_CONCATENATED_LEN
                     fieldLength = 0;
                 }
 
-                _ = entityCABConfiguration.LstStruct.TryGetValue(barcodeSeq, out newentityCABStruct);
-                if (newentityCABStruct == null)
+                entityCABConfiguration.LstStruct.TryGetValue(barcodeSeq, out cabStruct);
+                if (cabStruct == null)
                 {
-                    newentityCABStruct = new EntityCABStruct
+                    cabStruct = new EntityCABStruct
                     {
                         BARCODE_SEQ = barcodeSeq,
                         FIELD_LENGTH = fieldLength
                     };
 
-                    entityCABConfiguration.LstStruct.Add(barcodeSeq, newentityCABStruct);
+                    entityCABConfiguration.LstStruct.Add(barcodeSeq, cabStruct);
                 }
                 else
                 {
-                    newentityCABStruct.FIELD_LENGTH += fieldLength;
+                    cabStruct.FIELD_LENGTH += fieldLength;
                 }
             }
 
             //create a default config always valid
-            EntityCABConfiguration entityCABConfiguration2 = new EntityCABConfiguration
+            EntityCABConfiguration defaultConfig = new EntityCABConfiguration
             {
                 CCO_NB_BARCODES = 1,
                 CCO_IS_CONCATENATED = 0,
@@ -119,8 +119,8 @@ CCO_NB_BARCODES, CCO_IS_CONCATENATED,  CCO_BARCODE_LENGTH,  CCO_CONCATENATED_LEN
                 CCO_CHECK_TEXT = "RT",
                 CCO_BARCODE_TYPE = "TRIP"
             };
-            entityCABConfiguration2.LstStruct.Add(1, new EntityCABStruct { BARCODE_SEQ = 1, FIELD_LENGTH = 12 });
-            AddConfig(entityCABConfiguration2);
+            defaultConfig.LstStruct.Add(1, new EntityCABStruct { BARCODE_SEQ = 1, FIELD_LENGTH = 12 });
+            AddConfig(defaultConfig);
 
 
             foreach (List<EntityCABConfiguration> item in Config.Values)
@@ -135,7 +135,7 @@ CCO_NB_BARCODES, CCO_IS_CONCATENATED,  CCO_BARCODE_LENGTH,  CCO_CONCATENATED_LEN
             Config.TryGetValue(cabCfg.CCO_BARCODE_LENGTH, out List<EntityCABConfiguration> conf);
             if (conf != null)
             {
-                item = conf.Find((EntityCABConfiguration p) => p == cabCfg);
+                item = conf.Find(p => p == cabCfg);
             }
 
             return item;

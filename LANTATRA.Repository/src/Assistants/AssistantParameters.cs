@@ -12,18 +12,18 @@ namespace LANTATRA.Repository.Assistants
     {
         public static string GetString(string code, string defaultVal)
         {
-            REF_PARAMETERS ecranVente;
+            REF_PARAMETERS parameter;
             using (SQLiteConnection conn = DbHelper.ReadOnlyConnection())
             {
-                ecranVente = conn.Table<REF_PARAMETERS>().Where(_ => _.PAR_CODE == code).FirstOrDefault();
+                parameter = conn.Table<REF_PARAMETERS>().Where(_ => _.PAR_CODE == code).FirstOrDefault();
                 conn.Close();
             }
-            if (ecranVente == null)
+            if (parameter == null)
             {
                 return defaultVal;
             }
 
-            return ecranVente.PAR_VALEUR;
+            return parameter.PAR_VALEUR;
         }
 
         public static int GetInt(string code, int defaultVal)
