@@ -80,8 +80,8 @@ namespace LANTATRA.WSCalls.DorveTec.ralrovik {
         private bool unloadingWgtFieldSpecified;
         #region Cached
         private DateTime? _EstimatedTimeOfDepartureCached;
-        private DateTime? _EstimatedTimeOfPresentationlCached;
-        private bool? _isPlaform;
+        private DateTime? _EstimatedTimeOfPresentationCached;
+        private bool? _isPlatform;
         #endregion
         [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable = true)]
         public string departureDate {
@@ -522,10 +522,10 @@ namespace LANTATRA.WSCalls.DorveTec.ralrovik {
         [XmlIgnore()]
         public DateTime EstimatedTimeOfPresentation {
             get {
-                if (!_EstimatedTimeOfPresentationlCached.HasValue) {
-                    _EstimatedTimeOfPresentationlCached = presentationDate.RalroVikStringNTruckToDate();
+                if (!_EstimatedTimeOfPresentationCached.HasValue) {
+                    _EstimatedTimeOfPresentationCached = presentationDate.RalroVikStringNTruckToDate();
                 }
-                return _EstimatedTimeOfPresentationlCached.Value;
+                return _EstimatedTimeOfPresentationCached.Value;
             }
         }
 
@@ -600,11 +600,11 @@ namespace LANTATRA.WSCalls.DorveTec.ralrovik {
         {
             get
             {
-                if (!_isPlaform.HasValue)
+                if (!_isPlatform.HasValue)
                 {
-                    _isPlaform = WSContextNTruck.Instance.PlatformList.Contains(this.pointMasterTpa);
+                    _isPlatform = WSContextNTruck.Instance.PlatformList.Contains(this.pointMasterTpa);
                 }
-                return _isPlaform == null ? false : (bool)_isPlaform;
+                return _isPlatform.Value;
             }
 
         }
