@@ -47,7 +47,7 @@ namespace LANTATRA.Mobile.Core.ViewModels {
                             
                                 if(tripInfo.IsMilkRun()) {
                                     if(WSContextDock.Instance.TripStartLoading(tripInfo, tripInfo.loadingUnits[0])) { // On a pu débuter le chargement
-                                        tripInfo.State = TripInfo.TripState.LOADING;
+                                        tripInfo.State = TripInfo.TripState.Loading;
                                     } else {
                                         tripInfo = null;
                                     }

@@ -66,7 +66,7 @@ namespace LANTATRA.Mobile.Core.ViewModels
                                     // initialiser le TripJourney sur tous les milk run
                                     if (WSContextDock.Instance.TripStartUnloading(t, t.loadingUnits[0]))
                                     {
-                                        t.State = TripInfo.TripState.unloading;
+                                        t.State = TripInfo.TripState.UnLoading;
                                     }
                                     else
                                     {

@@ -7,11 +7,11 @@ namespace LANTATRA.WSCalls.DockEdi
 
     public static class WsExtension
     {
-        public static string FindName(this List<ObjectRefNamed> resp, long key)
+        public static string FindName(this List<ObjectRefNamed> list, long key)
         {
             var rez = string.Empty;
-            var a = resp.Find(p => p.key.HasValue && p.key.Value == key);
-            if (a != null) rez = a.name;
+            var found = list.Find(p => p.key.HasValue && p.key.Value == key);
+            if (found != null) rez = found.name;
             return rez;
         }
         public static long? ObjKey(this ObjectRefNamed o) => o?.key;

@@ -36,7 +36,7 @@ namespace LANTATRA.WSCalls.GetBuConf
 
         public List<BuConfig> GetConfigs()
         {
-            return (List<BuConfig>)_wsClient.GetBuConfigs() ?? new List<BuConfig>();
+            return _wsClient.GetBuConfigs() ?? new List<BuConfig>();
         }
     }
 }

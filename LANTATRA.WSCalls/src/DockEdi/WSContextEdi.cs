@@ -13,7 +13,7 @@ namespace LANTATRA.WSCalls.DockEdi
     {
         delegate U WsCall<U, T>(T request) where U : WsComWSResponse where T : WsComWSSessionRequest;
 
-        // récupération de l'instance de wscalls depuis databuffet pour les appels582
+        // récupération de l'instance de wscalls depuis databuffet pour les appels 582
         // BEWARE : this will effectively provide the same instance every time otherwise a whole lot less things would work because it holds the login information.
         private static WSContextEdi instance;
         private readonly WsLoginData _loginData = new WsLoginData();
@@ -175,17 +175,17 @@ namespace LANTATRA.WSCalls.DockEdi
                 {
                     PreProcess(req);
                     LogHelper.Info("WsCall " + method);
-                    var lastReq = r(req);
-                    PostProcess(lastReq);
+                    var resp = r(req);
+                    PostProcess(resp);
                     // en cas d'échec si successOnly alors une l'exception est levée. A catcher le cas échéant
-                    if (lastReq.WsOk() == true || !successOnly) return lastReq;
-                    errMsg = lastReq.WsMessage();
+                    if (resp.WsOk() == true || !successOnly) return resp;
+                    errMsg = resp.WsMessage();
                     wsError = "WS Failure";
                     if (string.IsNullOrEmpty(errMsg)) errMsg = "Web service response KO with no message";
                 }
                 catch (WebException e)
                 {
-                    // toutes les erreurs de communication (HTTP/claculateur qui ne répond pas, etc)
+                    // toutes les erreurs de communication (HTTP/calculateur qui ne répond pas, etc)
                     LogHelper.Error("WSCall", e);
                     errMsg = string.IsNullOrEmpty(e.Message) ? e.GetType().Name : e.Message;
                     if (errMsg.IndexOf("NETCFv35.Messages") != -1)
@@ -212,8 +212,7 @@ namespace LANTATRA.WSCalls.DockEdi
                 if (IhmInteract != null)
                 {
                     // Attention,  ce comportement est commun a toutes les interfaces en datawave 
-                    const ushort buttonIndexOfAbortClic = 2;
-                    if (IhmInteract.QuestionInst(wsError, errMsg) == (MESSAGE_RETURN)buttonIndexOfAbortClic)
+                    if (IhmInteract.QuestionInst(wsError, errMsg) == MESSAGE_RETURN.NO)
                         throw new WSAbortException(string.Format("{0} - {1}", method, errMsg), false);
                     else
                         continue;
@@ -224,7 +223,7 @@ namespace LANTATRA.WSCalls.DockEdi
         }
 
 
-        private U Call<U>(WsCall<U, WsComWSSessionRequest> r, bool successOnly, string method) where U : WsComWSResponse => this.Call(_ => r(_), minimalReq, successOnly, method);
+        private U Call<U>(WsCall<U, WsComWSSessionRequest> r, bool successOnly, string method) where U : WsComWSResponse => this.Call(req => r(req), minimalReq, successOnly, method);
 
 
         /// <summary>
@@ -301,11 +300,11 @@ namespace LANTATRA.WSCalls.DockEdi
             try
             {
                 // on prépare un appel temporaire de création de session, qui nous renverra un vraie ID de session.
-                var req2 = new WsComWSSessionListRequest();
-                req2.userId = user;
-                req2.password = password;
+                var req = new WsComWSSessionListRequest();
+                req.userId = user;
+                req.password = password;
 
-                rep = _wsClient.getSession(req2);
+                rep = _wsClient.getSession(req);
 
             }
             catch (System.Exception e)

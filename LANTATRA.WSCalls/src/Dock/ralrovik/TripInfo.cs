@@ -1,7 +1,4 @@
 using LANTATRA.WSCalls.Common;
-using System;
-using System.Diagnostics;
-using System.Xml.Serialization;
 namespace LANTATRA.WSCalls.Dock.ralrovik
 {
     using System;
@@ -324,9 +321,7 @@ namespace LANTATRA.WSCalls.Dock.ralrovik
             Loading=3,
             ToUnLoad=4,
             UnLoading=5,
-            ToCheckOut=6,
-            LOADING = Loading,
-            unloading = UnLoading
+            ToCheckOut=6
         }
         public bool IsMilkRun()
         {
