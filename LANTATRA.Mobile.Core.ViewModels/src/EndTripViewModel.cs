@@ -72,12 +72,12 @@ namespace LANTATRA.Mobile.Core.ViewModels
 
                 if (OBCTripMission.HasSerialize())
                 {
-                    File.Copy(OBCTripMission.SerializePath(OBCTripMission.serialType.TripMission), Path.Combine(Mvx.IoCProvider.Resolve<IFileHelper>().SndPath,
-                        OBCTripMission.SerializeFileName(OBCTripMission.serialType.TripMission, DateTime.Now.ToString("yyyyMMddHHmmss"))), true);
+                    File.Copy(OBCTripMission.SerializePath(OBCTripMission.serialType.Trip), Path.Combine(Mvx.IoCProvider.Resolve<IFileHelper>().SndPath,
+                        OBCTripMission.SerializeFileName(OBCTripMission.serialType.Trip, DateTime.Now.ToString("yyyyMMddHHmmss"))), true);
 
 
-                    File.Copy(OBCTripMission.SerializePath(OBCTripMission.serialType.DataHoraire), Path.Combine(Mvx.IoCProvider.Resolve<IFileHelper>().SndPath,
-                        OBCTripMission.SerializeFileName(OBCTripMission.serialType.DataHoraire, DateTime.Now.ToString("yyyyMMddHHmmss"))), true);
+                    File.Copy(OBCTripMission.SerializePath(OBCTripMission.serialType.MasterData), Path.Combine(Mvx.IoCProvider.Resolve<IFileHelper>().SndPath,
+                        OBCTripMission.SerializeFileName(OBCTripMission.serialType.MasterData, DateTime.Now.ToString("yyyyMMddHHmmss"))), true);
 
                     OBCTripMission.DeleteSerialize();
                 }

@@ -120,12 +120,11 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
             
             if (WSContextOBC.Instance.doDB)
             {
-                var t = (int) RegistrationType.EndOBCTrip;
+                var t = RegistrationType.EndOBCTrip;
 
                 var tripKey = ti.tripKey;
                 var envent = ti.Event;
                 var eventComment = ti.realizedKm.ToString();
-                long? barcode = null;
                 long? parcelKey = null;
                 long? damageKey = null;
                 long? tpaKey = null;
@@ -137,7 +136,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
                 DateTime? eventDate = null;
                 var latitude = ti.geoCoord.coordY ?? 0.0;
                 var longitude = ti.geoCoord.coordX ?? 0.0;
-                InsertEvent((RegistrationType) t, tripKey!.Value
+                InsertEvent(t, tripKey!.Value
                     , envent, eventComment
                     , null, parcelKey, damageKey, tpaKey, pointKey, operationKey
                     , Amount_Freight, null, Amount_Goods, null
@@ -173,11 +172,10 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
             
             if (WSContextOBC.Instance.doDB)
             {
-                var t = 0;
+                var t = RegistrationType.TripEvent;
                 var tripKey = ti.tripKey;
                 var envent = ti.Event;
                 var eventComment = ti.eventComment;
-                long? barcode = null;
                 long? parcelKey = null;
                 long? damageKey = null;
                 long? tpaKey = null;
@@ -189,7 +187,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
                 DateTime? eventDate = null;
                 var latitude = ti.geoCoord.coordY ?? 0.0;
                 var longitude = ti.geoCoord.coordX ?? 0.0;
-                InsertEvent((RegistrationType) t, tripKey!.Value
+                InsertEvent(t, tripKey!.Value
                     , envent, eventComment
                     , null, parcelKey, damageKey, tpaKey, pointKey, operationKey
                     , Amount_Freight, null, Amount_Goods, null
@@ -222,12 +220,11 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
             }
             if (WSContextOBC.Instance.doDB)
             {
-                var t = (int) RegistrationType.TripOperationEvent;
+                var t = RegistrationType.TripOperationEvent;
 
                 var tripKey = opi.tripKey;
                 var envent = opi.Event;
                 var eventComment = opi.eventComment;
-                long? barcode = null;
                 long? parcelKey = null;
                 long? damageKey = null;
                 long? tpaKey = null;
@@ -241,7 +238,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
                 DateTime? eventDate = null;
                 var latitude = 0.0;
                 var longitude = 0.0;
-                InsertEvent((RegistrationType) t, tripKey!.Value
+                InsertEvent(t, tripKey!.Value
                     , envent, eventComment
                     , null, parcelKey, damageKey, tpaKey, pointKey, operationKey
                     , Amount_Freight, Mode_Freight, Amount_Goods, Mode_Goods
@@ -274,7 +271,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
             }
             if (WSContextOBC.Instance.doDB)
             {
-                var t = (int) RegistrationType.TripParcelEvent;
+                var t = RegistrationType.TripParcelEvent;
 
                 var tripKey = tpi.TripKey;
                 var envent = tpi.Event;
@@ -291,7 +288,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
                 var eventDate = tpi.DateScan;
                 var latitude = tpi.geoCoord.coordY ?? 0.0;
                 var longitude = tpi.geoCoord.coordX ?? 0.0;
-                InsertEvent((RegistrationType) t, tripKey
+                InsertEvent(t, tripKey
                     , envent, eventComment
                     , barcode, parcelKey, damageKey, tpaKey, pointKey, operationKey
                     , Amount_Freight, null, Amount_Goods, null
@@ -336,7 +333,6 @@ namespace LANTATRA.WSCalls.OBC.ralrovik {
                 var tripKey = pi.tripKey;
                 var envent = pi.Event;
                 var eventComment = pi.eventComment;
-                long? barcode = null;
                 long? parcelKey = null;
                 long? damageKey = null;
                 long? tpaKey = null;

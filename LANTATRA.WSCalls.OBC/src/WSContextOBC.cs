@@ -222,11 +222,11 @@ namespace LANTATRA.WSCalls.OBC
                 {
                     PreProcess(req);
                     LogHelper.Info("WsCall " + method);
-                    var lastReq = r(req);
-                    PostProcess(lastReq);
+                    var resp = r(req);
+                    PostProcess(resp);
                     // en cas d'échec si successOnly alors une l'exception est levée. A catcher le cas échéant
-                    if (lastReq.WsOk() == true || !successOnly) return lastReq;
-                    errMsg = lastReq.WsMessage();
+                    if (resp.WsOk() == true || !successOnly) return resp;
+                    errMsg = resp.WsMessage();
                     wsError = "WS Failure";
                     if (string.IsNullOrEmpty(errMsg)) errMsg = "Web service response KO with no message";
                 }
@@ -257,8 +257,7 @@ namespace LANTATRA.WSCalls.OBC
                 if (IhmInteract != null)
                 {
                     // Attention,  ce comportement est commun a toutes les interfaces en datawave 
-                    const ushort buttonIndexOfAbortClic = 2;
-                    if (IhmInteract.QuestionInst(wsError, errMsg) == (MESSAGE_RETURN)buttonIndexOfAbortClic)
+                    if (IhmInteract.QuestionInst(wsError, errMsg) == MESSAGE_RETURN.NO)
                         throw new WSAbortException(string.Format("{0} - {1}", method, errMsg), false);
                     else
                         continue;
@@ -276,11 +275,11 @@ namespace LANTATRA.WSCalls.OBC
             try
             {
                 // on prépare un appel temporaire de création de session, qui nous renverra un vraie ID de session.
-                var req2 = new WsTmsWSSessionListRequest();
-                req2.userId = user;
-                req2.password = password;
+                var req = new WsTmsWSSessionListRequest();
+                req.userId = user;
+                req.password = password;
 
-                rep = _wsClient.getSession(req2);
+                rep = _wsClient.getSession(req);
             }
             catch (System.Exception e)
             {

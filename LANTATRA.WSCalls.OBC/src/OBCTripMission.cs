@@ -148,15 +148,15 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
         }
 
 
-        private Boolean bInTrasaction;
+        private Boolean bInTransaction;
 
         [XmlIgnore]
-        public Boolean InTrasaction { get { return bInTrasaction; } }
+        public Boolean InTransaction { get { return bInTransaction; } }
 
         public void SetTransaction(Boolean start)
         {
-            bInTrasaction = start;
-            if (!bInTrasaction)
+            bInTransaction = start;
+            if (!bInTransaction)
                 this.Serialize();
         }
 
@@ -165,7 +165,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
         {
             lock(_serializeLock)
             {
-                if (!InTrasaction)
+                if (!InTransaction)
                 {
                     Boolean bsucc = false;
                     XmlSerializer ser = new XmlSerializer(typeof(OBCTripMission));
@@ -197,9 +197,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
         public enum serialType
         {
             Trip,
-            MasterData,
-            TripMission = Trip,
-            DataHoraire = MasterData
+            MasterData
         }
         public static string SerializePath(serialType type, string Add = "")
         {

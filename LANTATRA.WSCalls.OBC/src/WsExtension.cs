@@ -24,11 +24,11 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
 
     public static class WsExtension
     {
-        public static string FindName(this List<ObjectRefNamed> resp, long key)
+        public static string FindName(this List<ObjectRefNamed> list, long key)
         {
             string s = string.Empty;
             ObjectRefNamed o;
-            o = resp.Find(delegate (ObjectRefNamed p)
+            o = list.Find(delegate (ObjectRefNamed p)
             {
                 return p.key.HasValue && p.key.Value == key;
             });
