@@ -13,13 +13,13 @@ namespace LANTATRA.Mobile.Core.Common
         {
             switch (value)
             {
-                case DeliveryState.NotDelivered:
+                case DeliveryState.ToLoad:
                     return MvxCompatColor.ParseHexString(Colors.BlueLight); // Bleu
-                case DeliveryState.Delivered:
+                case DeliveryState.Loaded:
                     return MvxCompatColor.ParseHexString(Colors.Green); // Vert
-                case DeliveryState.Anomaly:
+                case DeliveryState.LoadedWithAnomaly:
                     return MvxCompatColor.ParseHexString(Colors.Red); // Rouge Catégorie Anom
-                case DeliveryState.Further:
+                case DeliveryState.Partial:
                     return MvxCompatColor.ParseHexString(Colors.BlueLight); // Bleu BOA
 
                 case DeliveryState.Cancelled:

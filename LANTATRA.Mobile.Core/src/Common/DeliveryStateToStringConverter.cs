@@ -12,13 +12,13 @@ namespace LANTATRA.Mobile.Core.Common
         {
             switch (value)
             {
-                case DeliveryState.NotDelivered:
+                case DeliveryState.ToLoad:
                     return DrawableNames.DrawableCross;
-                case DeliveryState.Delivered:
+                case DeliveryState.Loaded:
                     return DrawableNames.DrawableChecked;
-                case DeliveryState.Anomaly:
+                case DeliveryState.LoadedWithAnomaly:
                     return DrawableNames.DrawableWarning;
-                case DeliveryState.Further:
+                case DeliveryState.Partial:
                     return DrawableNames.DrawablePartial;
 
                 case DeliveryState.Cancelled:

@@ -16,7 +16,7 @@ namespace LANTATRA.Mobile.Droid
 
             if (!ret)
             {
-                return MESSAGE_RETURN.NOK;
+                return MESSAGE_RETURN.NO;
             }
             else
             {

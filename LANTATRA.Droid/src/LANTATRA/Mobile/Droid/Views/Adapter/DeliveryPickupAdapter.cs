@@ -255,10 +255,10 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
                 case DeliveryState.None:
                     colorformat = BlueLight;
                     break;
-                case DeliveryState.Done:
+                case DeliveryState.Loaded:
                     colorformat = Green;
                     break;
-                case DeliveryState.Warning:
+                case DeliveryState.LoadedWithAnomaly:
                     colorformat = Red;
                     break;
             }
@@ -274,10 +274,10 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
                 case DeliveryState.None:
                     colorformat = BlueLight;
                     break;
-                case DeliveryState.Done:
+                case DeliveryState.Loaded:
                     colorformat = Green;
                     break;
-                case DeliveryState.Warning:
+                case DeliveryState.LoadedWithAnomaly:
                     colorformat = Red;
                     break;
             }
@@ -293,10 +293,10 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
                 case DeliveryState.None:
                     drawableId = DrawableCross;
                     break;
-                case DeliveryState.Done:
+                case DeliveryState.Loaded:
                     drawableId = DrawableChecked;
                     break;
-                case DeliveryState.Warning:
+                case DeliveryState.LoadedWithAnomaly:
                     drawableId = DrawableWarning;
                     break;
             }

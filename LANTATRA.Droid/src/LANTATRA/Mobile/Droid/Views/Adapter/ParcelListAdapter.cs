@@ -274,13 +274,13 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
 
             switch (parcel.ColorType)
             {
-                case DeliveryState.WAITHING:
+                case DeliveryState.ToLoad:
                     colorformat = BlueLight;
                     break;
-                case DeliveryState.OK:
+                case DeliveryState.Loaded:
                     colorformat = Green;
                     break;
-                case DeliveryState.ANOMALY:
+                case DeliveryState.LoadedWithAnomaly:
                     colorformat = Red;
                     break;
             }
@@ -293,13 +293,13 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
             string mColor = BlueLight;
             switch (parcel.ColorType)
             {
-                case DeliveryState.WAITHING:
+                case DeliveryState.ToLoad:
                     mColor = BlueLight;
                     break;
-                case DeliveryState.OK:
+                case DeliveryState.Loaded:
                     mColor = Green;
                     break;
-                case DeliveryState.ANOMALY:
+                case DeliveryState.LoadedWithAnomaly:
                     mColor = Red;
                     break;
             }
@@ -312,13 +312,13 @@ namespace LANTATRA.Mobile.Droid.Views.Adapter
             int drawableId = DrawableCross;
             switch (parcel.MarkType)
             {
-                case DeliveryState.WAITHING:
+                case DeliveryState.ToLoad:
                     drawableId = DrawableCross;
                     break;
-                case DeliveryState.OK:
+                case DeliveryState.Loaded:
                     drawableId = DrawableChecked;
                     break;
-                case DeliveryState.ANOMALY:
+                case DeliveryState.LoadedWithAnomaly:
                     drawableId = DrawableWarning;
                     break;
             }

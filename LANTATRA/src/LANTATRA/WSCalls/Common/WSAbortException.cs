@@ -6,7 +6,7 @@ using LANTATRA.Logger;
 namespace LANTATRA.WSCalls.Common
 {
     /// <summary>
-    /// Exception levée lors de tous les app des services web
+    /// Exception levée lors des appels aux services web
     /// </summary>
     public class WSAbortException : Exception
     {

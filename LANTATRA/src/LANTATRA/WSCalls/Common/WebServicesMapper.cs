@@ -13,8 +13,6 @@ namespace LANTATRA.WSCalls.Common
             // Read previous url
             var currentUrl = new Uri(webService.WSurl);
 
-            var webServicePath = currentUrl.AbsolutePath;
-
             // Modify the base url to choose the destination platform
             var platform = baseUrl.ToString().ToLower().IndexOf("r7") >= 0
                                ? "R7"
@@ -27,7 +25,7 @@ namespace LANTATRA.WSCalls.Common
 
 
             // Modify the original web service url with the new paths
-            webServicePath = string.Format("PDAWBS{0}/WSProxy{1}{2}{3}{4}",
+            var webServicePath = string.Format("PDAWBS{0}/WSProxy{1}{2}{3}{4}",
                                            platform,
                                            currentUrl.ToString().ToLower().IndexOf("obc") != -1
                                                ? "OBC"

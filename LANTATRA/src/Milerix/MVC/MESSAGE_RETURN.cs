@@ -16,8 +16,7 @@ namespace Milerix.MVC
         /// <summary>
         /// boîte de dialogue avec les boutons Oui et Non présents, instancie dans StaticTexte la valeur NO
         /// </summary>
-        NO = 2,
-        NOK = NO
+        NO = 2
     }
 
 }

@@ -3,9 +3,7 @@ namespace LANTATRA.WSCalls.Common
     /// <summary>
     /// Etat de livraison d'un colis
     /// </summary>
-    public enum DeliveryState { ToLoad, Loaded, LoadedWithAnomaly, Partial, None, Cancelled,
-        NotDelivered = ToLoad, WAITHING = ToLoad, Delivered = Loaded, OK = Loaded, Done = Loaded,
-        Anomaly = LoadedWithAnomaly, ANOMALY = LoadedWithAnomaly, Warning = LoadedWithAnomaly, Further = Partial }
+    public enum DeliveryState { ToLoad, Loaded, LoadedWithAnomaly, Partial, None, Cancelled }
 
     /// <summary>
     /// Class générique Affaire

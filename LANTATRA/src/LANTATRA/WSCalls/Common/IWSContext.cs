@@ -4,7 +4,7 @@ using System.Net;
 namespace LANTATRA.WSCalls.Common
 {
     /// <summary>
-    /// Proxy en mergin 
+    /// Contexte d'appel d'un service web
     /// </summary>
     public interface IWSContext
     {
