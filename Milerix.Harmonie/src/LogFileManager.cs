@@ -40,8 +40,7 @@ namespace Milerix.Harmonie
 
         public Task ShowMessageAsync(string message)
         {
-            var ret = Task.CompletedTask;
-            return ret;
+            return Task.CompletedTask;
         }
 
         public string GetLogContent(string fileName)
@@ -64,7 +63,7 @@ namespace Milerix.Harmonie
             {
                 bool bAssigned = true;
                 var currentFilePath = filePath;
-                // Tous les items du tableau doivent être pesend
+                // Tous les items du tableau doivent être présents
                 for (int iPattern = 0; iPattern < filePatterns.Length; iPattern++)
                 {
                     int pos = currentFilePath.IndexOf(filePatterns[iPattern]) + filePatterns[iPattern].Length;

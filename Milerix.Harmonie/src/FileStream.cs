@@ -74,8 +74,7 @@ namespace Milerix.Harmonie
             if (!Path.IsPathRooted(destPath))
                 destPath = Path.Combine(SyncHelper.Instance.RootPath.PlatformRootPath, destPath);
 
-            string dest;
-            dest = destPath;
+            string dest = destPath;
             if (!Path.HasExtension(dest))
                 dest = Path.Combine(destPath, Path.GetFileName(srcFilePath));
             CreateDirectories(dest);
@@ -107,8 +106,7 @@ namespace Milerix.Harmonie
             if (!Path.IsPathRooted(destPath))
                 destPath = Path.Combine(SyncHelper.Instance.RootPath.PlatformRootPath, destPath);
 
-            string dest;
-            dest = destPath;
+            string dest = destPath;
             if (!Path.HasExtension(dest))
                 dest = Path.Combine(destPath, Path.GetFileName(srcFilePath));
 

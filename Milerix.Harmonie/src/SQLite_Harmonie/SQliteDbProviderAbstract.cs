@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using Milerix.Harmonie;
 using Milerix.Harmonie.Interfaces;
+using SQLite;
 using SQLitePCL;
 
 namespace SQLite_Harmonie

@@ -3,14 +3,14 @@ using System.Threading.Tasks;
 
 namespace Milerix.Harmonie.Interfaces
 {
-    class SerailManage_Fake : ISerialManager
+    class SerialManager_Fake : ISerialManager
     {
         public Task ComputeAndSetSerialAsync()
         {
             return Task.FromResult(false);
         }
     }
-    public class SerailManager_RTMDM : ISerialManager
+    public class SerialManager_RTMDM : ISerialManager
     {
         public async Task ComputeAndSetSerialAsync()
         {

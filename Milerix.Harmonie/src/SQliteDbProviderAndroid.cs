@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using SQLite;
 using SQLite_Harmonie;
 
 namespace Milerix.Harmonie

@@ -131,7 +131,7 @@ namespace Milerix.Harmonie
 				StringBuilder updateAck = new StringBuilder();
 				StringBuilder delete = new StringBuilder();
                 StringBuilder whereSqlite = new StringBuilder();
-                StringBuilder setSqlite = new StringBuilder();
+                StringBuilder mergeSqlServer = new StringBuilder();
 
 
                 Request req = new Request();
@@ -152,8 +152,7 @@ namespace Milerix.Harmonie
                 selectVerify.AppendFormat("SELECT * FROM {0} WHERE DATE_SYNC > ?", Name);
                 req.ResetTable = delete.ToString();
 
-                List<Column> lc = null;
-				lc = Columns.FindAll(p => p.Sdir.HasFlag(Column.DataDir.TP_CL2SRIN));
+                List<Column> lc = Columns.FindAll(p => p.Sdir.HasFlag(Column.DataDir.TP_CL2SRIN));
 				if (lc.Count > 0)
 				{
 					selectInsert.Append("SELECT ");
@@ -217,12 +216,12 @@ namespace Milerix.Harmonie
 				update.AppendFormat(" ETAT_SYNC = {0}, DATE_SYNC = ? ", Convert.ToInt32(EtatSync.SYNCPULLED | EtatSync.SYNCACCEPT));
 
                 //Construction de la requette d'UPSERT avancée pour SQL Server : merge 
-				setSqlite.AppendFormat("merge {0} with(HOLDLOCK) as target ", Name);
-                setSqlite.AppendLine();
-				setSqlite.AppendFormat(" using (values ({0}, {1}, ? ) )", string.Join(",", ColumnsInsert.Select(c => "?").ToArray()),Convert.ToInt32(EtatSync.SYNCPULLED | EtatSync.SYNCACCEPT));
-                setSqlite.AppendLine();
-				setSqlite.AppendFormat(" as source ( {0}, ETAT_SYNC, DATE_SYNC )", ColumnsInsert.ToDelimitedString(c => c.Name));
-                setSqlite.AppendLine();
+				mergeSqlServer.AppendFormat("merge {0} with(HOLDLOCK) as target ", Name);
+                mergeSqlServer.AppendLine();
+				mergeSqlServer.AppendFormat(" using (values ({0}, {1}, ? ) )", string.Join(",", ColumnsInsert.Select(c => "?").ToArray()),Convert.ToInt32(EtatSync.SYNCPULLED | EtatSync.SYNCACCEPT));
+                mergeSqlServer.AppendLine();
+				mergeSqlServer.AppendFormat(" as source ( {0}, ETAT_SYNC, DATE_SYNC )", ColumnsInsert.ToDelimitedString(c => c.Name));
+                mergeSqlServer.AppendLine();
 
 
                 //Construction de la requette d'UPSERT : insert or replace
@@ -232,19 +231,19 @@ namespace Milerix.Harmonie
                 if (cw > 0)
 				{
 					whereSqlite.Append(" WHERE ");
-                    setSqlite.Append("on ");
+                    mergeSqlServer.Append("on ");
                     upsert.Append(" ON CONFLICT (");
 
     				for (int i = 0; i < cw - 1; i++)
 					{
 						whereSqlite.AppendFormat(" {0} = ? AND", ColumnsWhere[i].Name);
-                        setSqlite.AppendFormat(" target.{0} = source.{0} AND ", ColumnsWhere[i].Name);
+                        mergeSqlServer.AppendFormat(" target.{0} = source.{0} AND ", ColumnsWhere[i].Name);
                         upsert.AppendFormat("{0}, ", ColumnsWhere[i].Name);
 					}
 
 					whereSqlite.AppendFormat(" {0} = ?", ColumnsWhere[cw - 1].Name);
-                    setSqlite.AppendFormat(" target.{0} = source.{0}  ", ColumnsWhere[cw - 1].Name);
-                    setSqlite.AppendLine();
+                    mergeSqlServer.AppendFormat(" target.{0} = source.{0}  ", ColumnsWhere[cw - 1].Name);
+                    mergeSqlServer.AppendLine();
                     upsert.AppendFormat("{0}", ColumnsWhere[cw - 1].Name);
                 }
 
@@ -265,21 +264,21 @@ namespace Milerix.Harmonie
 
 
                 //Construction de la requette d'UPSERT avancée SQL Server : merge
-                setSqlite.Append("when matched then update set ");
-                setSqlite.AppendLine();
+                mergeSqlServer.Append("when matched then update set ");
+                mergeSqlServer.AppendLine();
 				foreach (var prop in ColumnsUpdate)
 				{
-					setSqlite.AppendFormat("{0} = source.{0}, ", prop.Name);
+					mergeSqlServer.AppendFormat("{0} = source.{0}, ", prop.Name);
 				}
 
-				setSqlite.Append(" ETAT_SYNC = source.ETAT_SYNC, DATE_SYNC = source.DATE_SYNC ");
-                setSqlite.AppendLine();
-                setSqlite.AppendFormat("when not matched then insert");
-                setSqlite.AppendLine();
-				setSqlite.AppendFormat(" ({0}, ETAT_SYNC, DATE_SYNC ) values (source.{1}, source.ETAT_SYNC, source.DATE_SYNC)", ColumnsInsert.ToDelimitedString(c => c.Name), ColumnsInsert.ToDelimitedString(", source.", c => c.Name));
-                setSqlite.AppendLine();
-                setSqlite.Append(";");
-                setSqlite.AppendLine();
+				mergeSqlServer.Append(" ETAT_SYNC = source.ETAT_SYNC, DATE_SYNC = source.DATE_SYNC ");
+                mergeSqlServer.AppendLine();
+                mergeSqlServer.AppendFormat("when not matched then insert");
+                mergeSqlServer.AppendLine();
+				mergeSqlServer.AppendFormat(" ({0}, ETAT_SYNC, DATE_SYNC ) values (source.{1}, source.ETAT_SYNC, source.DATE_SYNC)", ColumnsInsert.ToDelimitedString(c => c.Name), ColumnsInsert.ToDelimitedString(", source.", c => c.Name));
+                mergeSqlServer.AppendLine();
+                mergeSqlServer.Append(";");
+                mergeSqlServer.AppendLine();
 
 
                 req.SelectInsert = selectInsert.ToString();
@@ -291,7 +290,7 @@ namespace Milerix.Harmonie
 				switch (dbFlavour)
 				{
 					case Interfaces.DbFlavour.SQLServer:
-						req.InsertOrReplace = setSqlite.ToString();
+						req.InsertOrReplace = mergeSqlServer.ToString();
 						break;
 					case Interfaces.DbFlavour.SQLite:
 					case Interfaces.DbFlavour.Oracle:

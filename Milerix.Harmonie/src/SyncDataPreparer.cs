@@ -40,8 +40,7 @@ namespace Milerix.Harmonie
             }
             else
             {
-                var b = await isSyncNeeded();
-                if (b)
+                if (await isSyncNeeded())
                 {
                     if (SyncHelper.Instance.nSyncAllow == SyncAllow.Functions)
                     {
@@ -281,8 +280,8 @@ namespace Milerix.Harmonie
             DirectoryLister dir = new DirectoryLister();
 
             await SyncHelper.Instance.FileStream.CreateDirectoriesAsync(SyncHelper.Instance.Project.SendFuncsPath);
-            var fatxt = await dir.GetFilesInfoAsync(SyncHelper.Instance.Project.SendFuncsPath, "*.txt");
-            foreach (var fileinfo in fatxt)
+            var fileInfos = await dir.GetFilesInfoAsync(SyncHelper.Instance.Project.SendFuncsPath, "*.txt");
+            foreach (var fileinfo in fileInfos)
             {
                 await EmbedFunctionCall(Foutp, fileinfo, 0);
             }
@@ -366,8 +365,8 @@ namespace Milerix.Harmonie
 
             DirectoryLister dir = new DirectoryLister();
 
-            var footp = await dir.GetFilesAsync(SyncHelper.Instance.Project.SignaturePath, "*.sig");
-            foreach (var fileinfo in footp)
+            var files = await dir.GetFilesAsync(SyncHelper.Instance.Project.SignaturePath, "*.sig");
+            foreach (var fileinfo in files)
             {
                 Foutp.Write("SG\t");
                 Foutp.Write("{0}\t", Extension.Protect(Path.GetFileName(fileinfo)));
