@@ -54,7 +54,7 @@ namespace Milerix.Location.CallBack
 		/// <param name="nBPosToCache">N number Positions to cache.</param>
 		public TimedHarmonieFileCallback(string path, string tmpPath, int logPeriod, string comment = "empty", int nBPosToCache = 10) : base(path, tmpPath, comment, nBPosToCache)
 		{
-			_flushTimer = new System.Threading.Timer((a) => { Flush(); });
+			_flushTimer = new System.Threading.Timer((state) => { Flush(); });
 			_logPeriod = logPeriod;
 		}
 

@@ -13,7 +13,7 @@ namespace Milerix.Location.CallBack
 
 
 		/// <summary>
-		/// Sets a value indicating whether this <see cref="T:CSLocation.CallBack.ImmediateHarmonieFileCallback"/> is location enabled.
+		/// Sets a value indicating whether this <see cref="T:Milerix.Location.CallBack.ImmediateHarmonieFileCallback"/> is location enabled.
 		/// </summary>
 		/// <value><c>true</c> if is location listener started; otherwise, <c>false</c>.</value>
 		public virtual void SetStarted(bool bStarted)
@@ -32,17 +32,17 @@ namespace Milerix.Location.CallBack
 		public virtual IRTPosition LastLocation { get; set; } = RTPosition.UnknownLocation;
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:Milerix.Location.ImmediateHarmonieFileCallback"/> class.
+		/// Initializes a new instance of the <see cref="T:Milerix.Location.CallBack.ImmediateHarmonieFileCallback"/> class.
 		/// </summary>
 		/// <param name="path">Path.</param>
 		/// <param name="tmpPath">Temporary path</param>
 		/// <param name="comment">Comment.</param>
-		/// <param name="nBPosToCache">N 'BPos to cache.</param>
+		/// <param name="nBPosToCache">Number of positions in a file.</param>
 		public ImmediateHarmonieFileCallback(string path, string tmpPath, string comment = "empty", int nBPosToCache = 10)
 		{
 			harmonieFileHelper = new HarmonieFileHelper(path, tmpPath, comment, nBPosToCache);
 
-			var pm = (PowerManager)Android.App.Application.Context.GetSystemService("power");
+			var pm = (PowerManager)Android.App.Application.Context.GetSystemService(Android.Content.Context.PowerService);
 			wakeLockCPU = pm.NewWakeLock(WakeLockFlags.Partial, "ImmediateHarmonieFileCallback.MyWakeLockGPSCPU");
 			wakeLockCPU.Acquire();
 		}

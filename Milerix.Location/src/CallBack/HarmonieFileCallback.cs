@@ -29,13 +29,13 @@ namespace Milerix.Location.CallBack
 
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:Milerix.Location.HarmonieFileCallback"/> class.
+		/// Initializes a new instance of the <see cref="T:Milerix.Location.CallBack.HarmonieFileCallback"/> class.
 		/// </summary>
 		/// <param name="path">Path.</param>
 		/// <param name="tmpPath">Temporary path</param>
 		/// <param name="logPeriod">Log period.</param>
 		/// <param name="comment">Comment.</param>
-		/// <param name="nBPosToCache">N 'BPos to cache.</param>
+		/// <param name="nBPosToCache">Number of positions in a file.</param>
 		public HarmonieFileCallback(string path, string tmpPath, int logPeriod, string comment = "empty", int nBPosToCache = 10) : base(path, tmpPath, comment, nBPosToCache)
 		{
 			_logPeriod = logPeriod;

@@ -25,7 +25,7 @@ namespace Milerix.Location.CallBack
 		/// <param name="distanceinMeters">Distance in meters</param>
 		/// <param name="logifnomovePeriod">Log ifno move period (when GPS is walking slowly, for x{<paramref name="logifnomovePeriod"/>} millisecond</param>
 		/// <param name="comment">Comment</param>
-		/// <param name="nBPosToCache">N 'BPos to cache.</param>
+		/// <param name="nBPosToCache">Number of positions in a file.</param>
 		public TimedDistanceStayHarmonieFileCallback(string path, string tmpPath, int logPeriod, int distanceinMeters, int logifnomovePeriod, string comment = "empty", int nBPosToCache = 10) : base(path, tmpPath, logPeriod, distanceinMeters, comment, nBPosToCache)
 		{
 			_logifnomovePeriod = logifnomovePeriod;

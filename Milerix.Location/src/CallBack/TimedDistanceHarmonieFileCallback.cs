@@ -27,7 +27,7 @@ namespace Milerix.Location.CallBack
 		/// <param name="tmpPath">Tmp path.</param>
 		/// <param name="logPeriod">Log period.</param>
 		/// <param name="comment">Comment.</param>
-		/// <param name="nBPosToCache">N 'BPos to cache.</param>
+		/// <param name="nBPosToCache">Number of positions in a file.</param>
 		public TimedDistanceHarmonieFileCallback(string path, string tmpPath, int logPeriod, int distanceinMeters, string comment = "empty", int nBPosToCache = 10) : base(path, tmpPath, comment, nBPosToCache)
 		{
 			_logPeriod = logPeriod;
