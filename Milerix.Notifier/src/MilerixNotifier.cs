@@ -84,16 +84,16 @@ namespace Milerix.Notifier
 
         public static void Notif(int notificationID, NotificationCompat.Builder notificationBuilder)
         {
-            var notif = (NotificationManager)Application.Context.GetSystemService(Context.NotificationService);
+            var notificationManager = (NotificationManager)Application.Context.GetSystemService(Context.NotificationService);
 
-            notif.Notify(notificationID, notificationBuilder.Build());
+            notificationManager.Notify(notificationID, notificationBuilder.Build());
         }
 
         public static void RemoveNotif(int notificationID)
         {
-            var notif = (NotificationManager)Application.Context.GetSystemService(Context.NotificationService);
+            var notificationManager = (NotificationManager)Application.Context.GetSystemService(Context.NotificationService);
 
-            notif.Cancel(notificationID);
+            notificationManager.Cancel(notificationID);
 
             RemoveGroupSummaryNotification();
         }
