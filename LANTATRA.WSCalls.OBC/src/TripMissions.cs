@@ -476,7 +476,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
                 {
                     e.cashedInFreightCOD = new CashedInCOD()
                     {
-                        cashedInAmount = (op.operationCodFreight.amountToCashIn - (op.operationCodFreight.amountAlreadyCashedIn ?? 0)) ?? 0,
+                        cashedInAmount = op.operationCodFreight.AmountDue(),
                         cashedInAmountSpecified = true,
                         cashedInMode = "CH"
                     };
@@ -485,7 +485,7 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
                 {
                     e.cashedInGoodsCOD = new CashedInCOD()
                     {
-                        cashedInAmount = (op.operationCodGoods.amountToCashIn - (op.operationCodGoods.amountAlreadyCashedIn ?? 0)) ?? 0,
+                        cashedInAmount = op.operationCodGoods.AmountDue(),
                         cashedInAmountSpecified = true,
                         cashedInMode = "CH"
                     };

@@ -88,6 +88,11 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
                 this.currencyField = value;
             }
         }
+
+        /// <summary>
+        /// Montant restant à encaisser : le montant à encaisser moins ce qui l'a déjà été, rien sans montant à encaisser
+        /// </summary>
+        public double AmountDue() => (this.amountToCashIn - (this.amountAlreadyCashedIn ?? 0)) ?? 0;
     }
 
     /// <remarks/>
@@ -779,13 +784,13 @@ namespace LANTATRA.WSCalls.OBC.ralrovik
                 //Ajout de la Valeur de l'encaissement de la Valeur
                 if (this.operationCodGoods != null && this.operationCodGoods.amountToCashInSpecified)
                 {
-                    retour += (this.operationCodGoods.amountToCashIn - (this.operationCodGoods.amountAlreadyCashedIn ?? 0)).GetValueOrDefault();
+                    retour += this.operationCodGoods.AmountDue();
                 }
 
                 //Ajout de la Valeur restante a encaisser pour le port
                 if (this.operationCodFreight != null && this.operationCodFreight.amountToCashInSpecified)
                 {
-                    retour += (this.operationCodFreight.amountToCashIn - (this.operationCodFreight.amountAlreadyCashedIn ?? 0)).GetValueOrDefault();
+                    retour += this.operationCodFreight.AmountDue();
                 }
 
                 return retour;
