@@ -40,7 +40,7 @@ namespace LANTATRA.Example
 
         int _toastsSeen, _errorsSeen, _otherAppsSeen;
         SyncHelper _engine;
-        int _syncs;
+        volatile bool _syncing;
 
         /// <summary>A list on the screen: an item source of the view model (its path) or a list view the app fills itself ("#id").</summary>
         public sealed class ItemList
@@ -182,29 +182,10 @@ namespace LANTATRA.Example
             {
                 if (SyncHelper.Instance is SyncHelper engine && engine != _engine)
                 {
-                    (_engine, _syncs) = (engine, 0);
-                    engine.Events.SyncEvent += OnSyncEvent;
+                    (_engine, _syncing) = (engine, false);
+                    engine.Events.SyncEvent += (s, e) => _syncing = ((SyncEventArgs)e).Code switch { SyncOperation.Start => true, SyncOperation.Finish => false, _ => _syncing };
                 }
-                return Volatile.Read(ref _syncs) > 0
-                    || Fragment?.ViewModel is HarmonieSyncDialogViewModel dialog && dialog.BtnSyncVisibility != MvxVisibility.Visible;
-            }
-        }
-
-        // Syncs started and not yet finished. At a sync's start this handler moves to the end of the engine's list, so that its Finish
-        // comes after the dialog's, which waits and closes the dialog, shows its error, or starts the next sync (a new device's second).
-        void OnSyncEvent(object sender, EventArgs e)
-        {
-            var events = (HarmonieEvents)sender;
-            switch (((SyncEventArgs)e).Code)
-            {
-                case SyncOperation.Start:
-                    events.SyncEvent -= OnSyncEvent;
-                    events.SyncEvent += OnSyncEvent;
-                    lock (events) _syncs++;
-                    break;
-                case SyncOperation.Finish:
-                    lock (events) _syncs = Math.Max(0, _syncs - 1);   // a sync started before the watch began: none left
-                    break;
+                return _syncing || Fragment?.ViewModel is HarmonieSyncDialogViewModel dialog && dialog.BtnSyncVisibility != MvxVisibility.Visible;
             }
         }
 
